@@ -1,0 +1,50 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+using System.Data.SqlClient;
+using System.Data.OleDb;
+
+using manage.SystemDAL;
+
+public partial class manage_AboutUs_Add : System.Web.UI.Page
+{
+    sysmag sm = new sysmag();
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        if (Session["AdminName"] != null)
+        {
+            if (!sm.isPower("0", Session["Power"].ToString()) && !sm.isPower("1", Session["Power"].ToString()))
+            {
+                Response.Write("<script>window.parent.location.href='Login.aspx';</script>");
+                return;
+            }
+        }
+        else
+        {
+            Response.Write("<script>window.parent.location.href='Login.aspx';</script>");
+            return;
+        }
+    }
+    private static string SqlStr(string s)
+    {
+        return s == null ? "" : s.Replace("'", "''");
+    }
+    protected void btnEdit_Click(object sender, EventArgs e)
+    {
+        string strErr = "";
+        string strSql = "insert into AboutUs (Title,EnTitle,EnContent,Content,orderid) values('" + SqlStr(txtTitle.Text)  + "','" + SqlStr(EnTitle.Text) + "','" + SqlStr(EnContent.Value) + "','" + SqlStr(txtContent.Value) + "'," + Convert.ToInt32(orderid.Text)+")";
+        if (sm.DataMag(strSql, ref strErr))
+        {
+            Response.Write("<script language=javascript>alert('添加成功！');location.href('AboutUs.aspx')</script>");
+        }
+        else
+        {
+            Response.Write("<script language=javascript>alert('" + strErr + "')</script>");
+        }
+    }
+}

@@ -1,0 +1,61 @@
+/// <remarks>
+/// admin_Hr_Manage 的自动生成的部分
+/// </remarks>
+public partial class admin_Hr_Manage {
+    
+    /// <remarks>
+    /// Head1 控件。
+    /// </remarks>
+    /// <remarks>
+    /// 自动生成的字段定义。修改它可能会导致设计时错误。
+    /// </remarks>
+    protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+    
+    /// <remarks>
+    /// form1 控件。
+    /// </remarks>
+    /// <remarks>
+    /// 自动生成的字段定义。修改它可能会导致设计时错误。
+    /// </remarks>
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    
+    /// <remarks>
+    /// btnDel 控件。
+    /// </remarks>
+    /// <remarks>
+    /// 自动生成的字段定义。修改它可能会导致设计时错误。
+    /// </remarks>
+    protected global::System.Web.UI.WebControls.Button btnDel;
+    
+    /// <remarks>
+    /// dgHr 控件。
+    /// </remarks>
+    /// <remarks>
+    /// 自动生成的字段定义。修改它可能会导致设计时错误。
+    /// </remarks>
+    protected global::System.Web.UI.WebControls.DataGrid dgHr;
+    
+    /// <remarks>
+    /// lblPage 控件。
+    /// </remarks>
+    /// <remarks>
+    /// 自动生成的字段定义。修改它可能会导致设计时错误。
+    /// </remarks>
+    protected global::System.Web.UI.WebControls.Label lblPage;
+    
+    /// <remarks>
+    /// Page1 控件。
+    /// </remarks>
+    /// <remarks>
+    /// 自动生成的字段定义。修改它可能会导致设计时错误。
+    /// </remarks>
+    protected global::Wuqi.Webdiyer.AspNetPager Page1;
+    
+    /// <remarks>
+    /// Admin_Buttom1 控件。
+    /// </remarks>
+    /// <remarks>
+    /// 自动生成的字段定义。修改它可能会导致设计时错误。
+    /// </remarks>
+    protected global::Admin_Admin_Buttom Admin_Buttom1;
+}
