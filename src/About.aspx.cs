@@ -30,7 +30,7 @@ public partial class About : System.Web.UI.Page
 		
         string errinfo="";
 		string sql = "select  * from [AboutUs] where id="+id;
-        DataSet ds = sm.Get_Table(sql, out errinfo);//查询数据集
+        DataSet ds = sm.Get_Table(sql, ref errinfo);//查询数据集
         if (ds != null)
         {
             DataTable dt = ds.Tables["tempTable"];
@@ -51,7 +51,7 @@ public partial class About : System.Web.UI.Page
         string errinfo="";
         string sqlStr;
         sqlStr="select  * from [ProClass] where id>1 order by id";
-        DataSet ds = sm.Get_Table(sqlStr, out errinfo);//查询数据集
+        DataSet ds = sm.Get_Table(sqlStr, ref errinfo);//查询数据集
         if (ds!=null)
         {
             DataTable dt=ds.Tables["tempTable"];

@@ -27,7 +27,7 @@ public partial class Cause : System.Web.UI.Page
         {
 			sqlStr = "select Count(*) as RowCount from [NewsInfo]" + GetClassID();
         }
-        int rowCount = sm.Get_ListCount(sqlStr, out errinfo);
+        int rowCount = sm.Get_ListCount(sqlStr, ref errinfo);
         if (rowCount != -1)
         {
             Page1.RecordCount = rowCount;
@@ -44,7 +44,7 @@ public partial class Cause : System.Web.UI.Page
         string errinfo = "";
         string sqlStr;
         sqlStr = "select  * from [NewsClass] where fid=11 order by id";
-        DataSet ds = sm.Get_Table(sqlStr, out errinfo);//查询数据集
+        DataSet ds = sm.Get_Table(sqlStr, ref errinfo);//查询数据集
         if (ds!=null)
         {
             DataTable dt=ds.Tables["tempTable"];
@@ -81,7 +81,7 @@ public partial class Cause : System.Web.UI.Page
         //分页
         int endRow = Page1.PageSize * (Page1.CurrentPageIndex - 1);
         int selectCount = Page1.PageSize;
-        DataTable dt = sm.Get_ListTable(endRow, selectCount, sqlStr, out errinfo);
+        DataTable dt = sm.Get_ListTable(endRow, selectCount, sqlStr, ref errinfo);
         if (dt != null)
         {
                 rtNews.DataSource = dt;
@@ -118,11 +118,11 @@ public partial class Cause : System.Web.UI.Page
 		int left_value=0;
 		int left_v=0;
 		int right_v=0;
-		sm.lfetright(11, "NewsClass", out left_value, out left_v, out right_v);
+		sm.lfetright(11, "NewsClass", ref left_value, ref left_v, ref right_v);
 		string re_sql = " where classid=11";
 		string errinfo = "";
         string sqlStr="select * from NewsClass where left_value > "+ left_v +"  and right_value < " + right_v;
-		DataSet ds = sm.Get_Table(sqlStr, out errinfo);//查询数据集
+		DataSet ds = sm.Get_Table(sqlStr, ref errinfo);//查询数据集
 		if (ds!=null)
         {
 			DataTable dt=ds.Tables["tempTable"];

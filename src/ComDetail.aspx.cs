@@ -22,7 +22,7 @@ public partial class ComDetail : System.Web.UI.Page
 
         sqlstr = "select top 6 * from [Kehu] order by id desc";
 
-        DataSet ds = sm.Get_Table(sqlstr, out conn);
+        DataSet ds = sm.Get_Table(sqlstr, ref conn);
 
         if (ds != null)
         {
@@ -43,7 +43,7 @@ public partial class ComDetail : System.Web.UI.Page
             string conn = "";
             string sqlstr = "select  * from [Kehu] where id=" + int.Parse(Request.QueryString["id"]);
 
-            DataSet ds = sm.Get_Table(sqlstr, out conn);
+            DataSet ds = sm.Get_Table(sqlstr, ref conn);
             if (ds != null)
             {
                 DataTable dt = ds.Tables["tempTable"];

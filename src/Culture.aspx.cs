@@ -17,7 +17,7 @@ public partial class Culture : System.Web.UI.Page
     {
         string errinfo = "";
         string sqlStr = "select Count(*) as RowCount from [NewsInfo] where classid=7";
-        int rowCount = sm.Get_ListCount(sqlStr, out errinfo);
+        int rowCount = sm.Get_ListCount(sqlStr, ref errinfo);
         if (rowCount != -1)
         {
             Page1.RecordCount = rowCount;
@@ -32,7 +32,7 @@ public partial class Culture : System.Web.UI.Page
     {
         string errinfo = "";
         string sqlStr = "select Count(*) as RowCount from [NewsInfo] where classid=8";
-        int rowCount = sm.Get_ListCount(sqlStr, out errinfo);
+        int rowCount = sm.Get_ListCount(sqlStr, ref errinfo);
         if (rowCount != -1)
         {
             Page2.RecordCount = rowCount;
@@ -51,7 +51,7 @@ public partial class Culture : System.Web.UI.Page
         //分页
         int endRow = Page1.PageSize * (Page1.CurrentPageIndex - 1);
         int selectCount = Page1.PageSize;
-        DataTable dt = sm.Get_ListTable(endRow, selectCount, sqlStr, out errinfo);
+        DataTable dt = sm.Get_ListTable(endRow, selectCount, sqlStr, ref errinfo);
         if (dt != null)
         {
             rtNB.DataSource = dt;
@@ -76,7 +76,7 @@ public partial class Culture : System.Web.UI.Page
     {
         string errinfo = "";
         string sqlStr = "select * from [PicInfo] where classid=3 order by updatetime desc";
-        DataSet ds = sm.Get_Table(sqlStr, out errinfo);//查询数据集
+        DataSet ds = sm.Get_Table(sqlStr, ref errinfo);//查询数据集
         if (ds != null)
         {
             DataTable dt = ds.Tables["tempTable"];
@@ -97,7 +97,7 @@ public partial class Culture : System.Web.UI.Page
         //分页
         int endRow = Page2.PageSize * (Page2.CurrentPageIndex - 1);
         int selectCount = Page2.PageSize;
-        DataTable dt = sm.Get_ListTable(endRow, selectCount, sqlStr, out errinfo);
+        DataTable dt = sm.Get_ListTable(endRow, selectCount, sqlStr, ref errinfo);
         if (dt != null)
         {
             rtWB.DataSource = dt;
@@ -122,11 +122,11 @@ public partial class Culture : System.Web.UI.Page
         int left_value = 0;
         int left_v = 0;
         int right_v = 0;
-        sm.lfetright(6, "NewsClass", out left_value, out left_v, out right_v);
+        sm.lfetright(6, "NewsClass", ref left_value, ref left_v, ref right_v);
         string re_sql = " and (classid=6";
         string errinfo = "";
         string sqlStr = "select * from NewsClass where left_value > " + left_v + "  and right_value < " + right_v;
-        DataSet ds = sm.Get_Table(sqlStr, out errinfo);//查询数据集
+        DataSet ds = sm.Get_Table(sqlStr, ref errinfo);//查询数据集
         if (ds != null)
         {
             DataTable dt = ds.Tables["tempTable"];

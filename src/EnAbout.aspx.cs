@@ -30,7 +30,7 @@ public partial class EnAbout : System.Web.UI.Page
         string errinfo = "";
         string sql = "select  * from [AboutUs] where id=" + id;
 
-        DataSet ds = sm.Get_Table(sql, out errinfo);//查询数据集
+        DataSet ds = sm.Get_Table(sql, ref errinfo);//查询数据集
 
         if (ds != null)
         {

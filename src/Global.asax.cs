@@ -10,7 +10,7 @@ public class Global : System.Web.HttpApplication
         manage.SystemDAL.sysmag sm = new manage.SystemDAL.sysmag();
         string errinfo = "";
         string sqlStr = "select * from site_config";
-        DataSet ds = sm.Get_Table(sqlStr, out errinfo);//查询数据集
+        DataSet ds = sm.Get_Table(sqlStr, ref errinfo);//查询数据集
         if (ds != null)
         {
             DataTable dt = ds.Tables["tempTable"];
@@ -37,6 +37,16 @@ public class Global : System.Web.HttpApplication
     }
 
     private void Session_End(object sender, EventArgs e)
+    {
+    }
+}
+
+namespace ASP
+{
+    /// <summary>
+    /// 设计器文件所引用的应用程序类（Global.asax 继承 Global）。
+    /// </summary>
+    public class global_asax : global::Global
     {
     }
 }

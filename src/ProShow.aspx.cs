@@ -17,7 +17,7 @@ public partial class ProShow : System.Web.UI.Page
     {
         string str_Err = "";
         string strSql = "select  * from [ProClass] where id>1 order by id";
-        DataSet ds = sm.Get_Table(strSql, out str_Err);
+        DataSet ds = sm.Get_Table(strSql, ref str_Err);
         if (ds != null)
         {
             DataTable tb = ds.Tables["tempTable"];
@@ -41,7 +41,7 @@ public partial class ProShow : System.Web.UI.Page
             Page.ClientScript.RegisterStartupScript(this.GetType(), "", "alert('" + str_Err + "')",true);
         }
          strSql = "select  * from [ProInfo]";
-        ds = sm.Get_Table(strSql, out str_Err);
+        ds = sm.Get_Table(strSql, ref str_Err);
         if (ds != null)
         {
             DataTable tb = ds.Tables["tempTable"];

@@ -5,7 +5,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using Microsoft.Practices.EnterpriseLibrary.Data;
 using manage.SystemDAL;
 
 public partial class addHracc : System.Web.UI.Page

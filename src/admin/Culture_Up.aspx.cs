@@ -26,7 +26,7 @@ public partial class admin_Culture_Up : System.Web.UI.Page
 
         str_Sql = "update AboutUs set Title='" + txtTitle.Text.Replace("'", "''") + "',Content='" + txtContent.Value.Replace("'", "''") + "',orderid=" + Convert.ToInt32(orderid.Text) + " where ID=" + Convert.ToInt32(Request.QueryString["ID"].ToString());
 
-        if (sm.DataMag(str_Sql, out  str_Err))
+        if (sm.DataMag(str_Sql, ref  str_Err))
         {
             Response.Write("<script language=javascript>alert('修改成功！');location.href('Culture_Manage.aspx?ID=" + Request.QueryString["ID"].ToString() + "')</script>");
         }
@@ -39,7 +39,7 @@ public partial class admin_Culture_Up : System.Web.UI.Page
     {
         string str_Err = "";
         string strSql = "select * from AboutUs where id=" + Convert.ToInt32(Request.QueryString["ID"].ToString());
-        DataSet ds = sm.Get_Table(strSql, out str_Err);
+        DataSet ds = sm.Get_Table(strSql, ref str_Err);
         if (ds != null)
         {
             DataTable dt = ds.Tables["tempTable"];

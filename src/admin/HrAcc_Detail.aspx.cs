@@ -18,7 +18,7 @@ public partial class admin_HrAcc_Detail : System.Web.UI.Page
 
         string sqlStr = "select * from [HrAccept] where ID=" + Convert.ToInt32(Request.QueryString["ID"].ToString());
 
-        DataSet ds = sm.Get_Table(sqlStr, out errinfo);//查询数据集
+        DataSet ds = sm.Get_Table(sqlStr, ref errinfo);//查询数据集
 
         if (ds != null)
         {

@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using manage.SystemDAL;
-using manage.SystemDALEvent;
 public partial class admin_HrAcc_Manage : System.Web.UI.Page
 {
     /// <summary>

@@ -8,7 +8,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using manage.SystemDAL;
-using manage.SystemDALEvent;
 public partial class admin_Hr_Up : System.Web.UI.Page
 {
     protected void btnAdd_Click(object sender, EventArgs e)

@@ -28,7 +28,7 @@ public partial class admin_Ku_Up : System.Web.UI.Page
 
             + ",updatetime=#" + sysTime + "#,k_url='" + k_url.Text.Replace("'", "''") + "' where id=" + Convert.ToInt32(Request.QueryString["ID"].ToString());
 
-        if (sm.DataMag(str_Sql, out str_Err))
+        if (sm.DataMag(str_Sql, ref str_Err))
         {
             Page.ClientScript.RegisterStartupScript(this.GetType(), "dd", "alert('成功修改');location.href='Ku_Manage.aspx';", true);
 
@@ -55,17 +55,17 @@ public partial class admin_Ku_Up : System.Web.UI.Page
             DateTime dt = System.DateTime.Now;
             bbname = dt.Year.ToString() + dt.Month.ToString() + dt.Day.ToString() + dt.Hour.ToString() + dt.Minute.ToString() + dt.Second.ToString() + "";
 
-            if (bc.UploadSinImage(file2, Path, bbname, out fname, out str_Err))
+            if (bc.UploadSinImage(file2, Path, bbname, ref fname, ref str_Err))
             {
                 str_Sql = "update [Kehu] set k_picurl='" + fname + "' where ID=" + ID;
-                if (sm.DataMag(str_Sql,out str_Err))
+                if (sm.DataMag(str_Sql,ref str_Err))
                 {
-                    bc.DelSinFile(Path, lblfileurl.Text, out str_Err);
+                    bc.DelSinFile(Path, lblfileurl.Text, ref str_Err);
                     Response.Write("<script language=javascript>alert('图片修改成功！');location.href('Ku_Up.aspx?ID=" + Request.QueryString["ID"].ToString() + "');</script>");
                 }
                 else
                 {
-                    bc.DelSinFile(Path, fname, out str_Err);
+                    bc.DelSinFile(Path, fname, ref str_Err);
                     Response.Write("<script language=javascript>alert('" + str_Err + "')</script>");
                 }
             }
@@ -79,7 +79,7 @@ public partial class admin_Ku_Up : System.Web.UI.Page
     {
         string str_Err = "";
         string strSql = "select * from [Kehu] where id=" + Convert.ToInt32(Request.QueryString["ID"].ToString());
-        DataSet ds = sm.Get_Table(strSql, out str_Err);
+        DataSet ds = sm.Get_Table(strSql, ref str_Err);
         if (ds != null)
         {
             DataTable dt = ds.Tables["tempTable"];

@@ -72,7 +72,8 @@ public partial class admin_LogManage : System.Web.UI.Page
     {
         Boolean State = true;
         OleDbConnection conn = new OleDbConnection();
-        conn = db.Get_Conn(out str_Err);
+        str_Err = "";
+        conn = db.Get_Conn(ref str_Err);
         OleDbCommand cmd = new OleDbCommand(str_Sql, conn);
         try
         {
@@ -100,7 +101,7 @@ public partial class admin_LogManage : System.Web.UI.Page
     {
         string str_Err = "";
         string strSql = "select * from [Log] order by updatetime desc";
-        DataSet ds = sm.Get_Table(strSql, out str_Err);
+        DataSet ds = sm.Get_Table(strSql, ref str_Err);
         if (ds != null)
         {
             DataTable dt = ds.Tables["tempTable"];

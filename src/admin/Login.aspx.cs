@@ -31,7 +31,7 @@ public partial class Admin_Login : System.Web.UI.Page
                 string errinfo = "";
                 string strSql = "";
                 strSql = "select * from admin where UserName='" + Username_login + " 'and Password='" + Password_login + "'";
-                DataSet ds = sm.Get_Table(strSql, out errinfo);
+                DataSet ds = sm.Get_Table(strSql, ref errinfo);
                 if (ds != null)
                 {
                     DataTable dt = ds.Tables["tempTable"];

@@ -20,7 +20,7 @@ public partial class admin_News_Class : System.Web.UI.Page
         int rg = 0;
         int lfValue = 0;
         int CTID = Convert.ToInt32(ddlClass.SelectedValue.ToString());
-        sm.lfetright(CTID, "NewsClass", out lfValue, out FatherID, out rg);
+        sm.lfetright(CTID, "NewsClass", ref lfValue, ref FatherID, ref rg);
         string Err = "";
         string sql = "update NewsClass set left_value=left_value+2 where left_value>=" + rg;
 
@@ -113,7 +113,7 @@ public partial class admin_News_Class : System.Web.UI.Page
             int FatherID = 0;
             int zsCount = 0;
 
-            sm.lfetright(ID, "NewsClass", out FatherID, out fvalue, out rvalue);
+            sm.lfetright(ID, "NewsClass", ref FatherID, ref fvalue, ref rvalue);
             Del_ID(fvalue, rvalue);
             zsCount = (rvalue - fvalue + 1);
 

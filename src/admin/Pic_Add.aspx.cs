@@ -8,7 +8,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using manage.SystemDAL;
-using manage.SystemDALEvent;
 public partial class admin_Pic_Add : System.Web.UI.Page
 {
     protected void btnEdit_Click(object sender, EventArgs e)

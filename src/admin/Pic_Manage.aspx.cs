@@ -10,7 +10,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using manage.SystemDAL;
 using System.Data.SqlClient;
-using manage.SystemUI;
 
 public partial class admin_Pic_Manage : System.Web.UI.Page
 {
@@ -73,17 +72,17 @@ public partial class admin_Pic_Manage : System.Web.UI.Page
             {
                 string str2 = "";
                 str2 = "select * from [PicInfo] where ID=" + Convert.ToInt32(newsIDList[j]);
-                DataSet ds = sm.Get_Table(str2, out conn);
+                DataSet ds = sm.Get_Table(str2, ref conn);
                 if (ds != null)
                 {
                     DataTable dtDelDisplay = ds.Tables["tempTable"];
                     if (dtDelDisplay.Rows.Count > 0)
                     {
-                        bc.DelDoubleFile(Server.MapPath("../SYImg"), dtDelDisplay.Rows[0]["pic_url"].ToString(), out conn);
+                        bc.DelDoubleFile(Server.MapPath("../SYImg"), dtDelDisplay.Rows[0]["pic_url"].ToString(), ref conn);
 
                         str2 = "delete * from [PicInfo] where ID=" + Convert.ToInt32(newsIDList[j]);
 
-                        bool deleteProductName = sm.DataMag(str2, out conn);
+                        bool deleteProductName = sm.DataMag(str2, ref conn);
                     }
                 }
                 else
@@ -117,7 +116,7 @@ public partial class admin_Pic_Manage : System.Web.UI.Page
             {
                 string str2 = "";
                 str2 = "update [PicInfo] set classid=" + Convert.ToInt32(ddlClass_y.SelectedValue.ToString()) + " where ID=" + Convert.ToInt32(newsIDList[j]);
-                if (!sm.DataMag(str2, out conn))
+                if (!sm.DataMag(str2, ref conn))
                 {
                     Response.Write("<script langugae=javascript>alert('" + conn + "')</script>");
                 }
@@ -142,7 +141,7 @@ public partial class admin_Pic_Manage : System.Web.UI.Page
     {
         string conn = "";
         string sqlstr = "select * from [PicClass] where id > 1 order by left_value,id";
-        DataSet ds = sm.Get_Table(sqlstr, out conn);
+        DataSet ds = sm.Get_Table(sqlstr, ref conn);
 
         if (ds != null)
         {
@@ -227,7 +226,7 @@ public partial class admin_Pic_Manage : System.Web.UI.Page
 
         sqlstr = "SELECT PicInfo.*, PicClass.classname FROM PicInfo INNER JOIN PicClass ON PicInfo.classid = PicClass.id" + lblWhere.Text + " order by updatetime,PicInfo.id";
 
-        DataSet ds = sm.Get_Table(sqlstr, out conn);
+        DataSet ds = sm.Get_Table(sqlstr, ref conn);
 
         if (ds != null)
         {

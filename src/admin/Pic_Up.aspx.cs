@@ -8,7 +8,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using manage.SystemDAL;
-using manage.SystemUI;
 
 public partial class admin_Pic_Up : System.Web.UI.Page
 {
@@ -48,7 +47,7 @@ public partial class admin_Pic_Up : System.Web.UI.Page
         string conn = "";
         string sqlstr = "select * from PicInfo where id=" + Convert.ToInt32(Request.QueryString["ID"].ToString());
 
-        DataSet dsEdit = sm.Get_Table(sqlstr, out conn);
+        DataSet dsEdit = sm.Get_Table(sqlstr, ref conn);
 
         if (dsEdit != null)
         {
@@ -77,7 +76,7 @@ public partial class admin_Pic_Up : System.Web.UI.Page
 
         string sqlstr = "select * from [PicClass] where id > 1 order by left_value,id";
 
-        DataSet ds = sm.Get_Table(sqlstr, out conn);
+        DataSet ds = sm.Get_Table(sqlstr, ref conn);
 
         if (ds != null)
         {
@@ -154,7 +153,7 @@ public partial class admin_Pic_Up : System.Web.UI.Page
 
         string sqlstr = "update PicInfo set classid=" + Convert.ToInt32(ddlClass.SelectedValue.ToString()) + ",title='" + Title.Text.Replace("'", "''") + "',link_url='" + link_url.Text.Replace("'", "''") + "',updatetime=#" + n + "# where id=" + Convert.ToInt32(Request.QueryString["ID"].ToString());
 
-        if (sm.DataMag(sqlstr, out conn))
+        if (sm.DataMag(sqlstr, ref conn))
         {
             Page.ClientScript.RegisterStartupScript(GetType(), "dd", "alert('成功修改');location.href='Pic_Manage.aspx';", true);
         }
@@ -181,21 +180,21 @@ public partial class admin_Pic_Up : System.Web.UI.Page
             string path = Server.MapPath("../SYImg");
             DateTime Now = DateTime.Now;
             string vD = Now.Year.ToString() + Now.Month.ToString() + Now.Day.ToString() + Now.Hour.ToString() + Now.Minute.ToString() + Now.Second.ToString();
-            if (bc.UploadDoubleImage(file2, path, vD, out fn, out oy, out om, out conn))
+            if (bc.UploadDoubleImage(file2, path, vD, ref fn, ref oy, ref om, ref conn))
             {
                 bc.MakeThumbnail(fn, oy, 122, 96, "HW");
 
                 string sql = "update PicInfo set pic_url='" + om + "' where ID=" + newsid;
 
-                if (sm.DataMag(sql, out conn))
+                if (sm.DataMag(sql, ref conn))
                 {
-                    bc.DelDoubleFile(path, lblfileurl.Text, out conn);
+                    bc.DelDoubleFile(path, lblfileurl.Text, ref conn);
 
                     Response.Write("<script language=javascript>alert('图片修改成功！');location.href('Pic_Up.aspx?ID=" + Request.QueryString["ID"].ToString() + "');</script>");
                 }
                 else
                 {
-                    bc.DelDoubleFile(path, om, out conn);
+                    bc.DelDoubleFile(path, om, ref conn);
 
                     Response.Write("<script language=javascript>alert('" + conn + "')</script>");
                 }

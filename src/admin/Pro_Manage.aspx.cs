@@ -31,15 +31,15 @@ public partial class admin_Pro_Manage : System.Web.UI.Page
             {
                 string str_Err = "", strSql = "";
                 strSql = "select * from [ProInfo] where ID=" + System.Convert.ToInt32(id[n].ToString());
-                DataSet ds = sm.Get_Table(strSql, out str_Err);
+                DataSet ds = sm.Get_Table(strSql, ref str_Err);
                 if (ds != null)
                 {
                     DataTable dt = ds.Tables["tempTable"];
                     if (dt.Rows.Count > 0)
                     {
-                        bc.DelSinFile(Server.MapPath("../SYImg"),dt.Rows[0]["p_pic"].ToString(), out str_Err);
+                        bc.DelSinFile(Server.MapPath("../SYImg"),dt.Rows[0]["p_pic"].ToString(), ref str_Err);
                         strSql = "delete * from [ProInfo] where ID=" + System.Convert.ToInt32(id[n].ToString());
-                        bool bl = sm.DataMag(strSql, out str_Err);
+                        bool bl = sm.DataMag(strSql, ref str_Err);
                     }
                 }
                 else
@@ -72,7 +72,7 @@ public partial class admin_Pro_Manage : System.Web.UI.Page
             {
                 string strSql = "";
                 strSql = "update [ProInfo] set classid=" + Convert.ToInt32(ddlClass_y.SelectedValue.ToString()) + " where ID=" + System.Convert.ToInt32(id[n].ToString());
-                bool bl = sm.DataMag(strSql, out str_Err);
+                bool bl = sm.DataMag(strSql, ref str_Err);
                 if (!bl)
                 {
                     Response.Write("<script langugae=javascript>alert('" + str_Err + "')</script>");
@@ -101,7 +101,7 @@ public partial class admin_Pro_Manage : System.Web.UI.Page
         {
             string str_Err = "", strSql = "";
             strSql = "update [ProInfo] set is_show=-(is_show+1) where ID=" + Letid;
-            if (sm.DataMag(strSql, out str_Err))
+            if (sm.DataMag(strSql, ref str_Err))
             {
                 Get_Condition();
                 Get_Product(1);
@@ -115,7 +115,7 @@ public partial class admin_Pro_Manage : System.Web.UI.Page
         {
             string str_Err = "", strSql = "";
             strSql = "update [ProInfo] set is_top=-(is_top+1) where ID=" + Letid;
-            if (sm.DataMag(strSql, out str_Err))
+            if (sm.DataMag(strSql, ref str_Err))
             {
                 Get_Condition();
                 Get_Product(1);
@@ -137,7 +137,7 @@ public partial class admin_Pro_Manage : System.Web.UI.Page
         string strSql = "SELECT ProInfo.*, ProClass.classname FROM ProInfo INNER JOIN ProClass ON ProInfo.classid = ProClass.id"
                      + lblWhere.Text
                      + " order by updatetime,ProInfo.id";
-        DataSet ds = sm.Get_Table(strSql, out str_Err);
+        DataSet ds = sm.Get_Table(strSql, ref str_Err);
         if (ds != null)
         {
             DataTable dt = ds.Tables["tempTable"];
@@ -174,7 +174,7 @@ public partial class admin_Pro_Manage : System.Web.UI.Page
     {
         string str_Err = "";
         string strSql = "select * from [ProClass] where id > 1 order by left_value,id";
-        DataSet ds = sm.Get_Table(strSql, out str_Err);
+        DataSet ds = sm.Get_Table(strSql, ref str_Err);
         if (ds != null)
         {
             return ds;

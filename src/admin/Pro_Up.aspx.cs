@@ -33,7 +33,7 @@ public partial class admin_Pro_Up : System.Web.UI.Page
                         "#,is_top=" + is_top.SelectedValue.ToString() +
                         ",is_show=" + is_show.SelectedValue.ToString() +
                         " where id=" + Convert.ToInt32(Request.QueryString["ID"]);
-        if (sm.DataMag(sqlStr, out errinfo))
+        if (sm.DataMag(sqlStr, ref errinfo))
         {
             this.Page.ClientScript.RegisterStartupScript(this.GetType(), "", "alert('成功修改');location.href='Pro_Manage.aspx'", true);
         }
@@ -60,17 +60,17 @@ public partial class admin_Pro_Up : System.Web.UI.Page
             //获取时间
             DateTime newtime = System.DateTime.Now;
             string times = newtime.Year.ToString() + newtime.Month.ToString() + newtime.Day.ToString() + newtime.Hour.ToString() + newtime.Minute.ToString() + newtime.Second.ToString();
-            if (bc.UploadSinImage(file2, fileName, times, out new_name, out errinfo))
+            if (bc.UploadSinImage(file2, fileName, times, ref new_name, ref errinfo))
             {
                 string sqlStr = "update [ProInfo] set p_pic='" + new_name + "' where ID=" + id;
-                if (sm.DataMag(sqlStr, out errinfo))
+                if (sm.DataMag(sqlStr, ref errinfo))
                 {
-                    bc.DelSinFile(fileName, lblfileurl.Text, out  errinfo);//删除原文件图片
+                    bc.DelSinFile(fileName, lblfileurl.Text, ref  errinfo);//删除原文件图片
                     Response.Write("<script language=javascript>alert('图片修改成功！');location.href='Pro_Up.aspx?ID=" + Request.QueryString["ID"].ToString() + "';</script>");
                 }
                 else
                 {
-                    bc.DelSinFile(fileName, new_name, out  errinfo);//删除新上传的图片
+                    bc.DelSinFile(fileName, new_name, ref  errinfo);//删除新上传的图片
                     Response.Write("<script language=javascript>alert('" + errinfo + "')</script>");
                 }
             }
@@ -84,7 +84,7 @@ public partial class admin_Pro_Up : System.Web.UI.Page
     {
         string errinfo = "";
         string sqlStr = "select * from ProInfo where id=" + Convert.ToInt32(Request.QueryString["ID"].ToString());
-        DataSet ds = sm.Get_Table(sqlStr, out errinfo);//查询数据集
+        DataSet ds = sm.Get_Table(sqlStr, ref errinfo);//查询数据集
         if (ds != null)
         {
             DataTable dt = ds.Tables["tempTable"];
@@ -117,7 +117,7 @@ public partial class admin_Pro_Up : System.Web.UI.Page
     {
         string errinfo = "";
         string sqlStr = "select * from [ProClass] where id > 1 order by left_value,id";
-        DataSet ds = sm.Get_Table(sqlStr, out errinfo);//查询数据集
+        DataSet ds = sm.Get_Table(sqlStr, ref errinfo);//查询数据集
         if (ds != null)
         {
             return ds;

@@ -8,7 +8,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using manage.SystemDAL;
-using manage.SystemUI;
 
 public partial class admin_Site_Config : System.Web.UI.Page
 {
@@ -50,7 +49,7 @@ public partial class admin_Site_Config : System.Web.UI.Page
             "title='" + txtTitle.Text.Replace("'", "''") + "'," +
             "content='" + txtContent.Value.Replace("'", "''") + "'," +
              "culture='" + culture.Value.Replace("'", "''") + "'";
-        if (sm.DataMag(str, out conn) == true)
+        if (sm.DataMag(str, ref conn) == true)
         {
             Response.Write("<script>alert('网站设置修改成功!!!');</script>");
         }
@@ -65,7 +64,7 @@ public partial class admin_Site_Config : System.Web.UI.Page
         string conn = "";
         string sqlstr = "select * from site_config";
 
-        DataSet ds = sm.Get_Table(sqlstr, out conn);
+        DataSet ds = sm.Get_Table(sqlstr, ref conn);
         if (ds != null)
         {
             DataTable dtSiteConfig = ds.Tables["tempTable"];

@@ -15,7 +15,7 @@ public partial class include_Cult : System.Web.UI.UserControl
     {
         string str_Err = "";
         string strSql = "select  * from [AboutUs] where classid=1 order by orderid";
-        DataSet ds = sm.Get_Table(strSql, out str_Err);
+        DataSet ds = sm.Get_Table(strSql, ref str_Err);
         if (ds != null)
         {
             DataTable tb = ds.Tables["tempTable"];

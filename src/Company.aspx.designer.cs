@@ -1,0 +1,21 @@
+/// <remarks>
+/// Company 的自动生成的部分
+/// </remarks>
+public partial class Company {
+    
+    /// <remarks>
+    /// dlCom 控件。
+    /// </remarks>
+    /// <remarks>
+    /// 自动生成的字段定义。修改它可能会导致设计时错误。
+    /// </remarks>
+    protected global::System.Web.UI.WebControls.DataList dlCom;
+    
+    /// <remarks>
+    /// rtClass 控件。
+    /// </remarks>
+    /// <remarks>
+    /// 自动生成的字段定义。修改它可能会导致设计时错误。
+    /// </remarks>
+    protected global::System.Web.UI.WebControls.Repeater rtClass;
+}

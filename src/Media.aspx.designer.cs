@@ -1,0 +1,29 @@
+/// <remarks>
+/// Media 的自动生成的部分
+/// </remarks>
+public partial class Media {
+    
+    /// <remarks>
+    /// lblPage 控件。
+    /// </remarks>
+    /// <remarks>
+    /// 自动生成的字段定义。修改它可能会导致设计时错误。
+    /// </remarks>
+    protected global::System.Web.UI.WebControls.Label lblPage;
+    
+    /// <remarks>
+    /// Page1 控件。
+    /// </remarks>
+    /// <remarks>
+    /// 自动生成的字段定义。修改它可能会导致设计时错误。
+    /// </remarks>
+    protected global::Wuqi.Webdiyer.AspNetPager Page1;
+    
+    /// <remarks>
+    /// rtNews 控件。
+    /// </remarks>
+    /// <remarks>
+    /// 自动生成的字段定义。修改它可能会导致设计时错误。
+    /// </remarks>
+    protected global::System.Web.UI.WebControls.Repeater rtNews;
+}

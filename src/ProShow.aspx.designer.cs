@@ -1,0 +1,29 @@
+/// <remarks>
+/// ProShow 的自动生成的部分
+/// </remarks>
+public partial class ProShow {
+    
+    /// <remarks>
+    /// classname 控件。
+    /// </remarks>
+    /// <remarks>
+    /// 自动生成的字段定义。修改它可能会导致设计时错误。
+    /// </remarks>
+    protected global::System.Web.UI.WebControls.Label classname;
+    
+    /// <remarks>
+    /// dlPro 控件。
+    /// </remarks>
+    /// <remarks>
+    /// 自动生成的字段定义。修改它可能会导致设计时错误。
+    /// </remarks>
+    protected global::System.Web.UI.WebControls.DataList dlPro;
+    
+    /// <remarks>
+    /// rtClass 控件。
+    /// </remarks>
+    /// <remarks>
+    /// 自动生成的字段定义。修改它可能会导致设计时错误。
+    /// </remarks>
+    protected global::System.Web.UI.WebControls.Repeater rtClass;
+}

@@ -1,0 +1,21 @@
+/// <remarks>
+/// manage_BackDatabase 的自动生成的部分
+/// </remarks>
+public partial class manage_BackDatabase {
+    
+    /// <remarks>
+    /// Title 控件。
+    /// </remarks>
+    /// <remarks>
+    /// 自动生成的字段定义。修改它可能会导致设计时错误。
+    /// </remarks>
+    protected global::System.Web.UI.WebControls.TextBox Title;
+    
+    /// <remarks>
+    /// Title1 控件。
+    /// </remarks>
+    /// <remarks>
+    /// 自动生成的字段定义。修改它可能会导致设计时错误。
+    /// </remarks>
+    protected global::System.Web.UI.WebControls.TextBox Title1;
+}

@@ -1,0 +1,13 @@
+/// <remarks>
+/// include_Cult 的自动生成的部分
+/// </remarks>
+public partial class include_Cult {
+    
+    /// <remarks>
+    /// rtAbout 控件。
+    /// </remarks>
+    /// <remarks>
+    /// 自动生成的字段定义。修改它可能会导致设计时错误。
+    /// </remarks>
+    protected global::System.Web.UI.WebControls.Repeater rtAbout;
+}
