@@ -29,6 +29,7 @@ public partial class _Default : Page
             Get_Company();
             Get_GG();
             Get_Action();
+            Get_Link();
             lblCulture.Text = sm.Get_Title("culture", "site_config", 1);
         }
         Get_Pic();
