@@ -30,7 +30,7 @@ public partial class Admin_Login : System.Web.UI.Page
                 string Password_login = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(Password.Text, "md5");
                 string errinfo = "";
                 string strSql = "";
-                strSql = "select * from admin where UserName='" + Username_login + " 'and Password='" + Password_login + "'";
+                strSql = "select * from admin where UserName='" + Username_login + "' and Password='" + Password_login + "'";
                 DataSet ds = sm.Get_Table(strSql, ref errinfo);
                 if (ds != null)
                 {

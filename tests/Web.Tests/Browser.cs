@@ -28,7 +28,7 @@ public class Browser
     {
         var b = new Browser();
         await b.Get("admin/Login.aspx");
-        await b.Post(new() { ["Username"] = user, ["Password"] = password, ["CheckCode"] = "" }, "Button1");
+        await b.Post(new() { ["Username"] = user, ["Password"] = password, ["CheckCode"] = "" }, "imgbtn");
         Assert.Contains("Main.aspx", b.Url.AbsolutePath);
         return b;
     }
