@@ -1,0 +1,19 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="HrAccept.aspx.cs" Inherits="HrAccept" %>
+<%@ Register Src="include/top.ascx" TagName="top" TagPrefix="uc1" %>
+<%@ Register Src="include/bottom.ascx" TagName="bottom" TagPrefix="uc1" %>
+<!DOCTYPE html>
+<html>
+<head>
+  <meta charset="utf-8" />
+  <title><%= Application["site_title"] %></title>
+  <meta name="keywords" content="<%= Application["site_keyword"] %>" />
+  <meta name="description" content="<%= Application["miaoshu"] %>" />
+</head>
+<body>
+<form id="form1" runat="server">
+  <uc1:top ID="Top1" runat="server" />
+  <asp:Button ID="Button2" runat="server" Text="提交" OnClick="Button2_Click" />
+  <uc1:bottom ID="Bottom1" runat="server" />
+</form>
+</body>
+</html>
