@@ -268,9 +268,9 @@ public partial class admin_News_Class : System.Web.UI.Page
                 }
             }
             else
-                Response.Write("<script>window.parent.location.href='Login.aspx';</script>");
+                { Response.Write("<script>window.parent.location.href='Login.aspx';</script>"); Response.End(); }
         else
-            Response.Write("<script>window.parent.location.href='Login.aspx';</script>");
+            { Response.Write("<script>window.parent.location.href='Login.aspx';</script>"); Response.End(); }
 
 
     }
