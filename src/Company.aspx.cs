@@ -16,7 +16,7 @@ public partial class Company : System.Web.UI.Page
         string strSql = "";
         if (count == 6)
         {
-            strSql = "select * from [Kehu] order by id desc";
+            strSql = "select top 6 * from [Kehu] order by id desc";
         }
         else
         {

@@ -58,7 +58,7 @@ public partial class ProDetail : System.Web.UI.Page
                 k_price.Text = dt.Rows[0]["price"].ToString();
                 k_title.Text = dt.Rows[0]["title"].ToString();
                 picurl = dt.Rows[0]["p_pic"].ToString();
-                classname.Text = "<a href='News.aspx?id=" + dt.Rows[0]["classid"].ToString() + "'>" + sm.Get_Title("classname", "ProClass", int.Parse(dt.Rows[0]["classid"].ToString())) + "</a>";
+                classname.Text = "<a href='ProShow.aspx?id=" + dt.Rows[0]["classid"].ToString() + "'>" + sm.Get_Title("classname", "ProClass", int.Parse(dt.Rows[0]["classid"].ToString())) + "</a>";
             }
             else
             {
