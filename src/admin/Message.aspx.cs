@@ -210,13 +210,13 @@ public partial class manage_Message1:System.Web.UI.Page
 
         if (rbtnMessage.SelectedValue.ToString() == "0")
         {
-            str = " where remessage='' or remessage is null";
+            str = " where is_check=false";
             btnCheck.Visible = true;
             btnUncheck.Visible = false;
         }
         if (rbtnMessage.SelectedValue.ToString() == "1")
         {
-            str = " where remessage<>''";
+            str = " where is_check=true";
             btnCheck.Visible = false;
             btnUncheck.Visible = true;
         }
