@@ -28,7 +28,7 @@ public partial class admin_HrAcc_Detail : System.Web.UI.Page
                 AddDate.Text = dt.Rows[0]["AddDate"].ToString();
                 Quarters.Text = dt.Rows[0]["Quarters"].ToString();
                 Name.Text = dt.Rows[0]["Name"].ToString();
-                Studydegree.Text = dt.Rows[0]["School"].ToString();
+                Studydegree.Text = dt.Rows[0]["Studydegree"].ToString();
                 Specialty.Text = dt.Rows[0]["Specialty"].ToString();
                 Phone.Text = dt.Rows[0]["Phone"].ToString();
                 other.Text = dt.Rows[0]["other"].ToString();

@@ -17,7 +17,7 @@ public partial class admin_Hr_Add : System.Web.UI.Page
         string strNow = System.DateTime.Now.ToString();
         string strverify = "";
         string strsql = "" +
-                       "INSERT INTO HrDemand " +
+                       "insert into HrDemand " +
                        "( [HrName] ," +
                        "[HrRequireNum] ," +
                        "[HrAddress] ," +

@@ -1,0 +1,17 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Culture_Up.aspx.cs" Inherits="admin_Culture_Up" %>
+<!DOCTYPE html>
+<html>
+<head>
+  <meta charset="utf-8" />
+  <title>修改企业文化</title>
+</head>
+<body>
+<form id="form1" runat="server">
+  <h3>修改企业文化</h3>
+  <p>标题：<asp:TextBox ID="txtTitle" runat="server" /></p>
+  <p>内容：<FCKeditorV2:FCKeditor ID="txtContent" runat="server" /></p>
+  <p>排序：<asp:TextBox ID="orderid" runat="server" /></p>
+  <p><asp:Button ID="btnEdit" runat="server" Text="修改" OnClick="btnEdit_Click" /> <asp:Button ID="btnCanle" runat="server" Text="返回" OnClick="btnCanle_Click" /></p>
+</form>
+</body>
+</html>

@@ -1,0 +1,216 @@
+using System.Security.Cryptography;
+using System.Text;
+
+namespace Web.Tests;
+
+/// <summary>Admin pages for customers, job openings, applications, about-us and culture pages, links.</summary>
+public class AdminContentTests
+{
+    static readonly byte[] Png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
+    static string Unique(string s) => s + Guid.NewGuid().ToString("N")[..8];
+    static string ComImg(string file) => Path.Combine(Path.GetDirectoryName(Db.File), "..", "..", "ComImg", file);
+    static string RowId(Browser b, string text) =>
+        b.Doc.QuerySelectorAll("tr").First(r => r.TextContent.Contains(text)).QuerySelector("input[name=ID]").GetAttribute("value");
+    // Browser.PostBackTarget matches the parsed link against the raw HTML, where Mono writes the quotes as &#39;.
+    static string Target(Browser b, string link, string row = "") =>
+        b.Doc.QuerySelectorAll("tr").Where(r => r.InnerHtml.Contains(row)).SelectMany(r => r.QuerySelectorAll("a"))
+            .First(a => a.TextContent.Trim() == link).GetAttribute("href").Split('\'')[1];
+    static string EditBox(Browser b, string id) => b.Doc.QuerySelector($"input[name$='${id}']").GetAttribute("name");
+    static string Count(string table, string where) => Db.Query($"select count(*) from {table} where {where}");
+
+    [Fact]
+    public async Task CustomerIsAddedWithLogoSearchedEditedGivenANewLogoAndDeletedWithIt()
+    {
+        var b = await Browser.Admin();
+        string name = Unique("客户");
+        var fields = new Dictionary<string, string> { ["k_title"] = name, ["k_url"] = "http://a.example", ["k_address"] = "北京", ["k_fanwei"] = "制造", ["k_content"] = "<p>介绍</p>" };
+        await b.Get("Ku_Add.aspx");
+        await b.Post(fields, "btnEdit", files: new() { ["file2"] = ("a.png", Encoding.UTF8.GetBytes("not a picture")) });
+        Assert.Contains("上传的文件不是图片", b.Html);
+        Assert.Equal("0", Count("Kehu", $"k_title='{name}'"));
+
+        await b.Post(fields, "btnEdit", files: new() { ["file2"] = ("a.png", Png) });
+        Assert.Contains("添加成功", b.Html);
+        string logo = Db.Query($"select k_picurl from Kehu where k_title='{name}'");
+        Assert.EndsWith(".png", logo);
+        Assert.True(File.Exists(ComImg(logo)));
+
+        await b.Get("Ku_Manage.aspx");
+        await b.Post(new() { ["txtTitle"] = name }, eventTarget: "lbtnSearch");
+        Assert.Single(b.Doc.QuerySelectorAll("input[name=ID]"));
+        string id = RowId(b, name);
+
+        await b.Post(eventTarget: Target(b, "修改", name));
+        Assert.EndsWith("Ku_Up.aspx?ID=" + id, b.Url.PathAndQuery);
+        Assert.Equal("北京", b.Doc.GetElementById("k_address").GetAttribute("value"));
+        await b.Post(new() { ["k_address"] = "上海", ["k_fanwei"] = "软件" }, "btnEdit");
+        Assert.Contains("成功修改", b.Html);
+        Assert.Equal("上海|软件|http://a.example", Db.Query($"select k_address||'|'||k_fanwei||'|'||k_url from Kehu where id={id}"));
+
+        await Task.Delay(1100); // the new file name is the time to the second
+        await b.Post(button: "Button2", files: new() { ["file2"] = ("b.png", Png) });
+        Assert.Contains("图片修改成功", b.Html);
+        string logo2 = Db.Query($"select k_picurl from Kehu where id={id}");
+        Assert.NotEqual(logo, logo2);
+        Assert.False(File.Exists(ComImg(logo)));
+        Assert.True(File.Exists(ComImg(logo2)));
+
+        await b.Get("Ku_Manage.aspx");
+        await b.Post(new() { ["ID"] = id }, "btnDel");
+        Assert.Equal("0", Count("Kehu", $"id={id}"));
+        Assert.False(File.Exists(ComImg(logo2)));
+    }
+
+    [Fact]
+    public async Task JobOpeningIsAddedListedEditedAndDeleted()
+    {
+        var b = await Browser.Admin();
+        string job = Unique("岗位");
+        await b.Get("Hr_Add.aspx");
+        await b.Post(new() { ["HrName"] = job, ["HrRequireNum"] = "3", ["HrAddress"] = "深圳", ["HrSalary"] = "面议", ["HrValidDate"] = "一个月", ["HrDetail"] = "<p>要求</p>" }, "btnAdd");
+        Assert.Contains("添加成功", b.Html);
+
+        await b.Get("Hr_Manage.aspx");
+        Assert.StartsWith("共有：", b.Text("lblPage"));
+        string id = RowId(b, job);
+        await b.Post(eventTarget: Target(b, "修改", job));
+        Assert.Equal("面议", b.Doc.GetElementById("HrSalary").GetAttribute("value"));
+        await b.Post(new() { ["HrSalary"] = "8000" }, "btnAdd");
+        Assert.Contains("成功修改", b.Html);
+        Assert.Equal("8000|3|<p>要求</p>", Db.Query($"select HrSalary||'|'||HrRequireNum||'|'||HrDetail from HrDemand where id={id}"));
+
+        await b.Get("Hr_Manage.aspx");
+        await b.Post(new() { ["ID"] = id }, "btnDel");
+        Assert.Equal("0", Count("HrDemand", $"id={id}"));
+    }
+
+    [Fact]
+    public async Task ApplicationIsListedShownInFullAndDeleted()
+    {
+        // The public form addHracc.aspx writes these rows; the row is made here directly.
+        string name = Unique("应聘");
+        Db.Query($"insert into HrAccept(Quarters,HrID,Name,Studydegree,Specialty,Phone,Adddate,other) values('会计',0,'{name}','本科','财务','13800000000','2090-01-02 09:30:00','备注')");
+        var b = await Browser.Admin();
+        await b.Get("HrAcc_Manage.aspx");
+        string id = RowId(b, name);
+        await b.Post(eventTarget: Target(b, "查看", name));
+        Assert.EndsWith("HrAcc_Detail.aspx?ID=" + id, b.Url.PathAndQuery);
+        Assert.Equal(new[] { "会计", name, "本科", "财务", "13800000000", "备注" },
+            new[] { "Quarters", "Name", "Studydegree", "Specialty", "Phone", "other" }.Select(b.Text));
+        Assert.Contains("2090", b.Text("AddDate"));
+
+        await b.Get("HrAcc_Manage.aspx");
+        await b.Post(new() { ["ID"] = id }, "btnDel");
+        Assert.Equal("0", Count("HrAccept", $"id={id}"));
+    }
+
+    [Fact]
+    public async Task AboutUsPageIsAddedEditedInTheRowAndInFullAndDeleted()
+    {
+        var b = await Browser.Admin();
+        string title = Unique("关于"), title2 = title + "改";
+        await b.Get("AboutUs_Add.aspx");
+        await b.Post(new() { ["txtTitle"] = title, ["EnTitle"] = "About", ["txtContent"] = "中文", ["EnContent"] = "English", ["orderid"] = "5" }, "btnEdit");
+        Assert.Contains("添加成功", b.Html);
+        Assert.Equal("About|English|中文|5|", Db.Query($"select EnTitle||'|'||EnContent||'|'||Content||'|'||orderid||'|'||ifnull(classid,'') from AboutUs where Title='{title}'"));
+
+        await b.Get("AboutUs.aspx");
+        string id = RowId(b, title);
+        await b.Post(eventTarget: Target(b, "编辑", title));
+        await b.Post(new() { [EditBox(b, "title")] = title2, [EditBox(b, "orderid")] = "6" }, eventTarget: Target(b, "更新"));
+        Assert.Equal(title2 + "|6", Db.Query($"select Title||'|'||orderid from AboutUs where id={id}"));
+
+        await b.Post(eventTarget: Target(b, "修改", title2));
+        Assert.Equal("About", b.Doc.GetElementById("EnTitle").GetAttribute("value"));
+        await b.Post(new() { ["EnContent"] = "New text" }, "btnEdit");
+        Assert.Contains("修改成功", b.Html);
+        Assert.Equal("New text", Db.Query($"select EnContent from AboutUs where id={id}"));
+
+        await b.Get("AboutUs.aspx");
+        await b.Post(eventTarget: Target(b, "删除", title2));
+        Assert.Equal("0", Count("AboutUs", $"id={id}"));
+    }
+
+    [Fact]
+    public async Task CulturePageIsAddedListedApartFromAboutUsEditedAndDeleted()
+    {
+        var b = await Browser.Admin();
+        string title = Unique("文化"), title2 = title + "改";
+        await b.Get("Culture_Add.aspx");
+        await b.Post(new() { ["txtTitle"] = title, ["txtContent"] = "团结", ["orderid"] = "0" }, "btnEdit");
+        Assert.Equal("1", Db.Query($"select classid from AboutUs where Title='{title}'"));
+
+        await b.Get("Culture_Manage.aspx");
+        Assert.DoesNotContain("公司简介", b.Html);
+        string id = RowId(b, title);
+        await b.Post(eventTarget: Target(b, "编辑", title));
+        await b.Post(new() { [EditBox(b, "title")] = "" }, eventTarget: Target(b, "更新"));
+        Assert.Equal(title, Db.Query($"select Title from AboutUs where id={id}")); // empty title: not saved, row stays open
+        await b.Post(new() { [EditBox(b, "title")] = title2, [EditBox(b, "orderid")] = "0" }, eventTarget: Target(b, "更新"));
+        Assert.Equal(title2, Db.Query($"select Title from AboutUs where id={id}"));
+
+        await b.Post(eventTarget: Target(b, "修改", title2));
+        await b.Post(new() { ["txtContent"] = "奋进" }, "btnEdit");
+        Assert.Equal("奋进|1", Db.Query($"select Content||'|'||classid from AboutUs where id={id}"));
+
+        await b.Get("Culture_Manage.aspx");
+        await b.Post(new() { ["ID"] = id }, "btnDel");
+        Assert.Equal("0", Count("AboutUs", $"id={id}"));
+    }
+
+    [Fact]
+    public async Task LinkIsAddedEditedAndDeleted()
+    {
+        var b = await Browser.Admin();
+        string title = Unique("链接");
+        await b.Get("Link_Manage.aspx");
+        await b.Post(new() { ["l_title"] = title, ["l_url"] = "http://l.example" }, "btnAdd");
+        Assert.Contains("添加成功", b.Html);
+
+        await b.Get("Link_Manage.aspx");
+        string id = RowId(b, title);
+        await b.Post(eventTarget: Target(b, "修改", title));
+        Assert.Equal(title, b.Doc.GetElementById("l_title").GetAttribute("value"));
+        Assert.Null(b.Doc.GetElementById("btnAdd"));
+        await b.Post(new() { ["l_url"] = "http://m.example" }, "btnUp");
+        Assert.Equal("http://m.example", Db.Query($"select l_url from Link where id={id}"));
+
+        await b.Get("Link_Manage.aspx");
+        await b.Post(new() { ["ID"] = id }, "btnDel");
+        Assert.Equal("0", Count("Link", $"id={id}"));
+    }
+
+    static async Task<Browser> Account(string power)
+    {
+        // Accounts are written by Admin_Manage.aspx; made here directly for the power checks.
+        string user = Unique("u");
+        string hash = Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes("pw")));
+        Db.Query($"insert into Admin(UserName,Password,Power) values('{user}','{hash}','{power}')");
+        return await Browser.Admin(user, "pw");
+    }
+
+    static async Task<bool> Opens(Browser b, string page)
+    {
+        await b.Get(page);
+        bool refused = b.Html.StartsWith("<script>window.parent.location.href='Login.aspx';</script>");
+        Assert.Equal(refused, b.Doc.Forms.Length == 0);
+        return !refused;
+    }
+
+    [Fact]
+    public async Task PagesAreRefusedWithoutTheirPower()
+    {
+        var jobs = await Account("$2");
+        var about = await Account("$1");
+        foreach (var p in new[] { "Ku_Manage.aspx", "Hr_Manage.aspx", "HrAcc_Manage.aspx" })
+        {
+            Assert.True(await Opens(jobs, p), p);
+            Assert.False(await Opens(about, p), p);
+        }
+        Assert.True(await Opens(about, "AboutUs.aspx"));
+        Assert.False(await Opens(jobs, "AboutUs.aspx"));
+        foreach (var p in new[] { "Culture_Manage.aspx", "Link_Manage.aspx" })
+            Assert.False(await Opens(jobs, p), p);
+        Assert.False(await Opens(new Browser(), "admin/Ku_Manage.aspx"));
+    }
+}
