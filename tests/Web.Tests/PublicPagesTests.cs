@@ -57,10 +57,14 @@ public class PublicPagesTests
     [Fact]
     public async Task AnnouncementShowsTheNoticeFromSiteSettingsWithNewsCategories()
     {
+        var a = await Browser.Admin();
+        string title = Unique("公告");
+        await a.Get("Site_Config.aspx");
+        await a.Post(new() { ["txtTitle"] = title, ["txtContent"] = "<p>公告内容</p>" }, "btnSite");
         var b = new Browser();
         await b.Get("GG.aspx");
-        Assert.Equal(Db.Query("select title from site_config"), b.Text("n_title"));
-        Assert.Equal(Db.Query("select content from site_config"), b.Text("n_content"));
+        Assert.Equal(title, b.Text("n_title"));
+        Assert.Contains("<span id=\"n_content\"><p>公告内容</p></span>", b.Html);
         Assert.Contains("<title>" + Db.Query("select site_title from site_config") + "</title>", b.Html);
         Assert.Contains("<a href=\"News.aspx?id=9\">公司新闻</a>", b.Html);
         Assert.Contains("<a href=\"News.aspx?id=10\">行业新闻</a>", b.Html);
