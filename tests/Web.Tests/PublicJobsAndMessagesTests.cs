@@ -69,6 +69,12 @@ public class PublicJobsAndMessagesTests
         await admin.Get("HrAcc_Manage.aspx");
         Assert.Contains(person, admin.Html);
 
+        // Applied from an admin session, the insert is also written to the admin log under its table.
+        await admin.Get("../addHracc.aspx?ID=" + id);
+        await admin.Post(new() { ["Name"] = "管理员" + Run, ["Studydegree"] = "硕士", ["Specialty"] = "管理", ["Phone"] = "1" }, "Button2");
+        Assert.Contains("我们将尽快与您取得联系！", admin.Html);
+        Assert.Equal("1", Db.Query($"select count(*) from [Log] where Action='添加' and TableName='HrAccept' and updatetime>='{DateTime.Now.AddMinutes(-1):yyyy-MM-dd HH:mm:ss}'"));
+
         var noId = new Browser();
         await noId.Get("addHracc.aspx");
         Assert.Contains("alert('获取参数错误！');history.go(-1);", noId.Html);
