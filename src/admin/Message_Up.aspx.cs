@@ -76,11 +76,13 @@ public partial class manage_Message_Up1 : System.Web.UI.Page
             else
             {
                 Response.Write("<script>window.parent.location.href='Login.aspx';</script>");
+                Response.End();
             }
         }
         else
         {
             Response.Write("<script>window.parent.location.href='Login.aspx';</script>");
+            Response.End();
         }
     }
 }

@@ -132,4 +132,22 @@ public class AdminMessageTests
         Assert.Equal("", Db.Query($"select id from reMessage where id={gone}"));
         Assert.Equal(1, Rows(b));
     }
+
+    [Fact]
+    public async Task OnlyPowerZeroOpensTheMessagePages()
+    {
+        var id = await Leave("权限" + Guid.NewGuid().ToString("N")[..8]);
+        var name = "留言" + Guid.NewGuid().ToString("N")[..6];
+        var admin = await Browser.Admin();
+        await admin.Get("Admin_Manage.aspx");
+        await admin.Post(new() { ["txtUsername"] = name, ["txtPassword"] = "pw", ["cblPower_1"] = "on" }, "btnAdd");
+        var low = await Browser.Admin(name, "pw");
+        foreach (var b in new[] { low, new Browser() })
+            foreach (var page in new[] { "Message.aspx", "Message_Up.aspx?ID=" + id, "MessageRE.aspx?ID=" + id })
+            {
+                await b.Get("/admin/" + page);
+                Assert.StartsWith("<script>window.parent.location.href='Login.aspx';</script>", b.Html);
+                Assert.Null(b.Doc.QuerySelector("form"));
+            }
+    }
 }
