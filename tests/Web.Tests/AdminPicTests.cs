@@ -1,0 +1,148 @@
+using System.Text;
+using System.Text.RegularExpressions;
+
+namespace Web.Tests;
+
+// Helpers shared by the picture and product admin tests.
+static class Img
+{
+    public static readonly string Dir = Path.GetDirectoryName(Db.File) + "/../../SYImg";
+
+    public static bool Exists(string name) => File.Exists(Path.Combine(Dir, name));
+
+    // a valid 2x2 RGB PNG
+    public static byte[] Png() => Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAIAAAACCAIAAAD91JpzAAAAEklEQVR42mP4z8DAAMIM/4EAAB/uBfvxq7p3AAAAAElFTkSuQmCC");
+
+    // __doPostBack target of the first link "text" after marker (Browser.PostBackTarget misses Mono's &#39; quotes)
+    public static string Target(Browser b, string text, string marker)
+    {
+        var m = Regex.Match(b.Html.Substring(b.Html.IndexOf(marker)), @"__doPostBack\((?:&#39;|')([^'&]+)(?:&#39;|')[^>]*>" + Regex.Escape(text) + "</a>");
+        Assert.True(m.Success, text + " link not found");
+        return m.Groups[1].Value;
+    }
+
+    // upload names are the time to the second: let the second change first
+    public static Task NextSecond() => Task.Delay(1100);
+
+    public static async Task<string> AddClass(Browser b, string page, string table, string name, string parent = "1")
+    {
+        await b.Get(page);
+        await b.Post(button: "btnAdd1");
+        await b.Post(new() { ["ddlClass"] = parent, ["txtClassnameAdd"] = name }, "btnAdd");
+        return Db.Query($"select id from {table} where classname='{name}'");
+    }
+
+    // each node inside its parent, one level below; values 1..2n each used once
+    public static void AssertNestedSet(string table)
+    {
+        var rows = Db.Query($"select id,fid,level,left_value,right_value from {table}").Split('\n')
+            .Select(r => r.Split('|').Select(int.Parse).ToArray()).ToDictionary(r => r[0]);
+        Assert.Equal(Enumerable.Range(1, 2 * rows.Count), rows.Values.SelectMany(r => new[] { r[3], r[4] }).Order());
+        foreach (var r in rows.Values.Where(r => r[0] != 1))
+            Assert.True(rows[r[1]][3] < r[3] && r[4] < rows[r[1]][4] && r[2] == rows[r[1]][2] + 1, $"{table} {r[0]}");
+    }
+}
+
+public class AdminPicTests
+{
+    [Theory]
+    [InlineData("Pic_Class.aspx", "PicClass", "2")]
+    [InlineData("Pro_Class.aspx", "ProClass", "1")]
+    public async Task ClassTreeAddRenameDeleteKeepsNestedSet(string page, string table, string parent)
+    {
+        var b = await Browser.Admin();
+        string n = "类" + table + DateTime.Now.Ticks;
+        string a = await Img.AddClass(b, page, table, n + "A", parent);
+        string c = await Img.AddClass(b, page, table, n + "C", a);
+        Img.AssertNestedSet(table);
+        Assert.Equal(a, Db.Query($"select fid from {table} where id={c}"));
+
+        // listed as a tree, the child indented under its parent
+        var html = await b.Get(page);
+        int depth = int.Parse(Db.Query($"select level from {table} where id={c}"));
+        Assert.True(html.IndexOf(n + "A") < html.IndexOf(new string('　', depth - 1) + "├" + n + "C"));
+
+        await b.Post(eventTarget: Img.Target(b, "修改", n + "A"));
+        Assert.Equal(n + "A", b.Doc.GetElementById("txtClassNameUp")?.GetAttribute("value"));
+        await b.Post(new() { ["txtClassNameUp"] = n + "B" }, "btnUp");
+        Assert.Equal(n + "B", Db.Query($"select classname from {table} where id={a}"));
+
+        await b.Get(page);
+        await b.Post(eventTarget: Img.Target(b, "删除", n + "B"));
+        Assert.Equal("0", Db.Query($"select count(*) from {table} where id in ({a},{c})"));
+        Img.AssertNestedSet(table);
+    }
+
+    [Fact]
+    public async Task AddPictureSavesItUnderANewNameAndFeedsTheSlideshow()
+    {
+        var b = await Browser.Admin();
+        string t = "幻灯" + DateTime.Now.Ticks;
+        await Img.NextSecond();
+        await b.Get("Pic_Add.aspx");
+        await b.Post(new() { ["Title"] = t, ["link_url"] = "http://example.com/" + t, ["ddlClass"] = "2" }, "btnEdit",
+            files: new() { ["file2"] = ("my.png", Img.Png()) });
+        Assert.Contains("添加成功", b.Html);
+        string url = Db.Query($"select pic_url from PicInfo where title='{t}' and classid=2");
+        Assert.Matches(@"^\d+\.png$", url);
+        Assert.True(Img.Exists(url));
+        Assert.Contains(t, await b.Get("Pic_Manage.aspx"));
+        Assert.Contains("SYImg/" + url, await new Browser().Get("default.aspx"));
+    }
+
+    [Fact]
+    public async Task NonImageUploadIsRefusedAndNothingStored()
+    {
+        var b = await Browser.Admin();
+        string t = "假图" + DateTime.Now.Ticks;
+        Directory.CreateDirectory(Img.Dir);
+        int before = Directory.GetFiles(Img.Dir).Length;
+        await b.Get("Pic_Add.aspx");
+        foreach (var f in new[] { "fake.png", "note.txt" })
+        {
+            await b.Post(new() { ["Title"] = t, ["ddlClass"] = "3" }, "btnEdit", files: new() { ["file2"] = (f, Encoding.UTF8.GetBytes("not an image")) });
+            Assert.Contains("不是图片", b.Html);
+        }
+        Assert.Equal("0", Db.Query($"select count(*) from PicInfo where title='{t}'"));
+        Assert.Equal(before, Directory.GetFiles(Img.Dir).Length);
+    }
+
+    [Fact]
+    public async Task ManagePicturesEditReplaceImageAndDelete()
+    {
+        var b = await Browser.Admin();
+        string t = "编辑图" + DateTime.Now.Ticks;
+        await Img.NextSecond();
+        await b.Get("Pic_Add.aspx");
+        await b.Post(new() { ["Title"] = t, ["ddlClass"] = "3" }, "btnEdit", files: new() { ["file2"] = ("a.png", Img.Png()) });
+        var (id, old) = (Db.Query($"select id from PicInfo where title='{t}'"), Db.Query($"select pic_url from PicInfo where title='{t}'"));
+
+        await b.Get("Pic_Manage.aspx");
+        await b.Post(eventTarget: Img.Target(b, "修改", t));
+        Assert.EndsWith("Pic_Up.aspx?ID=" + id, b.Url.PathAndQuery);
+        Assert.Equal(t, b.Doc.GetElementById("Title")?.GetAttribute("value"));
+        await b.Post(new() { ["Title"] = t + "改", ["link_url"] = "http://example.com/x", ["ddlClass"] = "2" }, "btnEdit");
+        Assert.Equal($"{t}改|http://example.com/x|2", Db.Query($"select title,link_url,classid from PicInfo where id={id}"));
+
+        await Img.NextSecond();
+        await b.Get("Pic_Up.aspx?ID=" + id);
+        await b.Post(button: "Button2", files: new() { ["file2"] = ("b.png", Img.Png()) });
+        Assert.Contains("图片修改成功", b.Html);
+        string now = Db.Query($"select pic_url from PicInfo where id={id}");
+        Assert.NotEqual(old, now);
+        Assert.True(Img.Exists(now) && Img.Exists("s_" + now));
+        Assert.False(Img.Exists(old));
+
+        await b.Get("Pic_Manage.aspx");
+        await b.Post(new() { ["ID"] = id }, "btnDel");
+        Assert.Equal("0", Db.Query($"select count(*) from PicInfo where id={id}"));
+        Assert.False(Img.Exists(now) || Img.Exists("s_" + now));
+    }
+
+    [Fact]
+    public async Task PicAndProPagesSendAnonymousVisitorsToLogin()
+    {
+        foreach (var p in new[] { "Pic_Class", "Pic_Add", "Pic_Manage", "Pic_Up", "Pro_Class", "Pro_Add", "Pro_Manage", "Pro_Up", "ProPic_Manage" })
+            Assert.Contains("location.href='Login.aspx'", await new Browser().Get($"admin/{p}.aspx?ID=1"));
+    }
+}
