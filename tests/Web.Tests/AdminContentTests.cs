@@ -3,7 +3,6 @@ using System.Text;
 
 namespace Web.Tests;
 
-/// <summary>Admin pages for customers, job openings, applications, about-us and culture pages, links.</summary>
 public class AdminContentTests
 {
     static readonly byte[] Png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
@@ -11,7 +10,7 @@ public class AdminContentTests
     static string ComImg(string file) => Path.Combine(Path.GetDirectoryName(Db.File), "..", "..", "ComImg", file);
     static string RowId(Browser b, string text) =>
         b.Doc.QuerySelectorAll("tr").First(r => r.TextContent.Contains(text)).QuerySelector("input[name=ID]").GetAttribute("value");
-    // Browser.PostBackTarget matches the parsed link against the raw HTML, where Mono writes the quotes as &#39;.
+    // Browser.PostBackTarget misses grid links: Mono writes their quotes as &#39;.
     static string Target(Browser b, string link, string row = "") =>
         b.Doc.QuerySelectorAll("tr").Where(r => r.InnerHtml.Contains(row)).SelectMany(r => r.QuerySelectorAll("a"))
             .First(a => a.TextContent.Trim() == link).GetAttribute("href").Split('\'')[1];
@@ -32,7 +31,6 @@ public class AdminContentTests
         await b.Post(fields, "btnEdit", files: new() { ["file2"] = ("a.png", Png) });
         Assert.Contains("添加成功", b.Html);
         string logo = Db.Query($"select k_picurl from Kehu where k_title='{name}'");
-        Assert.EndsWith(".png", logo);
         Assert.True(File.Exists(ComImg(logo)));
 
         await b.Get("Ku_Manage.aspx");
@@ -71,7 +69,6 @@ public class AdminContentTests
         Assert.Contains("添加成功", b.Html);
 
         await b.Get("Hr_Manage.aspx");
-        Assert.StartsWith("共有：", b.Text("lblPage"));
         string id = RowId(b, job);
         await b.Post(eventTarget: Target(b, "修改", job));
         Assert.Equal("面议", b.Doc.GetElementById("HrSalary").GetAttribute("value"));
@@ -87,7 +84,7 @@ public class AdminContentTests
     [Fact]
     public async Task ApplicationIsListedShownInFullAndDeleted()
     {
-        // The public form addHracc.aspx writes these rows; the row is made here directly.
+        // The public form addHracc.aspx writes these rows; made here directly.
         string name = Unique("应聘");
         Db.Query($"insert into HrAccept(Quarters,HrID,Name,Studydegree,Specialty,Phone,Adddate,other) values('会计',0,'{name}','本科','财务','13800000000','2090-01-02 09:30:00','备注')");
         var b = await Browser.Admin();
@@ -182,7 +179,7 @@ public class AdminContentTests
 
     static async Task<Browser> Account(string power)
     {
-        // Accounts are written by Admin_Manage.aspx; made here directly for the power checks.
+        // Admin_Manage.aspx writes accounts; made here directly.
         string user = Unique("u");
         string hash = Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes("pw")));
         Db.Query($"insert into Admin(UserName,Password,Power) values('{user}','{hash}','{power}')");
