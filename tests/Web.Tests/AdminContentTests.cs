@@ -84,17 +84,21 @@ public class AdminContentTests
     [Fact]
     public async Task ApplicationIsListedShownInFullAndDeleted()
     {
-        // The public form addHracc.aspx writes these rows; made here directly.
-        string name = Unique("应聘");
-        Db.Query($"insert into HrAccept(Quarters,HrID,Name,Studydegree,Specialty,Phone,Adddate,other) values('会计',0,'{name}','本科','财务','13800000000','2090-01-02 09:30:00','备注')");
         var b = await Browser.Admin();
+        string job = Unique("会计"), name = Unique("应聘");
+        await b.Get("Hr_Add.aspx");
+        await b.Post(new() { ["HrName"] = job, ["HrRequireNum"] = "1" }, "btnAdd");
+        var visitor = new Browser();
+        await visitor.Get("addHracc.aspx?ID=" + Db.Query($"select id from HrDemand where HrName='{job}'"));
+        await visitor.Post(new() { ["Name"] = name, ["Studydegree"] = "本科", ["Specialty"] = "财务", ["Phone"] = "13800000000", ["other"] = "备注" }, "Button2");
+
         await b.Get("HrAcc_Manage.aspx");
         string id = RowId(b, name);
         await b.Post(eventTarget: Target(b, "查看", name));
         Assert.EndsWith("HrAcc_Detail.aspx?ID=" + id, b.Url.PathAndQuery);
-        Assert.Equal(new[] { "会计", name, "本科", "财务", "13800000000", "备注" },
+        Assert.Equal(new[] { job, name, "本科", "财务", "13800000000", "备注" },
             new[] { "Quarters", "Name", "Studydegree", "Specialty", "Phone", "other" }.Select(b.Text));
-        Assert.Contains("2090", b.Text("AddDate"));
+        Assert.NotEmpty(b.Text("AddDate"));
 
         await b.Get("HrAcc_Manage.aspx");
         await b.Post(new() { ["ID"] = id }, "btnDel");
