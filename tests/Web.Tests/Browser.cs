@@ -114,14 +114,14 @@ public class Browser
     /// <summary>Text of the element with this id.</summary>
     public string Text(string id) => Doc.GetElementById(id)?.TextContent.Trim();
 
-    /// <summary>The __doPostBack target of the first link whose text is <paramref name="linkText"/> after <paramref name="marker"/>.</summary>
+    /// <summary>The __doPostBack target of the first link whose text is <paramref name="linkText"/> after <paramref name="marker"/> in the page's HTML.</summary>
     public string PostBackTarget(string linkText, string marker = null)
     {
         int from = marker == null ? 0 : Html.IndexOf(marker, StringComparison.Ordinal);
         Assert.True(from >= 0, $"{marker} not in page");
-        var links = Doc.QuerySelectorAll("a").Where(a => a.TextContent.Trim() == linkText && Html.IndexOf(a.OuterHtml, from, StringComparison.Ordinal) >= 0);
-        var href = WebUtility.HtmlDecode(links.First().GetAttribute("href"));
-        return href.Split('\'')[1];
+        var link = System.Text.RegularExpressions.Regex.Matches(Html.Substring(from), @"<a\b[^>]*?href=""([^""]*)""[^>]*>(.*?)</a>", System.Text.RegularExpressions.RegexOptions.Singleline)
+            .First(m => WebUtility.HtmlDecode(System.Text.RegularExpressions.Regex.Replace(m.Groups[2].Value, "<[^>]*>", "")).Trim() == linkText);
+        return WebUtility.HtmlDecode(link.Groups[1].Value).Split('\'')[1];
     }
 }
 
