@@ -34,14 +34,14 @@ public partial class admin_Admin_Manage : System.Web.UI.Page
             else
             {
                 Response.Write("<script>window.parent.location.href='Login.aspx';</script>");
-                return;
+                Response.End();
             }
 
         }
         else
         {
             Response.Write("<script>window.parent.location.href='Login.aspx';</script>");
-            return;
+            Response.End();
         }
     }
     private static string SqlStr(string s)
@@ -132,7 +132,7 @@ public partial class admin_Admin_Manage : System.Web.UI.Page
         {
             int iID = Convert.ToInt32(dgAdmin.DataKeys[e.Item.ItemIndex].ToString());
             string strErr = "";
-            string strSql = "delete from admin where id=" + iID;
+            string strSql = "delete * from admin where id=" + iID;
             if (sm.DataMag(strSql, ref strErr))
             {
                 Response.Write("<script language=javascript>location.href('Admin_Manage.aspx')</script>");

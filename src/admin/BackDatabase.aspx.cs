@@ -22,13 +22,13 @@ public partial class manage_BackDatabase : System.Web.UI.Page
             if (!sm.isPower("0", Session["Power"].ToString()))
             {
                 Response.Write("<script>window.parent.location.href='Login.aspx';</script>");
-                return;
+                Response.End();
             }
         }
         else
         {
             Response.Write("<script>window.parent.location.href='Login.aspx';</script>");
-            return;
+            Response.End();
         }
     }
 
