@@ -137,8 +137,14 @@ public partial class admin_Pro_Add : System.Web.UI.Page
 
             }
             else
+            {
                 Response.Write("<script>window.parent.location.href='Login.aspx';</script>");
+                Response.End();
+            }
         else
+        {
             Response.Write("<script>window.parent.location.href='Login.aspx';</script>");
+            Response.End();
+        }
     }
 }

@@ -257,11 +257,13 @@ public partial class admin_Pro_Manage : System.Web.UI.Page
             else
             {
                 Response.Write("<script>window.parent.location.href='Login.aspx';</script>");
+                Response.End();
             }
         }
         else
         {
             Response.Write("<script>window.parent.location.href='Login.aspx';</script>");
+            Response.End();
         }
     }
     protected void Page1_PageChanged(object src, Wuqi.Webdiyer.PageChangedEventArgs e)

@@ -205,11 +205,13 @@ public partial class admin_Pro_Up : System.Web.UI.Page
             else
             {
 			  Response.Write("<script>window.parent.location.href='Login.aspx';</script>");
+			  Response.End();
             }
         }
         else
         {
 		  Response.Write("<script>window.parent.location.href='Login.aspx';</script>");
+		  Response.End();
         }
     }
 }

@@ -140,9 +140,13 @@ public class AdminPicTests
     }
 
     [Fact]
-    public async Task PicAndProPagesSendAnonymousVisitorsToLogin()
+    public async Task PicAndProPagesSendAnonymousVisitorsToLoginAndShowNothing()
     {
         foreach (var p in new[] { "Pic_Class", "Pic_Add", "Pic_Manage", "Pic_Up", "Pro_Class", "Pro_Add", "Pro_Manage", "Pro_Up", "ProPic_Manage" })
-            Assert.Contains("location.href='Login.aspx'", await new Browser().Get($"admin/{p}.aspx?ID=1"));
+        {
+            var html = await new Browser().Get($"admin/{p}.aspx?ID=1");
+            Assert.Contains("location.href='Login.aspx'", html);
+            Assert.DoesNotContain("<form", html);
+        }
     }
 }
