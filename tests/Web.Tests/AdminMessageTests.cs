@@ -16,10 +16,6 @@ public class AdminMessageTests
 
     static string Check(string table, string id) => Db.Query($"select is_check from {table} where id={id}");
 
-    // Browser.PostBackTarget misses grid links: Mono writes their href quotes as &#39;
-    static string RowTarget(Browser b, string row, string link) =>
-        b.Doc.QuerySelectorAll("tr").First(r => r.TextContent.Contains(row)).QuerySelectorAll("a").First(a => a.TextContent == link).GetAttribute("href").Split('\'')[1];
-
     static int Rows(Browser b) => b.Doc.QuerySelectorAll("input[name=ID]").Length;
 
     [Fact]
@@ -65,10 +61,10 @@ public class AdminMessageTests
         var id = await Leave(title);
         var b = await Browser.Admin();
         await b.Get("Message.aspx");
-        await b.Post(eventTarget: RowTarget(b, title, "未审核"));
+        await b.Post(eventTarget: b.PostBackTarget("未审核", title));
         Assert.Equal("-1", Check("Message", id));
         await b.Get("Message.aspx");
-        await b.Post(eventTarget: RowTarget(b, title, "已审核"));
+        await b.Post(eventTarget: b.PostBackTarget("已审核", title));
         Assert.Equal("0", Check("Message", id));
     }
 
@@ -79,7 +75,7 @@ public class AdminMessageTests
         var id = await Leave(title);
         var b = await Browser.Admin();
         await b.Get("Message.aspx");
-        await b.Post(eventTarget: RowTarget(b, title, "回复"));
+        await b.Post(eventTarget: b.PostBackTarget("回复", title));
         Assert.EndsWith("Message_Up.aspx?ID=" + id, b.Url.PathAndQuery);
         Assert.Equal(title, b.Text("MsgTitle"));
         Assert.Equal("电话123", b.Text("other"));
@@ -149,5 +145,7 @@ public class AdminMessageTests
                 Assert.StartsWith("<script>window.parent.location.href='Login.aspx';</script>", b.Html);
                 Assert.Null(b.Doc.QuerySelector("form"));
             }
+        await admin.Get("Admin_Manage.aspx");
+        await admin.Post(new() { ["ID"] = Db.Query($"select id from Admin where UserName='{name}'") }, "btnDel");
     }
 }
