@@ -78,7 +78,7 @@ public partial class manage_AboutUs_Manage : System.Web.UI.Page
         {
             //删除
             string strverify = "";
-            string strSql = "delete from AboutUs where ID=" + iuid;
+            string strSql = "delete * from AboutUs where ID=" + iuid;
             if (sm.DataMag(strSql, ref strverify))
             { Response.Write("<script language=javascript>location.href('AboutUs.aspx')</script>"); }
             else

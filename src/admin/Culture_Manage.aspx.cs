@@ -102,7 +102,7 @@ public partial class admin_Culture_Manage : System.Web.UI.Page
         if (e.CommandName == "Del")
         {
             string str = "";
-            string sqlstr = "delete from AboutUs where ID=" + getid + "";
+            string sqlstr = "delete * from AboutUs where ID=" + getid + "";
             if (sm.DataMag(sqlstr, ref str))
                 Response.Write("<script language=javascript>location.href('AboutUs.aspx')</script>");
             else
