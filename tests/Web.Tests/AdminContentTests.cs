@@ -5,15 +5,10 @@ namespace Web.Tests;
 
 public class AdminContentTests
 {
-    static readonly byte[] Png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
     static string Unique(string s) => s + Guid.NewGuid().ToString("N")[..8];
     static string ComImg(string file) => Path.Combine(Path.GetDirectoryName(Db.File), "..", "..", "ComImg", file);
     static string RowId(Browser b, string text) =>
         b.Doc.QuerySelectorAll("tr").First(r => r.TextContent.Contains(text)).QuerySelector("input[name=ID]").GetAttribute("value");
-    // Browser.PostBackTarget misses grid links: Mono writes their quotes as &#39;.
-    static string Target(Browser b, string link, string row = "") =>
-        b.Doc.QuerySelectorAll("tr").Where(r => r.InnerHtml.Contains(row)).SelectMany(r => r.QuerySelectorAll("a"))
-            .First(a => a.TextContent.Trim() == link).GetAttribute("href").Split('\'')[1];
     static string EditBox(Browser b, string id) => b.Doc.QuerySelector($"input[name$='${id}']").GetAttribute("name");
     static string Count(string table, string where) => Db.Query($"select count(*) from {table} where {where}");
 
@@ -28,7 +23,7 @@ public class AdminContentTests
         Assert.Contains("上传的文件不是图片", b.Html);
         Assert.Equal("0", Count("Kehu", $"k_title='{name}'"));
 
-        await b.Post(fields, "btnEdit", files: new() { ["file2"] = ("a.png", Png) });
+        await b.Post(fields, "btnEdit", files: new() { ["file2"] = ("a.png", Img.Png()) });
         Assert.Contains("添加成功", b.Html);
         string logo = Db.Query($"select k_picurl from Kehu where k_title='{name}'");
         Assert.True(File.Exists(ComImg(logo)));
@@ -38,7 +33,7 @@ public class AdminContentTests
         Assert.Single(b.Doc.QuerySelectorAll("input[name=ID]"));
         string id = RowId(b, name);
 
-        await b.Post(eventTarget: Target(b, "修改", name));
+        await b.Post(eventTarget: b.RowLink(name, "修改"));
         Assert.EndsWith("Ku_Up.aspx?ID=" + id, b.Url.PathAndQuery);
         Assert.Equal("北京", b.Doc.GetElementById("k_address").GetAttribute("value"));
         await b.Post(new() { ["k_address"] = "上海", ["k_fanwei"] = "软件" }, "btnEdit");
@@ -46,7 +41,7 @@ public class AdminContentTests
         Assert.Equal("上海|软件|http://a.example", Db.Query($"select k_address||'|'||k_fanwei||'|'||k_url from Kehu where id={id}"));
 
         await Task.Delay(1100); // the new file name is the time to the second
-        await b.Post(button: "Button2", files: new() { ["file2"] = ("b.png", Png) });
+        await b.Post(button: "Button2", files: new() { ["file2"] = ("b.png", Img.Png()) });
         Assert.Contains("图片修改成功", b.Html);
         string logo2 = Db.Query($"select k_picurl from Kehu where id={id}");
         Assert.NotEqual(logo, logo2);
@@ -70,7 +65,7 @@ public class AdminContentTests
 
         await b.Get("Hr_Manage.aspx");
         string id = RowId(b, job);
-        await b.Post(eventTarget: Target(b, "修改", job));
+        await b.Post(eventTarget: b.RowLink(job, "修改"));
         Assert.Equal("面议", b.Doc.GetElementById("HrSalary").GetAttribute("value"));
         await b.Post(new() { ["HrSalary"] = "8000" }, "btnAdd");
         Assert.Contains("成功修改", b.Html);
@@ -94,7 +89,7 @@ public class AdminContentTests
 
         await b.Get("HrAcc_Manage.aspx");
         string id = RowId(b, name);
-        await b.Post(eventTarget: Target(b, "查看", name));
+        await b.Post(eventTarget: b.RowLink(name, "查看"));
         Assert.EndsWith("HrAcc_Detail.aspx?ID=" + id, b.Url.PathAndQuery);
         Assert.Equal(new[] { job, name, "本科", "财务", "13800000000", "备注" },
             new[] { "Quarters", "Name", "Studydegree", "Specialty", "Phone", "other" }.Select(b.Text));
@@ -117,18 +112,18 @@ public class AdminContentTests
 
         await b.Get("AboutUs.aspx");
         string id = RowId(b, title);
-        await b.Post(eventTarget: Target(b, "编辑", title));
-        await b.Post(new() { [EditBox(b, "title")] = title2, [EditBox(b, "orderid")] = "6" }, eventTarget: Target(b, "更新"));
+        await b.Post(eventTarget: b.RowLink(title, "编辑"));
+        await b.Post(new() { [EditBox(b, "title")] = title2, [EditBox(b, "orderid")] = "6" }, eventTarget: b.RowLink("", "更新"));
         Assert.Equal(title2 + "|6", Db.Query($"select Title||'|'||orderid from AboutUs where id={id}"));
 
-        await b.Post(eventTarget: Target(b, "修改", title2));
+        await b.Post(eventTarget: b.RowLink(title2, "修改"));
         Assert.Equal("About", b.Doc.GetElementById("EnTitle").GetAttribute("value"));
         await b.Post(new() { ["EnContent"] = "New text" }, "btnEdit");
         Assert.Contains("修改成功", b.Html);
         Assert.Equal("New text", Db.Query($"select EnContent from AboutUs where id={id}"));
 
         await b.Get("AboutUs.aspx");
-        await b.Post(eventTarget: Target(b, "删除", title2));
+        await b.Post(eventTarget: b.RowLink(title2, "删除"));
         Assert.Equal("0", Count("AboutUs", $"id={id}"));
     }
 
@@ -144,13 +139,13 @@ public class AdminContentTests
         await b.Get("Culture_Manage.aspx");
         Assert.DoesNotContain("公司简介", b.Html);
         string id = RowId(b, title);
-        await b.Post(eventTarget: Target(b, "编辑", title));
-        await b.Post(new() { [EditBox(b, "title")] = "" }, eventTarget: Target(b, "更新"));
+        await b.Post(eventTarget: b.RowLink(title, "编辑"));
+        await b.Post(new() { [EditBox(b, "title")] = "" }, eventTarget: b.RowLink("", "更新"));
         Assert.Equal(title, Db.Query($"select Title from AboutUs where id={id}")); // empty title: not saved, row stays open
-        await b.Post(new() { [EditBox(b, "title")] = title2, [EditBox(b, "orderid")] = "0" }, eventTarget: Target(b, "更新"));
+        await b.Post(new() { [EditBox(b, "title")] = title2, [EditBox(b, "orderid")] = "0" }, eventTarget: b.RowLink("", "更新"));
         Assert.Equal(title2, Db.Query($"select Title from AboutUs where id={id}"));
 
-        await b.Post(eventTarget: Target(b, "修改", title2));
+        await b.Post(eventTarget: b.RowLink(title2, "修改"));
         await b.Post(new() { ["txtContent"] = "奋进" }, "btnEdit");
         Assert.Equal("奋进|1", Db.Query($"select Content||'|'||classid from AboutUs where id={id}"));
 
@@ -170,7 +165,7 @@ public class AdminContentTests
 
         await b.Get("Link_Manage.aspx");
         string id = RowId(b, title);
-        await b.Post(eventTarget: Target(b, "修改", title));
+        await b.Post(eventTarget: b.RowLink(title, "修改"));
         Assert.Equal(title, b.Doc.GetElementById("l_title").GetAttribute("value"));
         Assert.Null(b.Doc.GetElementById("btnAdd"));
         await b.Post(new() { ["l_url"] = "http://m.example" }, "btnUp");

@@ -5,10 +5,6 @@ public class AdminManageTests
     const string ToLogin = "window.parent.location.href='Login.aspx'";
     static string Unique(string p) => p + Guid.NewGuid().ToString("N")[..6];
 
-    // The __doPostBack target of a grid row's link (Browser.PostBackTarget misses Mono's &#39; quotes).
-    static string RowLink(Browser b, string row, string text) =>
-        b.Doc.QuerySelectorAll("tr").First(r => r.TextContent.Contains(row)).QuerySelectorAll("a").First(a => a.TextContent == text).GetAttribute("href").Split('\'')[1];
-
     static async Task<Browser> AddAccount(string name, string pw, params string[] powers)
     {
         var b = await Browser.Admin();
@@ -61,7 +57,7 @@ public class AdminManageTests
         await b.Get("Admin_Manage.aspx");
         Assert.StartsWith("共有：", b.Text("lblPage"));
         Assert.NotNull(b.Doc.GetElementById("Page1"));
-        await b.Post(eventTarget: RowLink(b, name, "修改"));
+        await b.Post(eventTarget: b.RowLink(name, "修改"));
         Assert.Equal(name, b.Doc.GetElementById("txtUsername").GetAttribute("value"));
         Assert.True(b.Doc.GetElementById("cblPower_3").HasAttribute("checked"));
         await b.Post(new() { ["txtPassword"] = "pw2", ["cblPower_3"] = "", ["cblPower_1"] = "1", ["cblPower_2"] = "2" }, eventTarget: "lbtnEdit");
@@ -70,7 +66,7 @@ public class AdminManageTests
         await Browser.Admin(name, "pw2");
 
         await b.Get("Admin_Manage.aspx");
-        await b.Post(eventTarget: RowLink(b, name, "删除"));
+        await b.Post(eventTarget: b.RowLink(name, "删除"));
         Assert.Equal("0", Db.Query($"select count(*) from Admin where UserName='{name}'"));
         Assert.Equal("admin|删除|admin", Db.Query("select AdminName, Action, TableName from Log order by id desc limit 1"));
 

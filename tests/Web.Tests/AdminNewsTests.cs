@@ -11,18 +11,11 @@ public class AdminNewsTests
 
     static string Nested(string name) => Db.Query($"select fid,level,left_value,right_value from NewsClass where classname='{name}'");
 
-    /// <summary>The __doPostBack target of the link <paramref name="text"/> in the table row holding <paramref name="cell"/>.</summary>
-    static string RowLink(Browser b, string cell, string text)
-    {
-        var row = b.Doc.QuerySelectorAll("tr").First(r => r.Children.Any(c => c.TextContent == cell));
-        return WebUtility.HtmlDecode(row.QuerySelectorAll("a").First(a => a.TextContent.Trim() == text).GetAttribute("href")).Split('\'')[1];
-    }
-
     static async Task AddCategory(Browser b, string parent, string name)
     {
         await b.Get("News_Class.aspx");
         if (parent == null) await b.Post(button: "btnAdd1");
-        else await b.Post(eventTarget: RowLink(b, parent, "添加子类"));
+        else await b.Post(eventTarget: b.RowLink(parent, "添加子类"));
         await b.Post(new() { ["txtClassnameAdd"] = name }, "btnAdd");
     }
 
@@ -106,13 +99,13 @@ public class AdminNewsTests
         await AddCategory(b, "　　├" + name, sub);
 
         await b.Get("News_Class.aspx");
-        await b.Post(eventTarget: RowLink(b, "　　├" + name, "修改"));
+        await b.Post(eventTarget: b.RowLink("　　├" + name, "修改"));
         Assert.Equal(name, b.Doc.GetElementById("txtClassNameUp").GetAttribute("value"));
         await b.Post(new() { ["txtClassNameUp"] = renamed }, "btnUp");
         Assert.Equal("1", Db.Query($"select count(*) from NewsClass where classname='{renamed}'"));
 
         await b.Get("News_Class.aspx");
-        await b.Post(eventTarget: RowLink(b, "　　├" + renamed, "删除"));
+        await b.Post(eventTarget: b.RowLink("　　├" + renamed, "删除"));
         Assert.Contains("成功删除该类别", b.Html);
         Assert.Equal(tree, Tree());
     }
@@ -143,13 +136,13 @@ public class AdminNewsTests
 
         // is_show=-(is_show+1) turns Jet's -1 into 0 and back; the row reads the Yes/No back as True/False.
         await ListRow(b, t1);
-        await b.Post(eventTarget: RowLink(b, t1, "True"));
+        await b.Post(eventTarget: b.RowLink(t1, "True"));
         Assert.Equal("0,0", Flags());
-        await b.Post(eventTarget: RowLink(b, t1, "False"));
+        await b.Post(eventTarget: b.RowLink(t1, "False"));
         Assert.Equal("-1,0", Flags());
         var links = b.Doc.QuerySelectorAll("tr").First(r => r.TextContent.Contains(t1)).QuerySelectorAll("a").Select(a => a.TextContent).ToList();
         Assert.Equal(new[] { "True", "False", "修改" }, links);
-        await b.Post(eventTarget: RowLink(b, t1, "False"));
+        await b.Post(eventTarget: b.RowLink(t1, "False"));
         Assert.Equal("-1,-1", Flags());
 
         await b.Post(new() { ["ID"] = id1 + "," + id2, ["ddlClass_y"] = "6" }, "Button1");
@@ -166,7 +159,7 @@ public class AdminNewsTests
         string title = Unique("编辑");
         string id = await AddArticle(b, title, "10", "True", "False");
         await ListRow(b, title);
-        await b.Post(eventTarget: RowLink(b, title, "修改"));
+        await b.Post(eventTarget: b.RowLink(title, "修改"));
         Assert.EndsWith("News_Up.aspx?ID=" + id, b.Url.PathAndQuery);
         Assert.Equal(title, b.Doc.GetElementById("Title").GetAttribute("value"));
         Assert.Equal("<p>正文" + title + "</p>", b.Doc.GetElementById("content").TextContent);

@@ -13,14 +13,6 @@ static class Img
     // a valid 2x2 RGB PNG
     public static byte[] Png() => Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAIAAAACCAIAAAD91JpzAAAAEklEQVR42mP4z8DAAMIM/4EAAB/uBfvxq7p3AAAAAElFTkSuQmCC");
 
-    // __doPostBack target of the first link "text" after marker (Browser.PostBackTarget misses Mono's &#39; quotes)
-    public static string Target(Browser b, string text, string marker)
-    {
-        var m = Regex.Match(b.Html.Substring(b.Html.IndexOf(marker)), @"__doPostBack\((?:&#39;|')([^'&]+)(?:&#39;|')[^>]*>" + Regex.Escape(text) + "</a>");
-        Assert.True(m.Success, text + " link not found");
-        return m.Groups[1].Value;
-    }
-
     // upload names are the time to the second: let the second change first
     public static Task NextSecond() => Task.Delay(1100);
 
@@ -62,13 +54,13 @@ public class AdminPicTests
         int depth = int.Parse(Db.Query($"select level from {table} where id={c}"));
         Assert.True(html.IndexOf(n + "A") < html.IndexOf(new string('　', depth - 1) + "├" + n + "C"));
 
-        await b.Post(eventTarget: Img.Target(b, "修改", n + "A"));
+        await b.Post(eventTarget: b.PostBackTarget("修改", n + "A"));
         Assert.Equal(n + "A", b.Doc.GetElementById("txtClassNameUp")?.GetAttribute("value"));
         await b.Post(new() { ["txtClassNameUp"] = n + "B" }, "btnUp");
         Assert.Equal(n + "B", Db.Query($"select classname from {table} where id={a}"));
 
         await b.Get(page);
-        await b.Post(eventTarget: Img.Target(b, "删除", n + "B"));
+        await b.Post(eventTarget: b.PostBackTarget("删除", n + "B"));
         Assert.Equal("0", Db.Query($"select count(*) from {table} where id in ({a},{c})"));
         Img.AssertNestedSet(table);
     }
@@ -118,7 +110,7 @@ public class AdminPicTests
         var (id, old) = (Db.Query($"select id from PicInfo where title='{t}'"), Db.Query($"select pic_url from PicInfo where title='{t}'"));
 
         await b.Get("Pic_Manage.aspx");
-        await b.Post(eventTarget: Img.Target(b, "修改", t));
+        await b.Post(eventTarget: b.PostBackTarget("修改", t));
         Assert.EndsWith("Pic_Up.aspx?ID=" + id, b.Url.PathAndQuery);
         Assert.Equal(t, b.Doc.GetElementById("Title")?.GetAttribute("value"));
         await b.Post(new() { ["Title"] = t + "改", ["link_url"] = "http://example.com/x", ["ddlClass"] = "2" }, "btnEdit");

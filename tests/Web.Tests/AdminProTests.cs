@@ -26,13 +26,13 @@ public class AdminProTests
 
         // manage: the show and top flags switch in turn
         await b.Get("Pro_Manage.aspx");
-        await b.Post(eventTarget: Img.Target(b, "是", t));
+        await b.Post(eventTarget: b.PostBackTarget("是", t));
         Assert.Equal("0|-1", Db.Query($"select is_show,is_top from ProInfo where id={id}"));
-        await b.Post(eventTarget: Img.Target(b, "是", t));
+        await b.Post(eventTarget: b.PostBackTarget("是", t));
         Assert.Equal("0|0", Db.Query($"select is_show,is_top from ProInfo where id={id}"));
 
         // edit: the form opens with the stored values, then saves the new ones
-        await b.Post(eventTarget: Img.Target(b, "修改", t));
+        await b.Post(eventTarget: b.PostBackTarget("修改", t));
         Assert.EndsWith("Pro_Up.aspx?ID=" + id, b.Url.PathAndQuery);
         Assert.Equal("99", b.Doc.GetElementById("price")?.GetAttribute("value"));
         Assert.NotNull(b.Doc.QuerySelector("#is_top_1[checked]"));
@@ -59,7 +59,7 @@ public class AdminProTests
     {
         var (b, t, id) = await AddProduct();
         await b.Get("Pro_Manage.aspx");
-        await b.Post(eventTarget: Img.Target(b, "图片", t));
+        await b.Post(eventTarget: b.PostBackTarget("图片", t));
         Assert.EndsWith("ProPic_Manage.aspx?ID=" + id, b.Url.PathAndQuery);
         Assert.Equal(t, b.Text("title_name"));
 
@@ -73,7 +73,7 @@ public class AdminProTests
 
         await b.Get("ProPic_Manage.aspx?ID=" + id);
         Assert.Contains("s_" + url, b.Html);
-        await b.Post(eventTarget: Img.Target(b, "是", url));
+        await b.Post(eventTarget: b.PostBackTarget("是", url));
         Assert.Equal("0", Db.Query($"select is_check from ProPic where id={pid}"));
 
         await b.Post(new() { ["ID"] = pid }, "btnDel");

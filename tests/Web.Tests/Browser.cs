@@ -114,6 +114,11 @@ public class Browser
     /// <summary>Text of the element with this id.</summary>
     public string Text(string id) => Doc.GetElementById(id)?.TextContent.Trim();
 
+    /// <summary>The __doPostBack target of the link <paramref name="text"/> in the first table row whose text holds <paramref name="row"/>.</summary>
+    public string RowLink(string row, string text) =>
+        WebUtility.HtmlDecode(Doc.QuerySelectorAll("tr").Where(r => r.TextContent.Contains(row)).SelectMany(r => r.QuerySelectorAll("a"))
+            .First(a => a.TextContent.Trim() == text).GetAttribute("href")).Split('\'')[1];
+
     /// <summary>The __doPostBack target of the first link whose text is <paramref name="linkText"/> after <paramref name="marker"/> in the page's HTML.</summary>
     public string PostBackTarget(string linkText, string marker = null)
     {

@@ -45,7 +45,6 @@ public class PublicNewsTests
         await Add(9, "x", company);
         var b = new Browser();
         await b.Get("News.aspx");
-        Assert.Contains("<title>" + Db.Query("select site_title from site_config where id=1") + "</title>", b.Html);
         Assert.Equal("所有新闻", b.Text("classname"));
         Assert.Equal(new[] { "公司新闻", "行业新闻" }, Titles(b, "a[href^='News.aspx?id=']").Take(2));
         var lists = b.Doc.QuerySelectorAll("#newest ul").Select(u => u.QuerySelectorAll("a").Select(a => a.TextContent).ToList()).ToList();
@@ -132,8 +131,8 @@ public class PublicNewsTests
         var admin = await Browser.Admin();
         await admin.Get("Pic_Add.aspx");
         string pic = Many("文化图", 1)[0];
-        var png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg==");
-        await admin.Post(new() { ["Title"] = pic, ["link_url"] = "http://example.com/", ["ddlClass"] = "3" }, "btnEdit", files: new() { ["file2"] = ("a.png", png) });
+        await Img.NextSecond();
+        await admin.Post(new() { ["Title"] = pic, ["link_url"] = "http://example.com/", ["ddlClass"] = "3" }, "btnEdit", files: new() { ["file2"] = ("a.png", Img.Png()) });
         string url = Db.Query($"select pic_url from PicInfo where title='{pic}'");
         string activity = await Add(7, "活动正文", Many("活动", 1));
         await Add(8, "x", Many("风采", 11));

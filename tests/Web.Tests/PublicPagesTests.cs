@@ -3,7 +3,6 @@ namespace Web.Tests;
 /// <summary>Public about-us, announcement, song, culture, customer and product pages, and their side controls.</summary>
 public class PublicPagesTests
 {
-    static readonly byte[] Png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
     static string Unique(string s) => s + Guid.NewGuid().ToString("N")[..8];
 
     /// <summary>HTML between two markers of the current page.</summary>
@@ -102,7 +101,7 @@ public class PublicPagesTests
         {
             await a.Get("Ku_Add.aspx");
             await a.Post(new() { ["k_title"] = n, ["k_url"] = "http://c.example", ["k_address"] = "上海", ["k_fanwei"] = "零售", ["k_content"] = "<p>客户介绍</p>" },
-                "btnEdit", files: new() { ["file2"] = ("c.png", Png) });
+                "btnEdit", files: new() { ["file2"] = ("c.png", Img.Png()) });
         }
         var ids = names.Select(n => Db.Query($"select id from Kehu where k_title='{n}'")).ToList();
 
@@ -130,8 +129,9 @@ public class PublicPagesTests
         var a = await Browser.Admin();
         string cname = Unique("产品类"), t = Unique("产品"), cls = await AddProClass(a, cname);
         await a.Get("Pro_Add.aspx");
+        await Img.NextSecond();
         await a.Post(new() { ["Title"] = t, ["txtContent"] = "<p>产品介绍</p>", ["price"] = "88", ["ddlClass"] = cls, ["hits"] = "0", ["is_top"] = "False", ["is_show"] = "True" },
-            "btnEdit", files: new() { ["file2"] = ("p.png", Png) });
+            "btnEdit", files: new() { ["file2"] = ("p.png", Img.Png()) });
         string id = Db.Query($"select id from ProInfo where title='{t}'");
 
         var b = new Browser();
