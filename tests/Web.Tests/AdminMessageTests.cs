@@ -32,7 +32,7 @@ public class AdminMessageTests
         var first = b.Doc.QuerySelector("input[name=ID]").GetAttribute("value");
         await b.Post(eventTarget: b.PostBackTarget("2", "Page1"), eventArgument: "2");
         Assert.Contains("第：2/", b.Text("lblPage"));
-        Assert.DoesNotContain($"value=\"{first}\"", b.Html);
+        Assert.DoesNotContain(first, b.Doc.QuerySelectorAll("input[name=ID]").Select(i => i.GetAttribute("value")));
 
         await b.Get("Message.aspx");
         await b.Post(new() { ["ID"] = id }, "btnCheck");
@@ -58,6 +58,7 @@ public class AdminMessageTests
     {
         // update ... set is_check=-(is_check+1): 0 -> -1 -> 0, shown back as a Boolean
         var title = "切换" + Guid.NewGuid().ToString("N")[..8];
+        await Task.Delay(1100); // the list orders by the time left, to the second: be the newest
         var id = await Leave(title);
         var b = await Browser.Admin();
         await b.Get("Message.aspx");
@@ -72,6 +73,7 @@ public class AdminMessageTests
     public async Task ReplyFormPreselectsApprovalAndStoresReplyWithItsTime()
     {
         var title = "回复" + Guid.NewGuid().ToString("N")[..8];
+        await Task.Delay(1100); // the list orders by the time left, to the second: be the newest
         var id = await Leave(title);
         var b = await Browser.Admin();
         await b.Get("Message.aspx");
