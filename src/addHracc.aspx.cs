@@ -26,7 +26,7 @@ public partial class addHracc : System.Web.UI.Page
     {
         string strErr = "";
         string sql = "";
-        sql = "insert into HrAccept ( [Quarters] ,[HrID] ,[Name] ,[Studydegree] ,[Specialty] ,[Phone] ,[Adddate] ,[other] ) VALUES ("+"'"+SqlText(Quarters.Text)+"',"+int.Parse(Request.QueryString["ID"])+",'"+SqlText(Name.Text)+"','"+SqlText(Studydegree.Text)+"','"+SqlText(Specialty.Text)+"','"+SqlText(Phone.Text)+"',#"+System.DateTime.Now.ToString()+"#,'"+SqlText(other.Text)+"')";
+        sql = "INSERT INTO HrAccept ( [Quarters] ,[HrID] ,[Name] ,[Studydegree] ,[Specialty] ,[Phone] ,[Adddate] ,[other] ) VALUES ("+"'"+SqlText(Quarters.Text)+"',"+int.Parse(Request.QueryString["ID"])+",'"+SqlText(Name.Text)+"','"+SqlText(Studydegree.Text)+"','"+SqlText(Specialty.Text)+"','"+SqlText(Phone.Text)+"',#"+System.DateTime.Now.ToString()+"#,'"+SqlText(other.Text)+"')";
         if (sm.DataMag(sql, ref strErr))
         {
             Page.ClientScript.RegisterStartupScript(GetType(), "", "alert('我们将尽快与您取得联系！');location.href='HrDemand.aspx';", true);

@@ -17,7 +17,7 @@ public partial class admin_Hr_Add : System.Web.UI.Page
         string strNow = System.DateTime.Now.ToString();
         string strverify = "";
         string strsql = "" +
-                       "insert into HrDemand " +
+                       "INSERT INTO HrDemand " +
                        "( [HrName] ," +
                        "[HrRequireNum] ," +
                        "[HrAddress] ," +

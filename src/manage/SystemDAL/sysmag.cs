@@ -57,7 +57,7 @@ namespace manage.SystemDAL
                         }
 
                     }
-                    if (str_Sql.Contains("insert into"))
+                    if (str_Sql.ToLower().Contains("insert into"))
                     {
                         //字符串分离获取数据表名称
                         sqlplus = str_Sql.Remove(str_Sql.IndexOf("(")).Split(' ')[2].ToString();
