@@ -1,3 +1,5 @@
+using System.Buffers.Binary;
+using System.IO.Compression;
 using System.Text;
 using System.Text.RegularExpressions;
 
@@ -12,6 +14,40 @@ static class Img
 
     // a valid 2x2 RGB PNG
     public static byte[] Png() => Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAIAAAACCAIAAAD91JpzAAAAEklEQVR42mP4z8DAAMIM/4EAAB/uBfvxq7p3AAAAAElFTkSuQmCC");
+
+    // a valid 200x120 PNG of random pixels, about 72 KB: more than nginx keeps of a request body in memory by default
+    public static byte[] LargePng()
+    {
+        const int width = 200, height = 120;
+        var raw = new byte[(width * 3 + 1) * height];
+        Random.Shared.NextBytes(raw);
+        for (int y = 0; y < height; y++) raw[y * (width * 3 + 1)] = 0; // each row's filter: none
+        var pixels = new MemoryStream();
+        using (var z = new ZLibStream(pixels, CompressionLevel.Optimal, true)) z.Write(raw);
+        var header = new byte[13];
+        BinaryPrimitives.WriteInt32BigEndian(header, width);
+        BinaryPrimitives.WriteInt32BigEndian(header.AsSpan(4), height);
+        header[8] = 8; header[9] = 2; // 8 bits a channel, RGB
+        var png = new MemoryStream();
+        png.Write(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 });
+        foreach (var (type, data) in new[] { ("IHDR", header), ("IDAT", pixels.ToArray()), ("IEND", Array.Empty<byte>()) })
+        {
+            var chunk = Encoding.ASCII.GetBytes(type).Concat(data).ToArray();
+            uint crc = ~0u;
+            foreach (byte c in chunk)
+            {
+                crc ^= c;
+                for (int k = 0; k < 8; k++) crc = (crc >> 1) ^ (0xEDB88320u & (0u - (crc & 1)));
+            }
+            var field = new byte[4];
+            BinaryPrimitives.WriteInt32BigEndian(field, data.Length);
+            png.Write(field);
+            png.Write(chunk);
+            BinaryPrimitives.WriteUInt32BigEndian(field, ~crc);
+            png.Write(field);
+        }
+        return png.ToArray();
+    }
 
     // upload names are the time to the second: let the second change first
     public static Task NextSecond() => Task.Delay(1100);
@@ -70,14 +106,16 @@ public class AdminPicTests
     {
         var b = await Browser.Admin();
         string t = "幻灯" + DateTime.Now.Ticks;
+        var png = Img.LargePng();
+        Assert.True(png.Length > 64 * 1024);
         await Img.NextSecond();
         await b.Get("Pic_Add.aspx");
         await b.Post(new() { ["Title"] = t, ["link_url"] = "http://example.com/" + t, ["ddlClass"] = "2" }, "btnEdit",
-            files: new() { ["file2"] = ("my.png", Img.Png()) });
+            files: new() { ["file2"] = ("my.png", png) });
         Assert.Contains("添加成功", b.Html);
         string url = Db.Query($"select pic_url from PicInfo where title='{t}' and classid=2");
         Assert.Matches(@"^\d+\.png$", url);
-        Assert.True(Img.Exists(url));
+        Assert.Equal(png, File.ReadAllBytes(Path.Combine(Img.Dir, url)));
         Assert.Contains(t, await b.Get("Pic_Manage.aspx"));
         Assert.Contains("SYImg/" + url, await new Browser().Get("default.aspx"));
     }
