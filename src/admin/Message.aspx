@@ -10,8 +10,8 @@
   <h3>留言管理</h3>
   <asp:RadioButtonList ID="rbtnMessage" runat="server" RepeatDirection="Horizontal" AutoPostBack="true" OnSelectedIndexChanged="rbtnMessage_SelectedIndexChanged">
     <asp:ListItem Value="2" Selected="True">全部</asp:ListItem>
-    <asp:ListItem Value="1">已审核</asp:ListItem>
-    <asp:ListItem Value="0">未审核</asp:ListItem>
+    <asp:ListItem Value="1">已回复</asp:ListItem>
+    <asp:ListItem Value="0">未回复</asp:ListItem>
   </asp:RadioButtonList>
   <asp:Label ID="lblWhere" runat="server" Visible="false" />
   <asp:DataGrid ID="dgMessage" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="10" PagerStyle-Visible="false" DataKeyField="id" OnItemCommand="dgMessage_ItemCommand">

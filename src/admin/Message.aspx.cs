@@ -210,13 +210,13 @@ public partial class manage_Message1:System.Web.UI.Page
 
         if (rbtnMessage.SelectedValue.ToString() == "0")
         {
-            str = " where is_check=false";
+            str = " where remessage='' or remessage is null";
             btnCheck.Visible = true;
             btnUncheck.Visible = false;
         }
         if (rbtnMessage.SelectedValue.ToString() == "1")
         {
-            str = " where is_check=true";
+            str = " where remessage<>''";
             btnCheck.Visible = false;
             btnUncheck.Visible = true;
         }

@@ -39,12 +39,7 @@ public class AdminMessageTests
         Assert.Equal("-1", Check("Message", id));
         Assert.Contains(tag + "-10", await new Browser().Get("MsgList.aspx"));
         await b.Get("Message.aspx");
-        await Filter(b, "0");
-        Assert.DoesNotContain(tag + "-10", b.Html);
-        await Filter(b, "1");
-        Assert.Contains(tag + "-10", b.Html);
-        Assert.DoesNotContain(tag + "-9", b.Html);
-
+        await Filter(b, "1"); // the withdraw button shows with the replied filter
         await b.Post(new() { ["ID"] = id }, "btnUncheck");
         Assert.Equal("0", Check("Message", id));
         Assert.DoesNotContain(tag + "-10", await new Browser().Get("MsgList.aspx"));
@@ -75,6 +70,8 @@ public class AdminMessageTests
         var title = "回复" + Guid.NewGuid().ToString("N")[..8];
         await Task.Delay(1100); // the list orders by the time left, to the second: be the newest
         var id = await Leave(title);
+        var unreplied = "未复" + Guid.NewGuid().ToString("N")[..8];
+        var unrepliedId = await Leave(unreplied);
         var b = await Browser.Admin();
         await b.Get("Message.aspx");
         await b.Post(eventTarget: b.PostBackTarget("回复", title));
@@ -95,6 +92,14 @@ public class AdminMessageTests
         await b.Get("Message.aspx");
         var row = b.Doc.QuerySelectorAll("tr").First(r => r.TextContent.Contains(title));
         Assert.Contains(reDate.ToString("yyyy-MM-dd HH:mm"), row.TextContent);
+        // 已回复 lists the replied message only, 未回复 the other one only, approved or not
+        await b.Post(new() { ["ID"] = unrepliedId }, "btnCheck");
+        await Filter(b, "1");
+        Assert.Contains(title, b.Html);
+        Assert.DoesNotContain(unreplied, b.Html);
+        await Filter(b, "0");
+        Assert.Contains(unreplied, b.Html);
+        Assert.DoesNotContain(title, b.Html);
         Assert.Contains("已收到'谢谢", await new Browser().Get("MsgList.aspx"));
     }
 
