@@ -21,12 +21,14 @@ public partial class admin_Culture_Add : System.Web.UI.Page
             if (!sm.isPower("0", Session["Power"].ToString()))
             {
                 Response.Write("<script>window.parent.location.href='Login.aspx';</script>");
+                Response.End();
                 return;
             }
         }
         else
         {
             Response.Write("<script>window.parent.location.href='Login.aspx';</script>");
+            Response.End();
             return;
         }
     }

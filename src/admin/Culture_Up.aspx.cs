@@ -70,12 +70,14 @@ public partial class admin_Culture_Up : System.Web.UI.Page
                 else
                 {
                     Response.Write("<script>window.parent.location.href='Login.aspx';</script>");
+                    Response.End();
                 }
             }
         }
         else
         {
             Response.Write("<script>window.parent.location.href='Login.aspx';</script>");
+            Response.End();
         }
     }
 }

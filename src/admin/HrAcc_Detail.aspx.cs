@@ -51,11 +51,13 @@ public partial class admin_HrAcc_Detail : System.Web.UI.Page
             else
             {
                 Response.Write("<script>window.parent.location.href='Login.aspx';</script>");
+                Response.End();
             }
         }
         else
         {
             Response.Write("<script>window.parent.location.href='Login.aspx';</script>");
+            Response.End();
         }
     }
 }

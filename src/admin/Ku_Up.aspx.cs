@@ -114,11 +114,13 @@ public partial class admin_Ku_Up : System.Web.UI.Page
             else
             {
                 Response.Write("<script>window.parent.location.href='Login.aspx';</script>");
+                Response.End();
             }
         }
         else
         {
             Response.Write("<script>window.parent.location.href='Login.aspx';</script>");
+            Response.End();
         }
     }
 }

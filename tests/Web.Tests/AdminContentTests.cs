@@ -55,6 +55,30 @@ public class AdminContentTests
     }
 
     [Fact]
+    public async Task FormsPostedWithoutLoginStoreAndChangeNothing()
+    {
+        var b = await Browser.Admin();
+        string name = Unique("客户"), title = Unique("文化"), posted = Unique("匿名");
+        await Img.NextSecond();
+        await b.Get("Ku_Add.aspx");
+        await b.Post(new() { ["k_title"] = name, ["k_address"] = "北京" }, "btnEdit", files: new() { ["file2"] = ("a.png", Img.Png()) });
+        await b.Get("Culture_Add.aspx");
+        await b.Post(new() { ["txtTitle"] = title }, "btnEdit");
+        string ku = Db.Query($"select id from Kehu where k_title='{name}'"), culture = Db.Query($"select id from AboutUs where Title='{title}'");
+        foreach (var (page, field) in new[] { ("Ku_Up.aspx?ID=" + ku, "k_address"), ("AboutUs_Add.aspx", "txtTitle"), ("Culture_Add.aspx", "txtTitle"), ("Culture_Up.aspx?ID=" + culture, "txtTitle") })
+        {
+            await b.Get(page);
+            var visitor = b.Stranger();
+            await visitor.Post(new() { [field] = posted }, "btnEdit");
+            Assert.True(visitor.Doc.Forms.Length == 0, page);
+        }
+        Assert.Equal("0", Count("AboutUs", $"Title='{posted}'"));
+        Assert.Equal("北京", Db.Query($"select k_address from Kehu where id={ku}"));
+        Assert.Equal(title, Db.Query($"select Title from AboutUs where id={culture}"));
+        Assert.False(await Opens(new Browser(), "admin/HrAcc_Detail.aspx?ID=1"));
+    }
+
+    [Fact]
     public async Task JobOpeningIsAddedListedEditedAndDeleted()
     {
         var b = await Browser.Admin();

@@ -33,6 +33,9 @@ public class Browser
         return b;
     }
 
+    /// <summary>A browser without this one's cookies on this one's page, to post its form as a visitor who is not logged in.</summary>
+    public Browser Stranger() => new() { Url = Url, Html = Html, Doc = Doc };
+
     public async Task<string> Get(string path)
     {
         return await Load(await client.GetAsync(new Uri(Url ?? client.BaseAddress, path)));
