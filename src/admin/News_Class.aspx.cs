@@ -82,7 +82,7 @@ public partial class admin_News_Class : System.Web.UI.Page
             int i = dt.Rows.Count;
             for (int j = 0; j < i; j++)
             {
-                sql = "delete * from AboutUs where ClassID=" + Convert.ToInt32(dt.Rows[j]["id"].ToString());
+                sql = "delete * from NewsInfo where ClassID=" + Convert.ToInt32(dt.Rows[j]["id"].ToString());
                 bool k = sm.DataMag(sql, ref Err);
             }
         }

@@ -69,7 +69,7 @@ public partial class admin_Pic_Class : System.Web.UI.Page
             int i = dt.Rows.Count;
             for (int n = 0; n < i; n++)
             {
-                strsql = "delete * from AboutUs where ClassID=" + Convert.ToInt32(dt.Rows[n]["id"].ToString());
+                strsql = "delete * from PicInfo where ClassID=" + Convert.ToInt32(dt.Rows[n]["id"].ToString());
                 bool truedel = sm.DataMag(strsql, ref err);
             }
         }

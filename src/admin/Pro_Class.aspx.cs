@@ -79,7 +79,7 @@ public partial class admin_Pro_Class : System.Web.UI.Page
             int rowscount = dt.Rows.Count;//获取行数
             for (int i = 0; i < rowscount; i++)
             {
-                sql = "delete * from AboutUs where ClassID=" + Convert.ToInt32(dt.Rows[i]["id"].ToString());
+                sql = "delete * from ProInfo where ClassID=" + Convert.ToInt32(dt.Rows[i]["id"].ToString());
                 bool flag = sm.DataMag(sql, ref tempstr);
             }
         }

@@ -97,6 +97,7 @@ public class AdminNewsTests
         string name = Unique("删类"), sub = Unique("删子"), renamed = Unique("改名");
         await AddCategory(b, "　├行业新闻", name);
         await AddCategory(b, "　　├" + name, sub);
+        string article = await AddArticle(b, Unique("删文"), Db.Query($"select id from NewsClass where classname='{sub}'"), "False", "True");
 
         await b.Get("News_Class.aspx");
         await b.Post(eventTarget: b.RowLink("　　├" + name, "修改"));
@@ -108,6 +109,7 @@ public class AdminNewsTests
         await b.Post(eventTarget: b.RowLink("　　├" + renamed, "删除"));
         Assert.Contains("成功删除该类别", b.Html);
         Assert.Equal(tree, Tree());
+        Assert.Equal("0", Db.Query($"select count(*) from NewsInfo where id={article}")); // the subtree's articles go with it
     }
 
     [Fact]

@@ -74,9 +74,9 @@ static class Img
 public class AdminPicTests
 {
     [Theory]
-    [InlineData("Pic_Class.aspx", "PicClass", "2")]
-    [InlineData("Pro_Class.aspx", "ProClass", "1")]
-    public async Task ClassTreeAddRenameDeleteKeepsNestedSet(string page, string table, string parent)
+    [InlineData("Pic_Class.aspx", "PicClass", "2", "Pic_Add.aspx", "PicInfo")]
+    [InlineData("Pro_Class.aspx", "ProClass", "1", "Pro_Add.aspx", "ProInfo")]
+    public async Task ClassTreeAddRenameDeleteKeepsNestedSet(string page, string table, string parent, string addPage, string items)
     {
         var b = await Browser.Admin();
         string n = "类" + table + DateTime.Now.Ticks;
@@ -84,6 +84,10 @@ public class AdminPicTests
         string c = await Img.AddClass(b, page, table, n + "C", a);
         Img.AssertNestedSet(table);
         Assert.Equal(a, Db.Query($"select fid from {table} where id={c}"));
+        await Img.NextSecond();
+        await b.Get(addPage);
+        await b.Post(new() { ["Title"] = n + "项", ["ddlClass"] = c }, "btnEdit", files: new() { ["file2"] = ("i.png", Img.Png()) });
+        Assert.Equal("1", Db.Query($"select count(*) from {items} where classid={c}"));
 
         // listed as a tree, the child indented under its parent
         var html = await b.Get(page);
@@ -98,6 +102,7 @@ public class AdminPicTests
         await b.Get(page);
         await b.Post(eventTarget: b.PostBackTarget("删除", n + "B"));
         Assert.Equal("0", Db.Query($"select count(*) from {table} where id in ({a},{c})"));
+        Assert.Equal("0", Db.Query($"select count(*) from {items} where classid={c}")); // the subtree's items go with it
         Img.AssertNestedSet(table);
     }
 
