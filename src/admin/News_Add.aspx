@@ -10,7 +10,7 @@
 <form id="form1" runat="server">
   <h3>添加新闻</h3>
   <p>类别：<asp:DropDownList ID="ddlClass" runat="server" /></p>
-  <p>标题：<asp:TextBox ID="Title" runat="server" /></p>
+  <p>标题：<asp:TextBox ID="Title" runat="server" /><asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="Title" ErrorMessage="必填" /></p>
   <p>内容：<FCKeditorV2:FCKeditor ID="Content" runat="server" /></p>
   <p>作者：<asp:TextBox ID="author" runat="server" /></p>
   <p>点击：<asp:TextBox ID="hits" runat="server" Text="0" /></p>

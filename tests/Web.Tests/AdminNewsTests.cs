@@ -117,6 +117,10 @@ public class AdminNewsTests
     {
         var b = await Browser.Admin();
         string title = Unique("新闻");
+        await b.Get("News_Add.aspx");
+        await b.Post(new() { ["Title"] = "" }, "btnEdit");
+        Assert.Equal("必填", b.Text("RequiredFieldValidator2")); // the message shows; the page's code still saves the row
+        Assert.DoesNotContain("hidden", b.Doc.GetElementById("RequiredFieldValidator2").GetAttribute("style") ?? "");
         string id = await AddArticle(b, title, "10", "True", "False");
         Assert.Equal("<p>正文" + title + "</p>|10|admin|5|-1|0", Db.Query($"select content,classid,author,hits,is_top,is_show from NewsInfo where id={id}"));
         var at = DateTime.Parse(Db.Query($"select UpdateTime from NewsInfo where id={id}"));
