@@ -128,8 +128,8 @@ public partial class manage_AboutUs_Manage : System.Web.UI.Page
     }
 
     /// <summary>
-    /// With page 0 both grid and pager are reset to the start and the pager gets the record count;
-    /// any other value keeps the current page.
+    /// The pager always gets the record count; with page 0 both grid and pager are reset to the
+    /// start, any other value keeps the current page.
     /// </summary>
     protected void Get_Menu(int page)
     {
@@ -140,10 +140,10 @@ public partial class manage_AboutUs_Manage : System.Web.UI.Page
         {
             DataTable dt = ds.Tables["tempTable"];
             int recordcount = dt.Rows.Count;
+            Page1.RecordCount = recordcount;
             if (page == 0)
             {
                 dgMenu.CurrentPageIndex = 0;
-                Page1.RecordCount = recordcount;
                 Page1.CurrentPageIndex = 0;
             }
             // Steps back one page when deletes leave the grid with more pages than the pager, as

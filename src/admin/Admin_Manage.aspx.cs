@@ -61,10 +61,10 @@ public partial class admin_Admin_Manage : System.Web.UI.Page
            
             int itemNum = dt.Rows.Count;
             
+            Page1.RecordCount = itemNum;
             if (page == 0)
             {
                 dgAdmin.CurrentPageIndex = 0;
-                Page1.RecordCount = itemNum;
                 Page1.CurrentPageIndex = 0;
             }
             if (dgAdmin.PageCount > Page1.PageCount && dgAdmin.CurrentPageIndex != 0)

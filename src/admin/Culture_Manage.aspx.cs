@@ -163,12 +163,12 @@ public partial class admin_Culture_Manage : System.Web.UI.Page
             // The query result is read from the table named "tempTable".
             DataTable dt = ds.Tables["tempTable"];
             int count = dt.Rows.Count;
-            // A page of 0 resets both controls to the start and sets the record count; any other
-            // value keeps the current page and edit state.
+            // The pager always gets the record count. A page of 0 resets both controls to the
+            // start; any other value keeps the current page and edit state.
+            Page1.RecordCount = count;
             if (page == 0)
             {
                 dgMenu.CurrentPageIndex = 0;
-                Page1.RecordCount = count;
                 Page1.CurrentPageIndex = 0;
             }
             // When the grid has more pages than the pager reports, step back one page, unless

@@ -73,10 +73,10 @@ public partial class admin_HrAcc_Manage : System.Web.UI.Page
         {
             DataTable dt = ds.Tables["tempTable"];
             int rowscount = dt.Rows.Count;
+            Page1.RecordCount = rowscount;
             if (page == 0)
             {
                 dgHr.CurrentPageIndex = 0;
-                Page1.RecordCount = rowscount;
                 Page1.CurrentPageIndex = 0;
             }
             if (dgHr.PageCount > Page1.PageCount && dgHr.CurrentPageIndex != 0)

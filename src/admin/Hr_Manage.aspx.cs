@@ -55,10 +55,10 @@ public partial class admin_Hr_Manage : System.Web.UI.Page
         {
             DataTable dt = ds.Tables["tempTable"];
             int rowsnum = dt.Rows.Count;
+            Page1.RecordCount = rowsnum;
             if (page == 0)
             {
                 dgHr.CurrentPageIndex = 0;
-                Page1.RecordCount = rowsnum;
                 Page1.CurrentPageIndex = 0;
             }
             if (dgHr.PageCount > Page1.PageCount && dgHr.CurrentPageIndex != 0)

@@ -75,10 +75,10 @@ public partial class admin_Ku_Manage : System.Web.UI.Page
             DataTable dt = ds.Tables["tempTable"];
             int count = dt.Rows.Count;
 
+            Page1.RecordCount = count;
             if (page == 0)
             {
                 dgProduct.CurrentPageIndex = 0;
-                Page1.RecordCount = count;
                 Page1.CurrentPageIndex = 0;
             }
             if (dgProduct.PageCount > Page1.PageCount)

@@ -57,7 +57,7 @@ public partial class admin_Link_Manage : System.Web.UI.Page
                 Page.ClientScript.RegisterStartupScript(this.GetType(), "", "alert('" + strverify + "')", true);
             }
         }
-        // Rebinding with 1 keeps the current page, and the pager record count keeps its old value.
+        // Rebinding with 1 keeps the current page, and the pager gets the new record count.
         Get_Admin(1);
     }
 
@@ -97,8 +97,8 @@ public partial class admin_Link_Manage : System.Web.UI.Page
         }
     }
     /// <summary>
-    /// Page 0 resets grid and pager to the start and sets the pager's record count; other values
-    /// keep the current page.
+    /// The pager always gets the record count; page 0 resets grid and pager to the start, other
+    /// values keep the current page.
     /// </summary>
     protected void Get_Admin(int page)
     {
@@ -109,10 +109,10 @@ public partial class admin_Link_Manage : System.Web.UI.Page
         {
             DataTable dt = ds.Tables["tempTable"];
             int recordcount = dt.Rows.Count;
+            Page1.RecordCount = recordcount;
             if (page == 0)
             {
                 dgAdmin.CurrentPageIndex = 0;
-                Page1.RecordCount = recordcount;
                 Page1.CurrentPageIndex = 0;
             }
             // Steps back a page when deletes shrink the grid below the page it was showing.

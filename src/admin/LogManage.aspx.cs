@@ -106,10 +106,10 @@ public partial class admin_LogManage : System.Web.UI.Page
         {
             DataTable dt = ds.Tables["tempTable"];
             int dtcount = dt.Rows.Count;
+            Page1.RecordCount = dtcount;
             if (page == 0)
             {
                 dgHr.CurrentPageIndex = 0;
-                Page1.RecordCount = dtcount;
                 Page1.CurrentPageIndex = 0;
             }
             if (dgHr.PageCount > Page1.PageCount && dgHr.CurrentPageIndex != 0)

@@ -47,10 +47,10 @@ public partial class manage_Message1:System.Web.UI.Page
             int total_Count = mydt.Rows.Count;
             
             //当是初始打开页面或查询时，给分页控件重新赋值
+            Page1.RecordCount = total_Count;
             if (page == 0)
             {
                 dgMessage.CurrentPageIndex = 0;
-                Page1.RecordCount = total_Count;
                 Page1.CurrentPageIndex = 0;
             }
             //如果删除了最后一页的所有记录，则把当前页进行自减1

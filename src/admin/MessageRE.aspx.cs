@@ -71,10 +71,10 @@ public partial class manage_MessageRE : System.Web.UI.Page
         {
             DataTable dt = ds.Tables["tempTable"];
             int rowsnum = dt.Rows.Count;
+            Page1.RecordCount = rowsnum;
             if (page == 0)
             {
                 dgMessage.CurrentPageIndex = 0;
-                Page1.RecordCount = rowsnum;
                 Page1.CurrentPageIndex = 0;
             }
             if (dgMessage.PageCount > Page1.PageCount && dgMessage.CurrentPageIndex != 0)

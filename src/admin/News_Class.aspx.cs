@@ -214,10 +214,10 @@ public partial class admin_News_Class : System.Web.UI.Page
     {
         DataTable dt = Get_ProductSortTree();
         int dtCount = dt.Rows.Count;
+        this.Page1.RecordCount = dtCount;
         if (page == 0)
         {
             this.dgNewsclass.CurrentPageIndex = 0;
-            this.Page1.RecordCount = dtCount;
             this.Page1.CurrentPageIndex = 0;
         }
         if (dgNewsclass.PageCount > Page1.PageCount)

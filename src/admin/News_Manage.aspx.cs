@@ -61,8 +61,8 @@ public partial class admin_News_Manage : System.Web.UI.Page
     {
     }
     /// <summary>
-    /// A page of 0 means a fresh search: grid and pager go back to the first page and the pager
-    /// takes the new row count. Any other value keeps the current page and the old record count.
+    /// The pager always takes the new row count. A page of 0 means a fresh search: grid and pager
+    /// go back to the first page. Any other value keeps the current page.
     /// </summary>
     private void Get_Product(int page)
     {
@@ -77,12 +77,10 @@ public partial class admin_News_Manage : System.Web.UI.Page
             DataTable dt = ds.Tables["tempTable"];
             int count = dt.Rows.Count;
 
-            // The pager's RecordCount is set only here. After deletes with page 1 it can still
-            // hold the old count until a search resets it.
+            Page1.RecordCount = count;
             if (page == 0)
             {
                 dgMenu.CurrentPageIndex = 0;
-                Page1.RecordCount = count;
                 Page1.CurrentPageIndex = 0;
             }
             // If the grid ends up with more pages than the pager reports, the grid steps back one

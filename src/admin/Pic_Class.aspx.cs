@@ -192,10 +192,10 @@ public partial class admin_Pic_Class : System.Web.UI.Page
     {
         DataTable ss = this.Get_ProductSortTree();
         int totalcount = ss.Rows.Count;
+        Page1.RecordCount = totalcount;
         if (page == 0)
         {
             this.dgNewsclass.CurrentPageIndex = 0;
-            Page1.RecordCount = totalcount;
             Page1.CurrentPageIndex = 0;          
         }
         if (dgNewsclass.PageCount > Page1.PageCount && dgNewsclass.CurrentPageIndex != 0)

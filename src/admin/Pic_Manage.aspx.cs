@@ -233,10 +233,10 @@ public partial class admin_Pic_Manage : System.Web.UI.Page
             DataTable dt = ds.Tables["tempTable"];
             int number = dt.Rows.Count;
 
+            Page1.RecordCount = number;
             if (page == 0)
             {
                 dgMenu.CurrentPageIndex = 0;
-                Page1.RecordCount = number;
                 Page1.CurrentPageIndex = 0;
             }
 

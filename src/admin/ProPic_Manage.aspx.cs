@@ -137,10 +137,10 @@ public partial class admin_ProPic_Manage : System.Web.UI.Page
         {
             DataTable dt = ds.Tables["tempTable"];
             int sumrow = dt.Rows.Count;
+            Page1.RecordCount = sumrow;
             if (page == 0)
             {
                 dgMenu.CurrentPageIndex = 0;  //***每次加载数据新开始***//
-                Page1.RecordCount = sumrow;
                 Page1.CurrentPageIndex = 0;
             }
             if (dgMenu.PageCount > Page1.PageCount && dgMenu.CurrentPageIndex!=0)

@@ -204,10 +204,10 @@ public partial class admin_Pro_Class : System.Web.UI.Page
     {
         DataTable dt = Get_ProductSortTree();
         int rowscount = dt.Rows.Count;
+        Page1.RecordCount = rowscount;
         if (page == 0)
         {
             dgNewsclass.CurrentPageIndex = 0;
-            Page1.RecordCount = rowscount;
             Page1.CurrentPageIndex = 0;
         }
         //AspNetPager分页控件处理

@@ -142,10 +142,10 @@ public partial class admin_Pro_Manage : System.Web.UI.Page
         {
             DataTable dt = ds.Tables["tempTable"];
             int dtcount = dt.Rows.Count;
+            Page1.RecordCount = dtcount;
             if (page == 0)
             {
                 dgMenu.CurrentPageIndex = 0;
-                Page1.RecordCount = dtcount;
                 Page1.CurrentPageIndex = 0;
             }
             if (dgMenu.PageCount > Page1.PageCount && dgMenu.CurrentPageIndex != 0)

@@ -149,6 +149,13 @@ public class AdminContentTests
         await b.Get("AboutUs.aspx");
         await b.Post(eventTarget: b.RowLink(title2, "删除"));
         Assert.Equal("0", Count("AboutUs", $"id={id}"));
+
+        await b.Get("AboutUs_Add.aspx");
+        await b.Post(new() { ["txtTitle"] = title, ["orderid"] = "5" }, "btnEdit");
+        await b.Get("AboutUs.aspx");
+        await b.Post(new() { ["ID"] = RowId(b, title) }, "btnDel");
+        Assert.Equal("0", Count("AboutUs", $"Title='{title}'"));
+        Assert.StartsWith($"共有：{Count("AboutUs", "1=1")}条记录", b.Text("lblPage"));
     }
 
     [Fact]
@@ -195,7 +202,19 @@ public class AdminContentTests
         await b.Post(new() { ["l_url"] = "http://m.example" }, "btnUp");
         Assert.Equal("http://m.example", Db.Query($"select l_url from Link where id={id}"));
 
+        // the last page holds just this link; deleting it there goes back a page and counts anew
+        while (int.Parse(Count("Link", "1=1")) % 10 != 0)
+        {
+            await b.Get("Link_Manage.aspx");
+            await b.Post(new() { ["l_title"] = Unique("链接"), ["l_url"] = "http://l.example" }, "btnAdd");
+        }
         await b.Get("Link_Manage.aspx");
+        await b.Post(new() { ["l_title"] = title + "末", ["l_url"] = "http://l.example" }, "btnAdd");
+        await b.Get("Link_Manage.aspx");
+        await b.Post(eventTarget: "Page1", eventArgument: (int.Parse(Count("Link", "1=1")) / 10 + 1).ToString());
+        await b.Post(new() { ["ID"] = RowId(b, title + "末") }, "btnDel");
+        Assert.StartsWith($"共有：{Count("Link", "1=1")}条记录", b.Text("lblPage"));
+        Assert.Equal(10, b.Doc.QuerySelectorAll("input[name=ID]").Length);
         await b.Post(new() { ["ID"] = id }, "btnDel");
         Assert.Equal("0", Count("Link", $"id={id}"));
     }

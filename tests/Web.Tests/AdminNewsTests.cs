@@ -156,6 +156,7 @@ public class AdminNewsTests
 
         await b.Post(new() { ["ID"] = id1 }, "btnDel");
         Assert.Equal(id2, Db.Query($"select id from NewsInfo where id in ({id1},{id2})"));
+        Assert.StartsWith($"共有：{Db.Query("select count(*) from NewsInfo where classid in (select id from NewsClass)")}条记录", b.Text("lblPage"));
     }
 
     [Fact]
