@@ -198,8 +198,8 @@ public partial class admin_News_Manage : System.Web.UI.Page
     }
 
     /// <summary>
-    /// The first entry has value "0" and acts as the "please choose" prompt. Button1_Click does not
-    /// check for it before writing classid.
+    /// The first entry has value "0" and acts as the "please choose" prompt. Button1_Click moves
+    /// nothing while it is chosen.
     /// </summary>
     private void Get_ProductSortShow()
     {
@@ -313,6 +313,11 @@ public partial class admin_News_Manage : System.Web.UI.Page
     /// </summary>
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (ddlClass_y.SelectedValue == "0")
+        {
+            Response.Write("<script>alert('请选择类别！');</script>");
+            return;
+        }
 
         if (Request.Form["ID"] != null)
         {

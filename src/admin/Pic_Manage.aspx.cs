@@ -101,6 +101,11 @@ public partial class admin_Pic_Manage : System.Web.UI.Page
 
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (ddlClass_y.SelectedValue == "0")
+        {
+            Response.Write("<script>alert('请选择类别！');</script>");
+            return;
+        }
         if ((object)Request.Form["ID"] != null)
         {
             string conn = "";

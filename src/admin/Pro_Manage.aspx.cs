@@ -59,6 +59,11 @@ public partial class admin_Pro_Manage : System.Web.UI.Page
    
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (ddlClass_y.SelectedValue == "0")
+        {
+            Response.Write("<script>alert('请选择类别！');</script>");
+            return;
+        }
         if (Request.Form["ID"] != null)
         {
             string ID = "", str_Err = "";

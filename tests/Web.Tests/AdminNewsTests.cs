@@ -151,6 +151,8 @@ public class AdminNewsTests
         await b.Post(eventTarget: b.RowLink(t1, "False"));
         Assert.Equal("-1,-1", Flags());
 
+        await b.Post(new() { ["ID"] = id1, ["ddlClass_y"] = "0" }, "Button1"); // the prompt: nothing moves
+        Assert.Equal("9", Db.Query($"select classid from NewsInfo where id={id1}"));
         await b.Post(new() { ["ID"] = id1 + "," + id2, ["ddlClass_y"] = "6" }, "Button1");
         Assert.Equal("6\n6", Db.Query($"select classid from NewsInfo where id in ({id1},{id2})"));
 

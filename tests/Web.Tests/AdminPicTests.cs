@@ -159,7 +159,10 @@ public class AdminPicTests
         await b.Post(new() { ["Title"] = t + "改", ["link_url"] = "http://example.com/x", ["ddlClass"] = "2" }, "btnEdit");
         Assert.Equal($"{t}改|http://example.com/x|2", Db.Query($"select title,link_url,classid from PicInfo where id={id}"));
 
-        await Img.NextSecond();
+        await b.Get("Pic_Manage.aspx");
+        await b.Post(new() { ["ID"] = id, ["ddlClass_y"] = "0" }, "Button1"); // the prompt: nothing moves
+        Assert.Equal("2", Db.Query($"select classid from PicInfo where id={id}"));
+
         await b.Get("Pic_Up.aspx?ID=" + id);
         await b.Post(button: "Button2", files: new() { ["file2"] = ("b.png", Img.Png()) });
         Assert.Contains("图片修改成功", b.Html);

@@ -31,6 +31,10 @@ public class AdminProTests
         await b.Post(eventTarget: b.PostBackTarget("是", t));
         Assert.Equal("0|0", Db.Query($"select is_show,is_top from ProInfo where id={id}"));
 
+        string cls = Db.Query($"select classid from ProInfo where id={id}");
+        await b.Post(new() { ["ID"] = id, ["ddlClass_y"] = "0" }, "Button1"); // the prompt: nothing moves
+        Assert.Equal(cls, Db.Query($"select classid from ProInfo where id={id}"));
+
         // edit: the form opens with the stored values, then saves the new ones
         await b.Post(eventTarget: b.PostBackTarget("修改", t));
         Assert.EndsWith("Pro_Up.aspx?ID=" + id, b.Url.PathAndQuery);
