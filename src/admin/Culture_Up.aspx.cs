@@ -61,17 +61,17 @@ public partial class admin_Culture_Up : System.Web.UI.Page
     {
         if (Session["AdminName"] != null)
         {
-            if (!IsPostBack)
+            if (sm.isPower("0", Session["Power"].ToString()))
             {
-                if (sm.isPower("0", Session["Power"].ToString()))
+                if (!IsPostBack)
                 {
                     Get_AboutUs();
                 }
-                else
-                {
-                    Response.Write("<script>window.parent.location.href='Login.aspx';</script>");
-                    Response.End();
-                }
+            }
+            else
+            {
+                Response.Write("<script>window.parent.location.href='Login.aspx';</script>");
+                Response.End();
             }
         }
         else

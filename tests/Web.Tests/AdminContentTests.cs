@@ -72,6 +72,8 @@ public class AdminContentTests
             await visitor.Post(new() { [field] = posted }, "btnEdit");
             Assert.True(visitor.Doc.Forms.Length == 0, page);
         }
+        await b.Get("Culture_Up.aspx?ID=" + culture);
+        await (await Account("$2")).On(b).Post(new() { ["txtTitle"] = posted }, "btnEdit"); // logged in without power 0
         Assert.Equal("0", Count("AboutUs", $"Title='{posted}'"));
         Assert.Equal("北京", Db.Query($"select k_address from Kehu where id={ku}"));
         Assert.Equal(title, Db.Query($"select Title from AboutUs where id={culture}"));

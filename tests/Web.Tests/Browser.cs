@@ -36,6 +36,9 @@ public class Browser
     /// <summary>A browser without this one's cookies on this one's page, to post its form as a visitor who is not logged in.</summary>
     public Browser Stranger() => new() { Url = Url, Html = Html, Doc = Doc };
 
+    /// <summary>This browser, with its own cookies, on <paramref name="other"/>'s page, to post that form as this browser's account.</summary>
+    public Browser On(Browser other) { Url = other.Url; Html = other.Html; Doc = other.Doc; return this; }
+
     public async Task<string> Get(string path)
     {
         return await Load(await client.GetAsync(new Uri(Url ?? client.BaseAddress, path)));
