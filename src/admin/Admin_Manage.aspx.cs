@@ -104,7 +104,13 @@ public partial class admin_Admin_Manage : System.Web.UI.Page
         }
         string strErr = "";
         string str = "select * from admin where UserName='"+SqlStr(txtUsername.Text) +"'";
-        DataTable dt = sm.Get_Table(str, ref strErr).Tables["tempTable"];
+        DataSet ds = sm.Get_Table(str, ref strErr);
+        if (ds == null)
+        {
+            Response.Write("<script language=javascript>alert('" + strErr + "')</script>");
+            return;
+        }
+        DataTable dt = ds.Tables["tempTable"];
         if (dt.Rows.Count > 0)
         {
             Response.Write("<script>alert('该用户已存在！！！');</script>");
@@ -225,6 +231,11 @@ public partial class admin_Admin_Manage : System.Web.UI.Page
     protected void btnDel_Click(object sender, EventArgs e)
     {
         string strIndex;
+        if (Request.Form["ID"] == null)
+        {
+            Response.Write("<script>alert('请选择要操作的对象！！！');</script>");
+            return;
+        }
         strIndex = Request.Form["ID"].ToString();
         ArrayList myArrayList = new ArrayList();
         foreach (string z in strIndex.Split(',') ) 

@@ -20,7 +20,7 @@ public partial class admin_Hr_Up : System.Web.UI.Page
         }
         else
         {
-            Response.Write("<script>alert('" + sql + "');history.go(-1);</script>");
+            Response.Write("<script>alert('" + tempstr + "');history.go(-1);</script>");
         }
     }
     public void Get_Hr()

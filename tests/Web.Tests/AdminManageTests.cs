@@ -70,6 +70,9 @@ public class AdminManageTests
         Assert.Equal("0", Db.Query($"select count(*) from Admin where UserName='{name}'"));
         Assert.Equal("admin|删除|admin", Db.Query("select AdminName, Action, TableName from Log order by id desc limit 1"));
 
+        await b.Get("Admin_Manage.aspx");
+        await b.Post(button: "btnDel"); // no row checked
+        Assert.Contains("请选择要操作的对象", b.Html);
         var n1 = Unique("甲"); var n2 = Unique("乙");
         await AddAccount(n1, "p"); await AddAccount(n2, "p");
         var ids = Db.Query($"select id from Admin where UserName in ('{n1}','{n2}')").Replace('\n', ',');
