@@ -51,6 +51,11 @@ public partial class CauseDetail : System.Web.UI.Page
             if (ds != null)
             {
                 DataTable dt = ds.Tables["tempTable"];
+                if (dt.Rows.Count == 0)
+                {
+                    Page.ClientScript.RegisterStartupScript(this.GetType(), "", "alert('获取参数错误！');history.go(-1);", true);
+                    return;
+                }
                 n_author.Text = dt.Rows[0]["author"].ToString();
                 n_content.Text = dt.Rows[0]["content"].ToString();
                 n_hits.Text = dt.Rows[0]["hits"].ToString();

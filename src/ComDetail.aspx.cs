@@ -47,6 +47,11 @@ public partial class ComDetail : System.Web.UI.Page
             if (ds != null)
             {
                 DataTable dt = ds.Tables["tempTable"];
+                if (dt.Rows.Count == 0)
+                {
+                    Page.ClientScript.RegisterStartupScript(GetType(), "", "alert('获取参数错误！');history.go(-1);", true);
+                    return;
+                }
 
                 k_content.Text = dt.Rows[0]["k_content"].ToString();//内容
                 k_title.Text = dt.Rows[0]["k_title"].ToString();//客户名称

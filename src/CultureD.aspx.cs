@@ -23,7 +23,11 @@ public partial class CultureD : System.Web.UI.Page
             if (ds != null)
             {
                 DataTable dt = ds.Tables["tempTable"];
-                // Assumes the id matched a row; Rows[0] throws when the table is empty.
+                if (dt.Rows.Count == 0)
+                {
+                    Page.ClientScript.RegisterStartupScript(this.GetType(), "", "alert('获取参数错误！');history.go(-1);", true);
+                    return;
+                }
                 n_author.Text = dt.Rows[0]["author"].ToString();
                 n_content.Text = dt.Rows[0]["content"].ToString();
                 n_hits.Text = dt.Rows[0]["hits"].ToString();

@@ -35,6 +35,11 @@ public partial class EnAbout : System.Web.UI.Page
         if (ds != null)
         {
             DataTable dt = ds.Tables["tempTable"];
+            if (dt.Rows.Count == 0)
+            {
+                this.Page.ClientScript.RegisterStartupScript(this.GetType(), "", "alert('获取参数错误！');history.go(-1);", true);
+                return;
+            }
             Title.Text = dt.Rows[0]["Entitle"].ToString();
             content.Text = dt.Rows[0]["Encontent"].ToString();
         }

@@ -53,6 +53,11 @@ public partial class ProDetail : System.Web.UI.Page
             if (ds != null)
             {
                 DataTable dt = ds.Tables["tempTable"];
+                if (dt.Rows.Count == 0)
+                {
+                    Page.ClientScript.RegisterStartupScript(GetType(), "", "alert('获取参数错误！');history.go(-1);", true);
+                    return;
+                }
                 k_content.Text = dt.Rows[0]["content"].ToString();
                 k_hits.Text = dt.Rows[0]["hits"].ToString();
                 k_price.Text = dt.Rows[0]["price"].ToString();

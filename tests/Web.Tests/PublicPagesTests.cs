@@ -155,6 +155,17 @@ public class PublicPagesTests
     }
 
     [Fact]
+    public async Task DetailPagesAnswerAnIdWithNoRowWithAMessage()
+    {
+        var b = new Browser();
+        foreach (var page in new[] { "About", "EnAbout", "ComDetail", "ProDetail", "NewsDetail", "CauseDetail", "MediaDetail", "CultureD" })
+        {
+            await b.Get(page + ".aspx?id=999999");
+            Assert.Contains("alert('获取参数错误！');history.go(-1);", b.Html);
+        }
+    }
+
+    [Fact]
     public async Task IndexShowsNewsCategoriesAndTheForumLoginOpensTheForumWithNameAndPassword()
     {
         var b = new Browser();
