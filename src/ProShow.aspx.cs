@@ -41,6 +41,10 @@ public partial class ProShow : System.Web.UI.Page
             Page.ClientScript.RegisterStartupScript(this.GetType(), "", "alert('" + str_Err + "')",true);
         }
          strSql = "select  * from [ProInfo]";
+        if (Request.QueryString["id"] != null)
+        {
+            strSql += " where classid=" + int.Parse(Request.QueryString["id"]);
+        }
         ds = sm.Get_Table(strSql, ref str_Err);
         if (ds != null)
         {

@@ -133,6 +133,9 @@ public class PublicPagesTests
         await a.Post(new() { ["Title"] = t, ["txtContent"] = "<p>产品介绍</p>", ["price"] = "88", ["ddlClass"] = cls, ["hits"] = "0", ["is_top"] = "False", ["is_show"] = "True" },
             "btnEdit", files: new() { ["file2"] = ("p.png", Img.Png()) });
         string id = Db.Query($"select id from ProInfo where title='{t}'");
+        await a.Get("Pro_Add.aspx");
+        await a.Post(new() { ["Title"] = t + "另", ["price"] = "1", ["ddlClass"] = a.Doc.QuerySelectorAll("#ddlClass option").Select(o => o.GetAttribute("value")).First(v => v != cls) },
+            "btnEdit", files: new() { ["file2"] = ("p.png", Img.Png()) });
 
         var b = new Browser();
         await b.Get("ProShow.aspx");
@@ -141,6 +144,7 @@ public class PublicPagesTests
         Assert.Contains($"<a href=\"ProDetail.aspx?id={id}\">{t}</a> 88", b.Html);
         await b.Get("ProShow.aspx?id=" + cls);
         Assert.Equal(cname, b.Text("classname"));
+        Assert.Equal(new[] { t }, b.Doc.QuerySelectorAll("a[href^='ProDetail.aspx']").Select(l => l.TextContent));
 
         await b.Get("ProDetail.aspx?id=" + id);
         Assert.Equal(t, b.Text("k_title"));
