@@ -17,6 +17,6 @@ public partial class include_login : System.Web.UI.UserControl
         ClientScriptManager sm = Page.ClientScript;
         Type cstype = this.GetType();
         string name = "";
-        sm.RegisterStartupScript(cstype, name, "window.open('http://www.portal.example/bbs/login.asp?action=chk&username=" + username.Value + "&password=" + password.Value + "');", true);
+        sm.RegisterStartupScript(cstype, name, "window.open('http://www.portal.example/bbs/login.asp?action=chk&username=" + HttpUtility.UrlEncode(username.Value) + "&password=" + HttpUtility.UrlEncode(password.Value) + "');", true);
     }
 }

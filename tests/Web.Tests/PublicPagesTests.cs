@@ -178,6 +178,8 @@ public class PublicPagesTests
         Assert.DoesNotContain("window.open", b.Html);
         // the button only registers the script; the page itself never calls the forum
         await b.Post(new() { ["login1_username"] = "张三", ["login1_password"] = "pw1" }, "login1_ImageButton1");
-        Assert.Contains("window.open('http://www.portal.example/bbs/login.asp?action=chk&username=张三&password=pw1');", b.Html);
+        Assert.Contains("window.open('http://www.portal.example/bbs/login.asp?action=chk&username=%e5%bc%a0%e4%b8%89&password=pw1');", b.Html);
+        await b.Post(new() { ["login1_username"] = "o'k&x", ["login1_password"] = "p w" }, "login1_ImageButton1");
+        Assert.Contains("username=o%27k%26x&password=p+w');", b.Html);
     }
 }
