@@ -324,9 +324,9 @@ namespace manage.SystemDAL
                 title_name = ds.Tables["tempTable"].Rows[0]["title_name"].ToString();
 
             }
-            catch (System.Exception ex)
+            catch (System.Exception)
             {
-                title_name = ex.Message.ToString().Replace("'", "");
+                title_name = "";
             }
             finally
             {
@@ -342,10 +342,18 @@ namespace manage.SystemDAL
         /// <returns>返回图片路径</returns>
         public string picurl(string str)
         {
+            if (str.IndexOf("<img") < 0)
+                return "";
             str = str.Substring(str.IndexOf("<img"), str.Length - (str.IndexOf("<img")));
+            if (str.IndexOf(">") < 0)
+                return "";
             str = str.Substring(0, str.IndexOf(">"));
-            str = str.Substring(str.IndexOf("src=\""), (str.Length - (str.IndexOf("src="))));
+            if (str.IndexOf("src=\"") < 0)
+                return "";
+            str = str.Substring(str.IndexOf("src=\""), (str.Length - (str.IndexOf("src=\""))));
             str = str.Substring(5);
+            if (str.IndexOf("\"") < 0)
+                return "";
             str = str.Substring(0, str.IndexOf("\""));
             return str;
         }
