@@ -48,11 +48,13 @@ public partial class GG : System.Web.UI.Page
             DataTable dt = ds.Tables["tempTable"];
             if (dt.Rows.Count > 0)
             {
+                Application.Lock();
                 Application.Clear();
                 Application["site_keyword"] = dt.Rows[0]["site_keyword"].ToString();
                 Application["site_name"] = dt.Rows[0]["site_name"].ToString();
                 Application["site_title"] = dt.Rows[0]["site_title"].ToString();
                 Application["miaoshu"] = dt.Rows[0]["miaoshu"].ToString();
+                Application.UnLock();
                 n_title.Text = dt.Rows[0]["title"].ToString();
                 n_content.Text = dt.Rows[0]["content"].ToString();
             }

@@ -76,11 +76,13 @@ public partial class _Default : Page
             DataTable dt = ds.Tables["tempTable"];
             if (dt.Rows.Count > 0)
             {
+                Application.Lock();
                 Application.Clear();
                 Application["site_keyword"] = dt.Rows[0]["site_keyword"].ToString();
                 Application["site_name"] = dt.Rows[0]["site_name"].ToString();
                 Application["site_title"] = dt.Rows[0]["site_title"].ToString();
                 Application["miaoshu"] = dt.Rows[0]["miaoshu"].ToString();
+                Application.UnLock();
                 g_title = dt.Rows[0]["title"].ToString();
             }
         }
