@@ -86,6 +86,7 @@ public partial class admin_News_Add : System.Web.UI.Page
     private void Get_ProductSortShow()
     {
         DataTable dt = Get_ProductSortTree();
+        if (dt == null) return;
         int rownum = dt.Rows.Count;
         for (int i = 0; i < rownum; i++)
         {

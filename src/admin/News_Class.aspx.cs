@@ -164,6 +164,7 @@ public partial class admin_News_Class : System.Web.UI.Page
     {
         ddlClass.Items.Add(new ListItem("顶级类别", "1"));
         DataTable dtTemp = Get_ProductSortTree();
+        if (dtTemp == null) return;
         for (int i = dtTemp.Rows.Count, j = 0; j < i; j++)
         {
             String strName = dtTemp.Rows[j]["ClassName"].ToString();
@@ -213,6 +214,7 @@ public partial class admin_News_Class : System.Web.UI.Page
     private void Get_Show(int page)
     {
         DataTable dt = Get_ProductSortTree();
+        if (dt == null) return;
         int dtCount = dt.Rows.Count;
         this.Page1.RecordCount = dtCount;
         if (page == 0)

@@ -205,6 +205,7 @@ public partial class admin_News_Manage : System.Web.UI.Page
     {
         ddlClass_y.Items.Add(new ListItem("请选择类别", "0"));
         DataTable dt = Get_ProductSortTree();
+        if (dt == null) return;
         int count = dt.Rows.Count;
         for (int i = 0; i < count; i++)
         {

@@ -121,6 +121,7 @@ public partial class admin_News_Up : System.Web.UI.Page
     private void Get_ProductSortShow()
     {
         DataTable dt = Get_ProductSortTree();
+        if (dt == null) return;
         int count = dt.Rows.Count;
         for (int i = 0; i < count; i++)
         {

@@ -57,6 +57,7 @@ public partial class admin_Pic_Add : System.Web.UI.Page
     private void Get_ProductSortShow()
     {
         DataTable dt = this.Get_ProductSortTree();
+        if (dt == null) return;
         int columncount = dt.Rows.Count;
         for (int i = 0; i < columncount; i++)
         {

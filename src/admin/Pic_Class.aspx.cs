@@ -143,6 +143,7 @@ public partial class admin_Pic_Class : System.Web.UI.Page
     {
         this.ddlClass.Items.Add(new ListItem("顶级类别", "1"));
         DataTable th = Get_ProductSortTree();
+        if (th == null) return;
         int count = th.Rows.Count;
         for (int i = 0; i < count; i++)
         {
@@ -191,6 +192,7 @@ public partial class admin_Pic_Class : System.Web.UI.Page
     private void Get_Show(int page)
     {
         DataTable ss = this.Get_ProductSortTree();
+        if (ss == null) return;
         int totalcount = ss.Rows.Count;
         Page1.RecordCount = totalcount;
         if (page == 0)

@@ -207,6 +207,8 @@ public partial class admin_Pic_Manage : System.Web.UI.Page
 
         DataTable dt = Get_ProductSortTree();
 
+        if (dt == null) return;
+
         int dtCount = dt.Rows.Count;
         for (int i = 0; i < dtCount; i++)
         {

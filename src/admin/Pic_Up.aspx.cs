@@ -134,6 +134,7 @@ public partial class admin_Pic_Up : System.Web.UI.Page
     private void Get_ProductSortShow()
     {
         DataTable dt = Get_ProductSortTree();
+        if (dt == null) return;
 
         int dtCount = dt.Rows.Count;
         for (int i = 0; i < dtCount; i++)

@@ -79,6 +79,7 @@ public partial class admin_Pro_Add : System.Web.UI.Page
     private void Get_ProductSortShow()
     {
         DataTable dtTemp = Get_ProductSortTree();
+        if (dtTemp == null) return;
         for (int i = dtTemp.Rows.Count, j = 0; j < i; j++)
         {
             String strName = dtTemp.Rows[j]["ClassName"].ToString();

@@ -158,6 +158,7 @@ public partial class admin_Pro_Class : System.Web.UI.Page
     {
         ddlClass.Items.Add(new ListItem("顶级类别", "1"));
         DataTable dt = this.Get_ProductSortTree();
+        if (dt == null) return;
         int columncount = dt.Rows.Count;
         for (int i = 0; i < columncount; i++)
         {
@@ -203,6 +204,7 @@ public partial class admin_Pro_Class : System.Web.UI.Page
     private void Get_Show(int page)
     {
         DataTable dt = Get_ProductSortTree();
+        if (dt == null) return;
         int rowscount = dt.Rows.Count;
         Page1.RecordCount = rowscount;
         if (page == 0)

@@ -196,6 +196,7 @@ public partial class admin_Pro_Manage : System.Web.UI.Page
 
         DataTable sort;
         sort = Get_ProductSortTree();
+        if (sort == null) return;
         int n = sort.Rows.Count;
         for (int i = 0; i < n; i++)
         {

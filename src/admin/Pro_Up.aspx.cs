@@ -134,6 +134,7 @@ public partial class admin_Pro_Up : System.Web.UI.Page
     private void Get_ProductSortShow()
     {
         DataTable dt_show = Get_ProductSortTree();
+        if (dt_show == null) return;
 
         int Record_show = dt_show.Rows.Count;
         for (int i = 0; i < Record_show; i++)
