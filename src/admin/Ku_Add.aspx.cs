@@ -20,7 +20,7 @@ public partial class admin_Ku_Add : System.Web.UI.Page
         //********定义时间*********//
         DateTime date = System.DateTime.Now;
         string strdatenow = date.ToString();
-        string fullfilename = date.Year.ToString() + date.Month.ToString() + date.Day.ToString() + date.Hour.ToString() + date.Minute.ToString() + date.Second.ToString();
+        string fullfilename = date.ToString("yyyyMMddHHmmssfff");
         //********检验及上传文件*******//
         if (bc.UploadSinImage(file2, savepath, fullfilename, ref path, ref msg))
         {

@@ -53,7 +53,7 @@ public partial class admin_Ku_Up : System.Web.UI.Page
             string Path = Server.MapPath("../ComImg");
             string bbname;
             DateTime dt = System.DateTime.Now;
-            bbname = dt.Year.ToString() + dt.Month.ToString() + dt.Day.ToString() + dt.Hour.ToString() + dt.Minute.ToString() + dt.Second.ToString() + "";
+            bbname = dt.ToString("yyyyMMddHHmmssfff") + "";
 
             if (bc.UploadSinImage(file2, Path, bbname, ref fname, ref str_Err))
             {

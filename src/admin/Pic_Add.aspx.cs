@@ -17,7 +17,7 @@ public partial class admin_Pic_Add : System.Web.UI.Page
         string path = Server.MapPath("../SYImg");
         System.DateTime date = System.DateTime.Now;
         string time = date.ToString();
-        string filename = date.Year.ToString() + date.Month.ToString() + date.Day.ToString() + date.Hour.ToString() + date.Minute.ToString() + date.Second.ToString();
+        string filename = date.ToString("yyyyMMddHHmmssfff");
         if (bc.UploadSinImage(file2, path, filename, ref yturl, ref tempstr))
         {
             string sql = "insert into PicInfo([title],[pic_url],[classid],[UpdateTime],link_url)";

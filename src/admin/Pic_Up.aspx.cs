@@ -180,7 +180,7 @@ public partial class admin_Pic_Up : System.Web.UI.Page
 
             string path = Server.MapPath("../SYImg");
             DateTime Now = DateTime.Now;
-            string vD = Now.Year.ToString() + Now.Month.ToString() + Now.Day.ToString() + Now.Hour.ToString() + Now.Minute.ToString() + Now.Second.ToString();
+            string vD = Now.ToString("yyyyMMddHHmmssfff");
             if (bc.UploadDoubleImage(file2, path, vD, ref fn, ref oy, ref om, ref conn))
             {
                 bc.MakeThumbnail(fn, oy, 122, 96, "HW");

@@ -69,7 +69,7 @@ public partial class admin_ProPic_Manage : System.Web.UI.Page
         //******定义时间******//
         DateTime date = System.DateTime.Now;
         string strdatenow = date.ToString();
-        string fullfilename = date.Year.ToString() + date.Month.ToString() + date.Day.ToString() + date.Hour.ToString() + date.Minute.ToString() + date.Second.ToString();
+        string fullfilename = date.ToString("yyyyMMddHHmmssfff");
         //******检查并上传******//
         if (bc.UploadDoubleImage(file2, savepath, fullfilename, ref path, ref compath, ref newpath, ref msg))
         {

@@ -20,7 +20,7 @@ public partial class admin_Pro_Add : System.Web.UI.Page
         string p = Server.MapPath("../SYImg");
         DateTime d_today = System.DateTime.Now;
         string _today = d_today.ToString();
-        string r_path = d_today.Year.ToString() + d_today.Month.ToString() + d_today.Day.ToString() + d_today.Hour.ToString() + d_today.Minute.ToString() + d_today.Second.ToString();
+        string r_path = d_today.ToString("yyyyMMddHHmmssfff");
         if (bc.UploadSinImage(file2, p, r_path, ref path, ref err))
         {
             string sql = "insert into ProInfo([title],[content],[price],[classid],[UpdateTime],is_top,is_show,hits,p_pic)";

@@ -59,7 +59,7 @@ public partial class admin_Pro_Up : System.Web.UI.Page
 
             //获取时间
             DateTime newtime = System.DateTime.Now;
-            string times = newtime.Year.ToString() + newtime.Month.ToString() + newtime.Day.ToString() + newtime.Hour.ToString() + newtime.Minute.ToString() + newtime.Second.ToString();
+            string times = newtime.ToString("yyyyMMddHHmmssfff");
             if (bc.UploadSinImage(file2, fileName, times, ref new_name, ref errinfo))
             {
                 string sqlStr = "update [ProInfo] set p_pic='" + new_name + "' where ID=" + id;

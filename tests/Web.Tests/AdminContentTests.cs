@@ -40,7 +40,6 @@ public class AdminContentTests
         Assert.Contains("成功修改", b.Html);
         Assert.Equal("上海|软件|http://a.example", Db.Query($"select k_address||'|'||k_fanwei||'|'||k_url from Kehu where id={id}"));
 
-        await Task.Delay(1100); // the new file name is the time to the second
         await b.Post(button: "Button2", files: new() { ["file2"] = ("b.png", Img.Png()) });
         Assert.Contains("图片修改成功", b.Html);
         string logo2 = Db.Query($"select k_picurl from Kehu where id={id}");
@@ -59,7 +58,6 @@ public class AdminContentTests
     {
         var b = await Browser.Admin();
         string name = Unique("客户"), title = Unique("文化"), posted = Unique("匿名");
-        await Img.NextSecond();
         await b.Get("Ku_Add.aspx");
         await b.Post(new() { ["k_title"] = name, ["k_address"] = "北京" }, "btnEdit", files: new() { ["file2"] = ("a.png", Img.Png()) });
         await b.Get("Culture_Add.aspx");

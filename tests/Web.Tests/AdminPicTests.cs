@@ -49,9 +49,6 @@ static class Img
         return png.ToArray();
     }
 
-    // upload names are the time to the second: let the second change first
-    public static Task NextSecond() => Task.Delay(1100);
-
     public static async Task<string> AddClass(Browser b, string page, string table, string name, string parent = "1")
     {
         await b.Get(page);
@@ -84,7 +81,6 @@ public class AdminPicTests
         string c = await Img.AddClass(b, page, table, n + "C", a);
         Img.AssertNestedSet(table);
         Assert.Equal(a, Db.Query($"select fid from {table} where id={c}"));
-        await Img.NextSecond();
         await b.Get(addPage);
         await b.Post(new() { ["Title"] = n + "项", ["ddlClass"] = c }, "btnEdit", files: new() { ["file2"] = ("i.png", Img.Png()) });
         Assert.Equal("1", Db.Query($"select count(*) from {items} where classid={c}"));
@@ -113,7 +109,6 @@ public class AdminPicTests
         string t = "幻灯" + DateTime.Now.Ticks;
         var png = Img.LargePng();
         Assert.True(png.Length > 64 * 1024);
-        await Img.NextSecond();
         await b.Get("Pic_Add.aspx");
         await b.Post(new() { ["Title"] = t, ["link_url"] = "http://example.com/" + t, ["ddlClass"] = "2" }, "btnEdit",
             files: new() { ["file2"] = ("my.png", png) });
@@ -147,7 +142,6 @@ public class AdminPicTests
     {
         var b = await Browser.Admin();
         string t = "编辑图" + DateTime.Now.Ticks;
-        await Img.NextSecond();
         await b.Get("Pic_Add.aspx");
         await b.Post(new() { ["Title"] = t, ["ddlClass"] = "3" }, "btnEdit", files: new() { ["file2"] = ("a.png", Img.Png()) });
         var (id, old) = (Db.Query($"select id from PicInfo where title='{t}'"), Db.Query($"select pic_url from PicInfo where title='{t}'"));

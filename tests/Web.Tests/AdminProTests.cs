@@ -7,7 +7,6 @@ public class AdminProTests
         var b = await Browser.Admin();
         string t = "产品" + DateTime.Now.Ticks;
         string cls = await Img.AddClass(b, "Pro_Class.aspx", "ProClass", "类" + t);
-        await Img.NextSecond();
         await b.Get("Pro_Add.aspx");
         await b.Post(new() { ["Title"] = t, ["txtContent"] = "<p>介绍</p>", ["price"] = "99", ["ddlClass"] = cls, ["hits"] = "5", ["is_top"] = "True", ["is_show"] = "True" },
             "btnEdit", files: new() { ["file2"] = ("p.png", Img.Png()) });
@@ -43,7 +42,6 @@ public class AdminProTests
         await b.Post(new() { ["Title"] = t + "改", ["price"] = "88", ["is_top"] = "True", ["is_show"] = "True" }, "btnEdit");
         Assert.Equal($"{t}改|88|-1|-1", Db.Query($"select title,price,is_top,is_show from ProInfo where id={id}"));
 
-        await Img.NextSecond();
         await b.Get("Pro_Up.aspx?ID=" + id);
         await b.Post(button: "Button2", files: new() { ["file2"] = ("q.png", Img.Png()) });
         Assert.Contains("图片修改成功", b.Html);
@@ -67,7 +65,6 @@ public class AdminProTests
         Assert.EndsWith("ProPic_Manage.aspx?ID=" + id, b.Url.PathAndQuery);
         Assert.Equal(t, b.Text("title_name"));
 
-        await Img.NextSecond();
         await b.Post(button: "Button1", files: new() { ["file2"] = ("x.png", Img.Png()) });
         Assert.Contains("添加成功", b.Html);
         var r = Db.Query($"select id,pic_url,is_check from ProPic where ProID={id}").Split('|');

@@ -131,7 +131,6 @@ public class PublicNewsTests
         var admin = await Browser.Admin();
         await admin.Get("Pic_Add.aspx");
         string pic = Many("文化图", 1)[0];
-        await Img.NextSecond();
         await admin.Post(new() { ["Title"] = pic, ["link_url"] = "http://example.com/", ["ddlClass"] = "3" }, "btnEdit", files: new() { ["file2"] = ("a.png", Img.Png()) });
         string url = Db.Query($"select pic_url from PicInfo where title='{pic}'");
         string activity = await Add(7, "活动正文", Many("活动", 1));

@@ -129,7 +129,6 @@ public class PublicPagesTests
         var a = await Browser.Admin();
         string cname = Unique("产品类"), t = Unique("产品"), cls = await AddProClass(a, cname);
         await a.Get("Pro_Add.aspx");
-        await Img.NextSecond();
         await a.Post(new() { ["Title"] = t, ["txtContent"] = "<p>产品介绍</p>", ["price"] = "88", ["ddlClass"] = cls, ["hits"] = "0", ["is_top"] = "False", ["is_show"] = "True" },
             "btnEdit", files: new() { ["file2"] = ("p.png", Img.Png()) });
         string id = Db.Query($"select id from ProInfo where title='{t}'");
