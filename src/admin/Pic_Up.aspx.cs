@@ -168,7 +168,7 @@ public partial class admin_Pic_Up : System.Web.UI.Page
     {
         if (file2.Value == "")
         {
-            Response.Write("<script>alert('请选择要上传的产品图片！！！');history.go(-1);</script");
+            Response.Write("<script>alert('请选择要上传的产品图片！！！');history.go(-1);</script>");
         }
         else
         {
