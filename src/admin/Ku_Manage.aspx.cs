@@ -156,15 +156,21 @@ public partial class admin_Ku_Manage : System.Web.UI.Page
                     if (dt.Rows.Count > 0)
                     {
                         string delurl=dt.Rows[0]["k_picurl"].ToString();
-                        //删除图片
-                        bc.DelDoubleFile(Server.MapPath("../ComImg"), delurl, ref s_result);
 
                         
 
                         strSQL = "delete * from [Kehu] where ID=" + Convert.ToInt32(array[i]);
-                        // The result of this delete is not checked, so a failed delete gives no
-                        // alert.
+                        // The picture goes only once the row is gone; a failed delete alerts.
                         bool b=sm.DataMag(strSQL, ref s_result);
+                        if (b)
+                        {
+                            //删除图片
+                            bc.DelDoubleFile(Server.MapPath("../ComImg"), delurl, ref s_result);
+                        }
+                        else
+                        {
+                            Response.Write("<script langugae=javascript>alert('" + s_result + "')</script>");
+                        }
                     }
                 }
                 else

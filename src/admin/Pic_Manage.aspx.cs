@@ -78,11 +78,17 @@ public partial class admin_Pic_Manage : System.Web.UI.Page
                     DataTable dtDelDisplay = ds.Tables["tempTable"];
                     if (dtDelDisplay.Rows.Count > 0)
                     {
-                        bc.DelDoubleFile(Server.MapPath("../SYImg"), dtDelDisplay.Rows[0]["pic_url"].ToString(), ref conn);
-
                         str2 = "delete * from [PicInfo] where ID=" + Convert.ToInt32(newsIDList[j]);
 
                         bool deleteProductName = sm.DataMag(str2, ref conn);
+                        if (deleteProductName)
+                        {
+                            bc.DelDoubleFile(Server.MapPath("../SYImg"), dtDelDisplay.Rows[0]["pic_url"].ToString(), ref conn);
+                        }
+                        else
+                        {
+                            Response.Write("<script langugae=javascript>alert('" + conn + "')</script>");
+                        }
                     }
                 }
                 else

@@ -36,11 +36,18 @@ public partial class admin_ProPic_Manage : System.Web.UI.Page
                     DataTable dt=ds.Tables["tempTable"];
                     if (dt.Rows.Count > 0)
                     {
-                        //*******先删除图片*******//
-                        bc.DelDoubleFile(Server.MapPath("../SYImg"), dt.Rows[0]["pic_url"].ToString(), ref msg);
                         //*******执行sql语句******//
                         strSql = "delete * from [ProPic] where ID=" + Convert.ToInt32(arIDValue[i]);
                         bool def = sm.DataMag(strSql, ref msg);
+                        //*******再删除图片*******//
+                        if (def)
+                        {
+                            bc.DelDoubleFile(Server.MapPath("../SYImg"), dt.Rows[0]["pic_url"].ToString(), ref msg);
+                        }
+                        else
+                        {
+                            Response.Write("<script langugae=javascript>alert('" + msg + "')</script>");
+                        }
                     }
                 }
                 else

@@ -37,9 +37,16 @@ public partial class admin_Pro_Manage : System.Web.UI.Page
                     DataTable dt = ds.Tables["tempTable"];
                     if (dt.Rows.Count > 0)
                     {
-                        bc.DelSinFile(Server.MapPath("../SYImg"),dt.Rows[0]["p_pic"].ToString(), ref str_Err);
                         strSql = "delete * from [ProInfo] where ID=" + System.Convert.ToInt32(id[n].ToString());
                         bool bl = sm.DataMag(strSql, ref str_Err);
+                        if (bl)
+                        {
+                            bc.DelSinFile(Server.MapPath("../SYImg"),dt.Rows[0]["p_pic"].ToString(), ref str_Err);
+                        }
+                        else
+                        {
+                            Response.Write("<script langugae=javascript>alert('" + str_Err + "')</script>");
+                        }
                     }
                 }
                 else
