@@ -132,8 +132,9 @@ public class PublicPagesTests
         await a.Post(new() { ["Title"] = t, ["txtContent"] = "<p>产品介绍</p>", ["price"] = "88", ["ddlClass"] = cls, ["hits"] = "0", ["is_top"] = "False", ["is_show"] = "True" },
             "btnEdit", files: new() { ["file2"] = ("p.png", Img.Png()) });
         string id = Db.Query($"select id from ProInfo where title='{t}'");
+        string other = await AddProClass(a, Unique("产品类"));
         await a.Get("Pro_Add.aspx");
-        await a.Post(new() { ["Title"] = t + "另", ["price"] = "1", ["ddlClass"] = a.Doc.QuerySelectorAll("#ddlClass option").Select(o => o.GetAttribute("value")).First(v => v != cls) },
+        await a.Post(new() { ["Title"] = t + "另", ["price"] = "1", ["ddlClass"] = other },
             "btnEdit", files: new() { ["file2"] = ("p.png", Img.Png()) });
 
         var b = new Browser();
