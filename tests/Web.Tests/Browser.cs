@@ -34,7 +34,7 @@ public class Browser
     }
 
     /// <summary>A browser without this one's cookies on this one's page, to post its form as a visitor who is not logged in.</summary>
-    public Browser Stranger() => new() { Url = Url, Html = Html, Doc = Doc };
+    public Browser Stranger() => new Browser().On(this);
 
     /// <summary>This browser, with its own cookies, on <paramref name="other"/>'s page, to post that form as this browser's account.</summary>
     public Browser On(Browser other) { Url = other.Url; Html = other.Html; Doc = other.Doc; return this; }
