@@ -115,10 +115,10 @@ public partial class Cause : System.Web.UI.Page
 	//显示新闻和行业动态
 	protected string GetClassID()
     {
-		int left_value=0;
+		int level=0;
 		int left_v=0;
 		int right_v=0;
-		sm.lfetright(11, "NewsClass", ref left_value, ref left_v, ref right_v);
+		sm.leftright(11, "NewsClass", ref level, ref left_v, ref right_v);
 		string re_sql = " where classid=11";
 		string errinfo = "";
         string sqlStr="select * from NewsClass where left_value > "+ left_v +"  and right_value < " + right_v;

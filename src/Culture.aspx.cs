@@ -119,10 +119,10 @@ public partial class Culture : System.Web.UI.Page
 
     protected string GetClassID()
     {
-        int left_value = 0;
+        int level = 0;
         int left_v = 0;
         int right_v = 0;
-        sm.lfetright(6, "NewsClass", ref left_value, ref left_v, ref right_v);
+        sm.leftright(6, "NewsClass", ref level, ref left_v, ref right_v);
         string re_sql = " and (classid=6";
         string errinfo = "";
         string sqlStr = "select * from NewsClass where left_value > " + left_v + "  and right_value < " + right_v;

@@ -109,8 +109,8 @@ public partial class News : System.Web.UI.Page
     //*************获取栏目的所有子栏目，以或条件进行查询***************//
     protected string GetClassID()
     {
-        int left_value = 0, right_value = 0, id = 0;
-        sm.lfetright(2, "NewsClass", ref id, ref left_value, ref right_value);
+        int left_value = 0, right_value = 0, level = 0;
+        sm.leftright(2, "NewsClass", ref level, ref left_value, ref right_value);
         string value = " where classid=2";
         string msg = "";
         string sql = "select * from NewsClass where left_value > " + left_value + "  and right_value < " + right_value;//获取所有子栏目

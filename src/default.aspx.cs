@@ -145,7 +145,7 @@ public partial class _Default : Page
         int FRightValue = 0;
         int FLevel = 0;
 
-        sm.lfetright(6, "NewsClass", ref FLevel, ref FLeftValue, ref FRightValue);
+        sm.leftright(6, "NewsClass", ref FLevel, ref FLeftValue, ref FRightValue);
         string strClassID = " and (classid=6";
         string strErr = "";
         string strSql = "select * from NewsClass where left_value > " + FLeftValue + "  and right_value < " + FRightValue;

@@ -16,11 +16,11 @@ public partial class admin_News_Class : System.Web.UI.Page
     sysmag sm = new sysmag();
     protected void btnAdd_Click(object sender, EventArgs e)
     {
-        int FatherID = 0;
-        int rg = 0;
         int lfValue = 0;
+        int rg = 0;
+        int level = 0;
         int CTID = Convert.ToInt32(ddlClass.SelectedValue.ToString());
-        sm.lfetright(CTID, "NewsClass", ref lfValue, ref FatherID, ref rg);
+        sm.leftright(CTID, "NewsClass", ref level, ref lfValue, ref rg);
         string Err = "";
         string sql = "update NewsClass set left_value=left_value+2 where left_value>=" + rg;
 
@@ -31,7 +31,7 @@ public partial class admin_News_Class : System.Web.UI.Page
 
         if (i == true && j == true)
         {
-            sql = "insert into NewsClass(fid,classname,[level],left_value,right_value) values(" + CTID + ",'" + txtClassnameAdd.Text.Replace("'", "''") + "'," + lfValue + "+1," + rg + "," + rg + "+1)";
+            sql = "insert into NewsClass(fid,classname,[level],left_value,right_value) values(" + CTID + ",'" + txtClassnameAdd.Text.Replace("'", "''") + "'," + level + "+1," + rg + "," + rg + "+1)";
             if (sm.DataMag(sql, ref Err))
             {
                 Response.Write("<script>location.href='News_Class.aspx';</script>");
@@ -110,10 +110,10 @@ public partial class admin_News_Class : System.Web.UI.Page
         {
             int fvalue = 0;
             int rvalue = 0;
-            int FatherID = 0;
+            int level = 0;
             int zsCount = 0;
 
-            sm.lfetright(ID, "NewsClass", ref FatherID, ref fvalue, ref rvalue);
+            sm.leftright(ID, "NewsClass", ref level, ref fvalue, ref rvalue);
             Del_ID(fvalue, rvalue);
             zsCount = (rvalue - fvalue + 1);
 

@@ -9,7 +9,7 @@ public partial class admin_Pic_Class : System.Web.UI.Page
     {
         int fatherlevel = 0, bleft = 0, bright = 0;
         int fatherid = Convert.ToInt32(ddlClass.SelectedValue.ToString());        
-        sm.lfetright(fatherid, "PicClass", ref fatherlevel, ref bleft, ref bright);
+        sm.leftright(fatherid, "PicClass", ref fatherlevel, ref bleft, ref bright);
         string err = "";
         string strsql = "update PicClass set left_value=left_value+2 where left_value>=" + bright;
         bool atrue = sm.DataMag(strsql, ref err);
@@ -96,11 +96,11 @@ public partial class admin_Pic_Class : System.Web.UI.Page
         }
         if (e.CommandName == "Del")
         {
-            int b = 0;
+            int level = 0;
             int bleft = 0;
             int bright = 0;
             int change;
-            sm.lfetright(rowid, "PicClass", ref b, ref bleft, ref bright);
+            sm.leftright(rowid, "PicClass", ref level, ref bleft, ref bright);
             Del_ID(bleft, bright);
             change = bright - bleft + 1;
             string err = "";

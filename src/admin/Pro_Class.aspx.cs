@@ -17,7 +17,7 @@ public partial class admin_Pro_Class : System.Web.UI.Page
     {
         int level = 0, L_right = 0, L_left = 0;
         int Classid = Convert.ToInt32(ddlClass.SelectedValue.ToString());
-        sm.lfetright(Classid, "ProClass", ref level, ref L_left, ref L_right);
+        sm.leftright(Classid, "ProClass", ref level, ref L_left, ref L_right);
         string tempstr = "";
         string temp = "update ProClass set left_value=left_value+2 where left_value>=" + L_right;
         bool flag = sm.DataMag(temp, ref tempstr);
@@ -112,7 +112,7 @@ public partial class admin_Pro_Class : System.Web.UI.Page
             int Left_value = 0, Right_value = 0, level = 0;
             int value = 0;
             //根据主键ID查询获取其左右链值
-            sm.lfetright(nClassId, "ProClass", ref level, ref Left_value, ref Right_value);        
+            sm.leftright(nClassId, "ProClass", ref level, ref Left_value, ref Right_value);        
             Del_ID(Left_value, Right_value);
             value = Right_value - Left_value + 1;
             string tempstr = "";

@@ -38,7 +38,7 @@ namespace manage.SystemDAL
                 if (Session["AdminName"] != null)
                 {
 
-                    string sqlplus = "";
+                    string tablename = "";
                     bool LogSql = true;
                     string log_sql;
                     log_sql = "";
@@ -48,7 +48,7 @@ namespace manage.SystemDAL
                         if (!str_Sql.Contains("hits+1"))
                         {
                             //字符串分离获取数据表名称
-                            sqlplus = str_Sql.Split(' ')[1].ToString();
+                            tablename = str_Sql.Split(' ')[1];
                             log_sql = "insert into [Log]([IP],[AdminName],[Action],[TableName],[updatetime]) values(?,?,'修改',?,?)";
                         }
                         else
@@ -60,13 +60,13 @@ namespace manage.SystemDAL
                     if (str_Sql.ToLower().Contains("insert into"))
                     {
                         //字符串分离获取数据表名称
-                        sqlplus = str_Sql.Remove(str_Sql.IndexOf("(")).Split(' ')[2].ToString();
+                        tablename = str_Sql.Remove(str_Sql.IndexOf("(")).Split(' ')[2];
                         log_sql = "insert into [Log]([IP],[AdminName],[Action],[TableName],[updatetime]) values(?,?,'添加',?,?)";
                     }
                     if (str_Sql.Contains("delete"))
                     {
                         //字符串分离获取数据表名称
-                        sqlplus = str_Sql.Split(' ')[3].ToString();
+                        tablename = str_Sql.Split(' ')[3];
                         log_sql = "insert into [Log]([IP],[AdminName],[Action],[TableName],[updatetime]) values(?,?,'删除',?,?)";
                     }
 
@@ -75,7 +75,7 @@ namespace manage.SystemDAL
                         OleDbCommand cm2 = new OleDbCommand(log_sql, cn);
                         cm2.Parameters.AddWithValue("@IP", System.Web.HttpContext.Current.Request.ServerVariables["REMOTE_ADDR"] ?? "");
                         cm2.Parameters.AddWithValue("@AdminName", Session["AdminName"].ToString());
-                        cm2.Parameters.AddWithValue("@TableName", sqlplus);
+                        cm2.Parameters.AddWithValue("@TableName", tablename);
                         cm2.Parameters.AddWithValue("@updatetime", System.DateTime.Now.ToString());
                         cm2.ExecuteNonQuery();
                     }
@@ -88,7 +88,7 @@ namespace manage.SystemDAL
             {
                 //操作失败，返回bt_isok为false
                 bt_isok = false;
-                str_Err = Err.Message.ToString().Replace("'", "");
+                str_Err = Err.Message.Replace("'", "");
             }
             finally
             {
@@ -127,7 +127,7 @@ namespace manage.SystemDAL
             catch (Exception ex1)
             {
                 rec_Count = -1;
-                str_Err = ex1.Message.ToString().Replace("'", "");
+                str_Err = ex1.Message.Replace("'", "");
             }
             finally
             {
@@ -156,7 +156,7 @@ namespace manage.SystemDAL
             catch (System.Exception ex)
             {
                 mydt = null;
-                str_Err = ex.Message.ToString().Replace("'", "");
+                str_Err = ex.Message.Replace("'", "");
             }
             finally
             {
@@ -185,7 +185,7 @@ namespace manage.SystemDAL
             catch (System.Exception ex)
             {
                 mid = 0;
-                str_Err = ex.Message.ToString().Replace("'", "");
+                str_Err = ex.Message.Replace("'", "");
             }
             finally
             {
@@ -217,7 +217,7 @@ namespace manage.SystemDAL
             catch (Exception ex1)
             {
                 rec_Count = -1;
-                str_Err = ex1.Message.ToString().Replace("'", "");
+                str_Err = ex1.Message.Replace("'", "");
             }
             finally
             {
@@ -246,7 +246,7 @@ namespace manage.SystemDAL
             catch (System.Exception ex)
             {
                 mydt = null;
-                str_Err = ex.Message.ToString().Replace("'", "");
+                str_Err = ex.Message.Replace("'", "");
             }
             finally
             {
@@ -268,7 +268,7 @@ namespace manage.SystemDAL
             catch (System.Exception ex)
             {
                 ds = null;
-                str_Err = ex.Message.ToString().Replace("'", "");
+                str_Err = ex.Message.Replace("'", "");
             }
             finally
             {
@@ -297,7 +297,7 @@ namespace manage.SystemDAL
             catch (System.Exception ex)
             {
                 ds = null;
-                str_Err = ex.Message.ToString().Replace("'", "");
+                str_Err = ex.Message.Replace("'", "");
             }
             finally
             {
@@ -358,7 +358,7 @@ namespace manage.SystemDAL
             return str;
         }
 
-        public void lfetright(int ID, string table_name, ref int level, ref int left_value, ref int right_value)
+        public void leftright(int ID, string table_name, ref int level, ref int left_value, ref int right_value)
         {
             string err_msg = "";
             string str_sql = "select * from " + table_name + " where id=" + ID;
