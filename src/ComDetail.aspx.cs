@@ -17,12 +17,12 @@ public partial class ComDetail : System.Web.UI.Page
 
     protected void Get_Class()
     {
-        string conn = "";
+        string strErr = "";
         string sqlstr = "";
 
         sqlstr = "select top 6 * from [Kehu] order by id desc";
 
-        DataSet ds = sm.Get_Table(sqlstr, ref conn);
+        DataSet ds = sm.Get_Table(sqlstr, ref strErr);
 
         if (ds != null)
         {
@@ -33,17 +33,17 @@ public partial class ComDetail : System.Web.UI.Page
         }
         else
         {
-            Page.ClientScript.RegisterStartupScript(GetType(), "", "alert('" + conn + "')", true);
+            Page.ClientScript.RegisterStartupScript(GetType(), "", "alert('" + strErr + "')", true);
         }
     }
     protected void Get_ComInfo()
     {
         if (Request.QueryString["id"] != null)
         {
-            string conn = "";
+            string strErr = "";
             string sqlstr = "select  * from [Kehu] where id=" + int.Parse(Request.QueryString["id"]);
 
-            DataSet ds = sm.Get_Table(sqlstr, ref conn);
+            DataSet ds = sm.Get_Table(sqlstr, ref strErr);
             if (ds != null)
             {
                 DataTable dt = ds.Tables["tempTable"];
@@ -62,7 +62,7 @@ public partial class ComDetail : System.Web.UI.Page
             }
             else
             {
-                Page.ClientScript.RegisterStartupScript(GetType(), "", "alert('" + conn + "')", true);
+                Page.ClientScript.RegisterStartupScript(GetType(), "", "alert('" + strErr + "')", true);
             }
         }
         else

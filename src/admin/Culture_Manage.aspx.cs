@@ -61,18 +61,18 @@ public partial class admin_Culture_Manage : System.Web.UI.Page
             }
             for (int i = 0; i < delid.Count; i++)
             {
-                string str = "";
+                string strErr = "";
                 string sqlstr = "";
                 // Convert.ToInt32 throws on any non-numeric or empty entry, such as one left by a
                 // trailing comma, so only integers reach the SQL text.
                 sqlstr = "delete * from AboutUs where ID=" + Convert.ToInt32(delid[i]) + "";
-                if (sm.DataMag(sqlstr, ref str))
+                if (sm.DataMag(sqlstr, ref strErr))
                 {
                     Get_Menu(1);
                 }
                 else
                 {
-                    Response.Write("<script langugae=javascript>alert('" + str + "')</script>");
+                    Response.Write("<script langugae=javascript>alert('" + strErr + "')</script>");
                 }
             }
         }
@@ -101,12 +101,12 @@ public partial class admin_Culture_Manage : System.Web.UI.Page
         }
         if (e.CommandName == "Del")
         {
-            string str = "";
+            string strErr = "";
             string sqlstr = "delete * from AboutUs where ID=" + getid + "";
-            if (sm.DataMag(sqlstr, ref str))
+            if (sm.DataMag(sqlstr, ref strErr))
                 Response.Write("<script language=javascript>location.href('AboutUs.aspx')</script>");
             else
-                Response.Write("<script langugae=javascript>alert('" + str + "')</script>");
+                Response.Write("<script langugae=javascript>alert('" + strErr + "')</script>");
         }
     }
     protected void dgMenu_ItemDataBound(object sender, DataGridItemEventArgs e)
@@ -137,11 +137,11 @@ public partial class admin_Culture_Manage : System.Web.UI.Page
         else
         {
             int id = Convert.ToInt32(dgMenu.DataKeys[e.Item.ItemIndex].ToString());
-            string str = "";
+            string strErr = "";
             // Single quotes in the title are doubled to stay inside the SQL string literal; a
             // non-numeric order value throws before any update runs.
             string sqlstr = "update AboutUs set [title]='" + title.Text.Replace("'", "''") + "',[orderid]=" + Convert.ToInt32(orderid.Text) +" where [id]=" + id + "";
-            if (sm.DataMag(sqlstr, ref str))
+            if (sm.DataMag(sqlstr, ref strErr))
             {
                 // Leaving edit mode only after a successful save keeps the edited values on screen
                 // if the update fails.
@@ -149,7 +149,7 @@ public partial class admin_Culture_Manage : System.Web.UI.Page
                 Get_Menu(1);
             }
             else
-                Response.Write("<script langugae=javascript>alert('" + str + "')</script>");
+                Response.Write("<script langugae=javascript>alert('" + strErr + "')</script>");
         }
     }
     #region 显示

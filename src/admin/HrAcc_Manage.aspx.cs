@@ -20,27 +20,25 @@ public partial class admin_HrAcc_Manage : System.Web.UI.Page
     {
         if (Request.Form["ID"] != null)
         {
-            string tempstr = "";
-            tempstr = Request.Form["ID"].ToString();
+            string ids = "";
+            ids = Request.Form["ID"].ToString();
             ArrayList al = new ArrayList();
-            foreach (string n in tempstr.Split(','))
+            foreach (string n in ids.Split(','))
             {
-                string a = n;
-                al.Add(a);
+                al.Add(n);
             }
             for (int i = 0; i < al.Count; i++)
             {
-                string tempstr1 = "";
+                string strErr = "";
                 string sql = "";
                 sql = "delete * from [HrAccept] where ID=" + Convert.ToInt32(al[i]);
-                bool flag = sm.DataMag(sql, ref tempstr1);
-                if (flag)
+                if (sm.DataMag(sql, ref strErr))
                 {
                     Get_Hr(1);
                 }
                 else
                 {
-                    Response.Write("<script langugae=javascript>alert('" + tempstr1 + "')</script>");
+                    Response.Write("<script langugae=javascript>alert('" + strErr + "')</script>");
                 }
             }
         }
@@ -66,9 +64,9 @@ public partial class admin_HrAcc_Manage : System.Web.UI.Page
     /// <param name="page"></param>
     private void Get_Hr(int page)
     {
-        string tempstr = "";
+        string strErr = "";
         string sql = "select * from HrAccept order by AddDate desc";
-        DataSet ds = sm.Get_Table(sql, ref tempstr);
+        DataSet ds = sm.Get_Table(sql, ref strErr);
         if (ds != null)
         {
             DataTable dt = ds.Tables["tempTable"];
@@ -96,7 +94,7 @@ public partial class admin_HrAcc_Manage : System.Web.UI.Page
         }
         else
         {
-            Response.Write("<script language=javascript>alert('" + tempstr + "')</script>");
+            Response.Write("<script language=javascript>alert('" + strErr + "')</script>");
         }
     }
 

@@ -12,22 +12,22 @@ public partial class admin_Hr_Up : System.Web.UI.Page
 {
     protected void btnAdd_Click(object sender, EventArgs e)
     {
-        string tempstr = "";
+        string strErr = "";
         string sql = "update HrDemand set [HrName] = '"+HrName.Text.Replace("'", "''")+"',[HrRequireNum] = '" + HrRequireNum.Text.Replace("'", "''") + "',[HrAddress] = '" + HrAddress.Text.Replace("'", "''") + "',[HrSalary] = '" + HrSalary.Text.Replace("'", "''") + "',[HrValidDate] = '" + HrValidDate.Text.Replace("'", "''") + "',[HrDetail] = '" + HrDetail.Value.Replace("'", "''") + "' where ID=" + Convert.ToInt32(Request.QueryString["ID"].ToString());
-        if (sm.DataMag(sql, ref tempstr))
+        if (sm.DataMag(sql, ref strErr))
         {
             Response.Write("<script>alert('成功修改');location.href='Hr_Manage.aspx';</script>");
         }
         else
         {
-            Response.Write("<script>alert('" + tempstr + "');history.go(-1);</script>");
+            Response.Write("<script>alert('" + strErr + "');history.go(-1);</script>");
         }
     }
     public void Get_Hr()
     {
-        string tempstr = "";
+        string strErr = "";
         string sql = "select * from [HrDemand] where ID=" + Convert.ToInt32(Request.QueryString["ID"].ToString());
-        DataSet ds = sm.Get_Table(sql, ref tempstr);
+        DataSet ds = sm.Get_Table(sql, ref strErr);
         if (ds != null)
         {
             DataTable dt = ds.Tables["tempTable"];

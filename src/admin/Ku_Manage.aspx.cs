@@ -161,8 +161,7 @@ public partial class admin_Ku_Manage : System.Web.UI.Page
 
                         strSQL = "delete * from [Kehu] where ID=" + Convert.ToInt32(array[i]);
                         // The picture goes only once the row is gone; a failed delete alerts.
-                        bool b=sm.DataMag(strSQL, ref s_result);
-                        if (b)
+                        if (sm.DataMag(strSQL, ref s_result))
                         {
                             //删除图片
                             bc.DelDoubleFile(Server.MapPath("../ComImg"), delurl, ref s_result);

@@ -31,7 +31,7 @@ public partial class admin_LogManage : System.Web.UI.Page
             {
                 string str_Err = "", strSql = "";
                 strSql = "delete * from [Log] where ID=" + System.Convert.ToInt32(id[n].ToString());
-                bool bl = DelMag(strSql, out str_Err);
+                DelMag(strSql, out str_Err);
             }
             Response.Redirect("LogManage.aspx");
         }
@@ -44,7 +44,7 @@ public partial class admin_LogManage : System.Web.UI.Page
     {
         string str_Err = "", strSql = "";
         strSql = "delete * from [Log]";
-        bool blSql = DelMag(strSql, out str_Err);
+        DelMag(strSql, out str_Err);
         Response.Redirect("LogManage.aspx");
     }
     protected void Button2_Click(object sender, EventArgs e)

@@ -206,27 +206,27 @@ public partial class manage_Message1:System.Web.UI.Page
     }
     protected void rbtnMessage_SelectedIndexChanged(object sender, EventArgs e)
     {
-        string str="";
+        string strWhere="";
 
         if (rbtnMessage.SelectedValue.ToString() == "0")
         {
-            str = " where remessage='' or remessage is null";
+            strWhere = " where remessage='' or remessage is null";
             btnCheck.Visible = true;
             btnUncheck.Visible = false;
         }
         if (rbtnMessage.SelectedValue.ToString() == "1")
         {
-            str = " where remessage<>''";
+            strWhere = " where remessage<>''";
             btnCheck.Visible = false;
             btnUncheck.Visible = true;
         }
         if (rbtnMessage.SelectedValue.ToString() == "2")
         {
-            str = "";
+            strWhere = "";
             btnCheck.Visible = true;
             btnUncheck.Visible = false;
         }
-        lblWhere.Text = str;
+        lblWhere.Text = strWhere;
         Get_Message(0);
     }
 }

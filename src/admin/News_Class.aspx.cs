@@ -83,7 +83,7 @@ public partial class admin_News_Class : System.Web.UI.Page
             for (int j = 0; j < i; j++)
             {
                 sql = "delete * from NewsInfo where ClassID=" + Convert.ToInt32(dt.Rows[j]["id"].ToString());
-                bool k = sm.DataMag(sql, ref Err);
+                sm.DataMag(sql, ref Err);
             }
         }
     }

@@ -12,29 +12,29 @@ public partial class admin_Pic_Add : System.Web.UI.Page
 {
     protected void btnEdit_Click(object sender, EventArgs e)
     {
-        string tempstr = "";
+        string strErr = "";
         string yturl = "";
         string path = Server.MapPath("../SYImg");
         System.DateTime date = System.DateTime.Now;
         string time = date.ToString();
         string filename = date.ToString("yyyyMMddHHmmssfff");
-        if (bc.UploadSinImage(file2, path, filename, ref yturl, ref tempstr))
+        if (bc.UploadSinImage(file2, path, filename, ref yturl, ref strErr))
         {
             string sql = "insert into PicInfo([title],[pic_url],[classid],[UpdateTime],link_url)";
             sql += " values('" + Title.Text.Replace("'", "''") + "','" + yturl + "'," + Convert.ToInt32(ddlClass.SelectedValue.ToString()) + ",#" + time + "#,'" + link_url.Text.Replace("'", "''") + "')";
-            if (sm.DataMag(sql, ref tempstr))
+            if (sm.DataMag(sql, ref strErr))
             {
                 Response.Write("<script language=javascript>alert('添加成功！');location.href='Pic_Manage.aspx';</script>");
             }
             else
             {
-                bc.DelSinFile(path, yturl, ref tempstr);
-                Response.Write("<script language=javascript>alert('" + tempstr + "')</script>");
+                bc.DelSinFile(path, yturl, ref strErr);
+                Response.Write("<script language=javascript>alert('" + strErr + "')</script>");
             }
         }
         else
         {
-            Response.Write("<script language=javascript>alert('" + tempstr + "')</script>");
+            Response.Write("<script language=javascript>alert('" + strErr + "')</script>");
         }
     }
 

@@ -70,7 +70,7 @@ public partial class admin_Pic_Class : System.Web.UI.Page
             for (int n = 0; n < i; n++)
             {
                 strsql = "delete * from PicInfo where ClassID=" + Convert.ToInt32(dt.Rows[n]["id"].ToString());
-                bool truedel = sm.DataMag(strsql, ref err);
+                sm.DataMag(strsql, ref err);
             }
         }
     }

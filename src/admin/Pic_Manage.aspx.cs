@@ -20,7 +20,7 @@ public partial class admin_Pic_Manage : System.Web.UI.Page
     {
         if (Session["AdminName"] != null)
         {
-            if (sm.isPower("0", Session["Power"].ToString()) == true)
+            if (sm.isPower("0", Session["Power"].ToString()))
             {
                 if (!IsPostBack)
                 {
@@ -57,43 +57,42 @@ public partial class admin_Pic_Manage : System.Web.UI.Page
 
     protected void btnDel_Click(object sender, EventArgs e)
     {
-        if ((object)Request.Form["ID"] != null)
+        if (Request.Form["ID"] != null)
         {
-            string conn = "";
-            string strNews = "";
-            strNews = Request.Form["ID"].ToString();
-            ArrayList newsIDList = new ArrayList();
-            foreach (string idString in strNews.Split(','))
+            string strErr = "";
+            string str_ID = "";
+            str_ID = Request.Form["ID"].ToString();
+            ArrayList IDList = new ArrayList();
+            foreach (string idString in str_ID.Split(','))
             {
-                newsIDList.Add(idString);
+                IDList.Add(idString);
             }
 
-            for (int j = 0; j < newsIDList.Count; j++)
+            for (int j = 0; j < IDList.Count; j++)
             {
-                string str2 = "";
-                str2 = "select * from [PicInfo] where ID=" + Convert.ToInt32(newsIDList[j]);
-                DataSet ds = sm.Get_Table(str2, ref conn);
+                string sqlstr = "";
+                sqlstr = "select * from [PicInfo] where ID=" + Convert.ToInt32(IDList[j]);
+                DataSet ds = sm.Get_Table(sqlstr, ref strErr);
                 if (ds != null)
                 {
                     DataTable dtDelDisplay = ds.Tables["tempTable"];
                     if (dtDelDisplay.Rows.Count > 0)
                     {
-                        str2 = "delete * from [PicInfo] where ID=" + Convert.ToInt32(newsIDList[j]);
+                        sqlstr = "delete * from [PicInfo] where ID=" + Convert.ToInt32(IDList[j]);
 
-                        bool deleteProductName = sm.DataMag(str2, ref conn);
-                        if (deleteProductName)
+                        if (sm.DataMag(sqlstr, ref strErr))
                         {
-                            bc.DelDoubleFile(Server.MapPath("../SYImg"), dtDelDisplay.Rows[0]["pic_url"].ToString(), ref conn);
+                            bc.DelDoubleFile(Server.MapPath("../SYImg"), dtDelDisplay.Rows[0]["pic_url"].ToString(), ref strErr);
                         }
                         else
                         {
-                            Response.Write("<script langugae=javascript>alert('" + conn + "')</script>");
+                            Response.Write("<script langugae=javascript>alert('" + strErr + "')</script>");
                         }
                     }
                 }
                 else
                 {
-                    Response.Write("<script langugae=javascript>alert('" + conn + "')</script>");
+                    Response.Write("<script langugae=javascript>alert('" + strErr + "')</script>");
                 }
             }
             Get_Condition();
@@ -112,24 +111,24 @@ public partial class admin_Pic_Manage : System.Web.UI.Page
             Response.Write("<script>alert('请选择类别！');</script>");
             return;
         }
-        if ((object)Request.Form["ID"] != null)
+        if (Request.Form["ID"] != null)
         {
-            string conn = "";
-            string strNews = "";
-            strNews = Request.Form["ID"].ToString();
-            ArrayList newsIDList = new ArrayList();
-            foreach (string idString in strNews.Split(','))
+            string strErr = "";
+            string str_ID = "";
+            str_ID = Request.Form["ID"].ToString();
+            ArrayList IDList = new ArrayList();
+            foreach (string idString in str_ID.Split(','))
             {
-                newsIDList.Add(idString);
+                IDList.Add(idString);
             }
 
-            for (int j = 0; j < newsIDList.Count; j++)
+            for (int j = 0; j < IDList.Count; j++)
             {
-                string str2 = "";
-                str2 = "update [PicInfo] set classid=" + Convert.ToInt32(ddlClass_y.SelectedValue.ToString()) + " where ID=" + Convert.ToInt32(newsIDList[j]);
-                if (!sm.DataMag(str2, ref conn))
+                string sqlstr = "";
+                sqlstr = "update [PicInfo] set classid=" + Convert.ToInt32(ddlClass_y.SelectedValue.ToString()) + " where ID=" + Convert.ToInt32(IDList[j]);
+                if (!sm.DataMag(sqlstr, ref strErr))
                 {
-                    Response.Write("<script langugae=javascript>alert('" + conn + "')</script>");
+                    Response.Write("<script langugae=javascript>alert('" + strErr + "')</script>");
                 }
             }
             Get_Condition();
@@ -150,9 +149,9 @@ public partial class admin_Pic_Manage : System.Web.UI.Page
 
     private DataSet Get_ProductSort()
     {
-        string conn = "";
+        string strErr = "";
         string sqlstr = "select * from [PicClass] where id > 1 order by left_value,id";
-        DataSet ds = sm.Get_Table(sqlstr, ref conn);
+        DataSet ds = sm.Get_Table(sqlstr, ref strErr);
 
         if (ds != null)
         {
@@ -160,7 +159,7 @@ public partial class admin_Pic_Manage : System.Web.UI.Page
         }
         else
         {
-            Response.Write("<script language=javascript>alert('" + conn + "')</script>");
+            Response.Write("<script language=javascript>alert('" + strErr + "')</script>");
             return null;
         }
     }
@@ -234,12 +233,12 @@ public partial class admin_Pic_Manage : System.Web.UI.Page
 
     private void Get_Product(int page)
     {
-        string conn = "";
+        string strErr = "";
         string sqlstr = "";
 
         sqlstr = "SELECT PicInfo.*, PicClass.classname FROM PicInfo INNER JOIN PicClass ON PicInfo.classid = PicClass.id" + lblWhere.Text + " order by updatetime,PicInfo.id";
 
-        DataSet ds = sm.Get_Table(sqlstr, ref conn);
+        DataSet ds = sm.Get_Table(sqlstr, ref strErr);
 
         if (ds != null)
         {
@@ -275,7 +274,7 @@ public partial class admin_Pic_Manage : System.Web.UI.Page
         }
         else
         {
-            Response.Write("<script language=javascript>alert('" + conn + "')</script>");
+            Response.Write("<script language=javascript>alert('" + strErr + "')</script>");
         }
     }
 }

@@ -21,7 +21,7 @@ public partial class admin_Pic_Up : System.Web.UI.Page
     {
         if (Session["AdminName"] != null)
         {
-            if (sm.isPower("0", Session["Power"].ToString()) == true)
+            if (sm.isPower("0", Session["Power"].ToString()))
             {
                 if (!IsPostBack)
                 {
@@ -44,10 +44,10 @@ public partial class admin_Pic_Up : System.Web.UI.Page
 
     private void Get_Info()
     {
-        string conn = "";
+        string strErr = "";
         string sqlstr = "select * from PicInfo where id=" + Convert.ToInt32(Request.QueryString["ID"].ToString());
 
-        DataSet dsEdit = sm.Get_Table(sqlstr, ref conn);
+        DataSet dsEdit = sm.Get_Table(sqlstr, ref strErr);
 
         if (dsEdit != null)
         {
@@ -66,17 +66,17 @@ public partial class admin_Pic_Up : System.Web.UI.Page
         }
         else
         {
-            Response.Write("<script language=javascript>alert('" + conn + "')</script>");
+            Response.Write("<script language=javascript>alert('" + strErr + "')</script>");
         }
     }
 
     private DataSet Get_ProductSort()
     {
-        string conn = "";
+        string strErr = "";
 
         string sqlstr = "select * from [PicClass] where id > 1 order by left_value,id";
 
-        DataSet ds = sm.Get_Table(sqlstr, ref conn);
+        DataSet ds = sm.Get_Table(sqlstr, ref strErr);
 
         if (ds != null)
         {
@@ -84,7 +84,7 @@ public partial class admin_Pic_Up : System.Web.UI.Page
         }
         else
         {
-            Response.Write("<script language=javascript>alert('" + conn + "')</script>");
+            Response.Write("<script language=javascript>alert('" + strErr + "')</script>");
             return null;
         }
     }
@@ -148,19 +148,19 @@ public partial class admin_Pic_Up : System.Web.UI.Page
     }
     protected void btnEdit_Click(object sender, EventArgs e)
     {
-        string conn = "";
+        string strErr = "";
 
-        string n = DateTime.Now.ToString();
+        string sysTime = DateTime.Now.ToString();
 
-        string sqlstr = "update PicInfo set classid=" + Convert.ToInt32(ddlClass.SelectedValue.ToString()) + ",title='" + Title.Text.Replace("'", "''") + "',link_url='" + link_url.Text.Replace("'", "''") + "',updatetime=#" + n + "# where id=" + Convert.ToInt32(Request.QueryString["ID"].ToString());
+        string sqlstr = "update PicInfo set classid=" + Convert.ToInt32(ddlClass.SelectedValue.ToString()) + ",title='" + Title.Text.Replace("'", "''") + "',link_url='" + link_url.Text.Replace("'", "''") + "',updatetime=#" + sysTime + "# where id=" + Convert.ToInt32(Request.QueryString["ID"].ToString());
 
-        if (sm.DataMag(sqlstr, ref conn))
+        if (sm.DataMag(sqlstr, ref strErr))
         {
             Page.ClientScript.RegisterStartupScript(GetType(), "dd", "alert('成功修改');location.href='Pic_Manage.aspx';", true);
         }
         else
         {
-            Page.ClientScript.RegisterStartupScript(GetType(), "dd", "alert('" + conn + "');", true);
+            Page.ClientScript.RegisterStartupScript(GetType(), "dd", "alert('" + strErr + "');", true);
         }
     }
 
@@ -172,37 +172,37 @@ public partial class admin_Pic_Up : System.Web.UI.Page
         }
         else
         {
-            string conn = "";
-            string fn = "";
-            string oy = "";
-            string om = "";
-            int newsid = Convert.ToInt32(Request.QueryString["ID"].ToString());
+            string strErr = "";
+            string path = "";
+            string compath = "";
+            string filename = "";
+            int id = Convert.ToInt32(Request.QueryString["ID"].ToString());
 
-            string path = Server.MapPath("../SYImg");
-            DateTime Now = DateTime.Now;
-            string vD = Now.ToString("yyyyMMddHHmmssfff");
-            if (bc.UploadDoubleImage(file2, path, vD, ref fn, ref oy, ref om, ref conn))
+            string savepath = Server.MapPath("../SYImg");
+            DateTime date = DateTime.Now;
+            string newname = date.ToString("yyyyMMddHHmmssfff");
+            if (bc.UploadDoubleImage(file2, savepath, newname, ref path, ref compath, ref filename, ref strErr))
             {
-                bc.MakeThumbnail(fn, oy, 122, 96, "HW");
+                bc.MakeThumbnail(path, compath, 122, 96, "HW");
 
-                string sql = "update PicInfo set pic_url='" + om + "' where ID=" + newsid;
+                string sql = "update PicInfo set pic_url='" + filename + "' where ID=" + id;
 
-                if (sm.DataMag(sql, ref conn))
+                if (sm.DataMag(sql, ref strErr))
                 {
-                    bc.DelDoubleFile(path, lblfileurl.Text, ref conn);
+                    bc.DelDoubleFile(savepath, lblfileurl.Text, ref strErr);
 
                     Response.Write("<script language=javascript>alert('图片修改成功！');location.href('Pic_Up.aspx?ID=" + Request.QueryString["ID"].ToString() + "');</script>");
                 }
                 else
                 {
-                    bc.DelDoubleFile(path, om, ref conn);
+                    bc.DelDoubleFile(savepath, filename, ref strErr);
 
-                    Response.Write("<script language=javascript>alert('" + conn + "')</script>");
+                    Response.Write("<script language=javascript>alert('" + strErr + "')</script>");
                 }
             }
             else
             {
-                Response.Write("<script language=javascript>alert('" + conn + "')</script>");
+                Response.Write("<script language=javascript>alert('" + strErr + "')</script>");
             }
         }
     }

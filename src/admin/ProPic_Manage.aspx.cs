@@ -38,9 +38,8 @@ public partial class admin_ProPic_Manage : System.Web.UI.Page
                     {
                         //*******执行sql语句******//
                         strSql = "delete * from [ProPic] where ID=" + Convert.ToInt32(arIDValue[i]);
-                        bool def = sm.DataMag(strSql, ref msg);
                         //*******再删除图片*******//
-                        if (def)
+                        if (sm.DataMag(strSql, ref msg))
                         {
                             bc.DelDoubleFile(Server.MapPath("../SYImg"), dt.Rows[0]["pic_url"].ToString(), ref msg);
                         }

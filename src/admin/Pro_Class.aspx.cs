@@ -18,22 +18,21 @@ public partial class admin_Pro_Class : System.Web.UI.Page
         int level = 0, L_right = 0, L_left = 0;
         int Classid = Convert.ToInt32(ddlClass.SelectedValue.ToString());
         sm.leftright(Classid, "ProClass", ref level, ref L_left, ref L_right);
-        string tempstr = "";
-        string temp = "update ProClass set left_value=left_value+2 where left_value>=" + L_right;
-        bool flag = sm.DataMag(temp, ref tempstr);
-        temp = "update ProClass set right_value=right_value+2 where right_value>=" + L_right;
-        bool flag2 = sm.DataMag(temp, ref tempstr);
+        string strErr = "";
+        string sql = "update ProClass set left_value=left_value+2 where left_value>=" + L_right;
+        bool flag = sm.DataMag(sql, ref strErr);
+        sql = "update ProClass set right_value=right_value+2 where right_value>=" + L_right;
+        bool flag2 = sm.DataMag(sql, ref strErr);
         if (flag && flag2)
         {
-            temp = "insert into ProClass(fid,classname,[level],left_value,right_value) values(" + Classid + ",'" + txtClassnameAdd.Text.Replace("'", "''") + "'," + level + "+1," + L_right + "," + L_right + "+1)";
-            bool flag1 = sm.DataMag(temp, ref tempstr);
-            if (flag1)
+            sql = "insert into ProClass(fid,classname,[level],left_value,right_value) values(" + Classid + ",'" + txtClassnameAdd.Text.Replace("'", "''") + "'," + level + "+1," + L_right + "," + L_right + "+1)";
+            if (sm.DataMag(sql, ref strErr))
             {
                 Response.Write("<script>location.href='Pro_Class.aspx';</script>");
             }
             else
             {
-                Response.Write("<script>alert('" + tempstr + "');</script>");
+                Response.Write("<script>alert('" + strErr + "');</script>");
             }
         }
     }
@@ -50,16 +49,15 @@ public partial class admin_Pro_Class : System.Web.UI.Page
     }
     protected void btnUp_Click(object sender, EventArgs e)
     {
-        string tempstr = "";
+        string strErr = "";
         string sql = "update ProClass set ClassName='" + txtClassNameUp.Text.Replace("'", "''") + "' where ID=" + Convert.ToInt32(lblID.Text);
-        bool flag = sm.DataMag(sql, ref tempstr);
-        if (flag)
+        if (sm.DataMag(sql, ref strErr))
         {
             Response.Write("<script>location.href='Pro_Class.aspx'</script>");
         }
         else
         {
-            Response.Write("<script>alert('" + tempstr + "');</script>");
+            Response.Write("<script>alert('" + strErr + "');</script>");
         }
     }
     protected void Button2_Click(object sender, EventArgs e)
@@ -70,9 +68,9 @@ public partial class admin_Pro_Class : System.Web.UI.Page
     private void Del_ID(int left_value, int right_value)
     {
         //取已知左右链值范围内的类别信息(即父子类表信息)
-        string tempstr = "";
+        string strErr = "";
         string sql = "select * from ProClass where left_value >= " + left_value + " and right_value <= " + right_value;
-        DataSet ds = sm.Get_Table(sql, ref tempstr);
+        DataSet ds = sm.Get_Table(sql, ref strErr);
         if (ds != null)
         {
             DataTable dt = ds.Tables["tempTable"];
@@ -80,7 +78,7 @@ public partial class admin_Pro_Class : System.Web.UI.Page
             for (int i = 0; i < rowscount; i++)
             {
                 sql = "delete * from ProInfo where ClassID=" + Convert.ToInt32(dt.Rows[i]["id"].ToString());
-                bool flag = sm.DataMag(sql, ref tempstr);
+                sm.DataMag(sql, ref strErr);
             }
         }
     }
@@ -115,22 +113,21 @@ public partial class admin_Pro_Class : System.Web.UI.Page
             sm.leftright(nClassId, "ProClass", ref level, ref Left_value, ref Right_value);        
             Del_ID(Left_value, Right_value);
             value = Right_value - Left_value + 1;
-            string tempstr = "";
-            string temp = "delete * from ProClass where left_value >= " + Left_value + " and right_value <= " + Right_value;
-            bool flag = sm.DataMag(temp, ref tempstr);
-            if (flag)
+            string strErr = "";
+            string sql = "delete * from ProClass where left_value >= " + Left_value + " and right_value <= " + Right_value;
+            if (sm.DataMag(sql, ref strErr))
             {
                 //左右链值差值更新，只在原左右链值范围外的左右链值需要进行相应更改。
-                temp = "update ProClass set left_value=left_value-" + value + " where left_value > " + Right_value;
-                bool left = sm.DataMag(temp, ref tempstr);
-                temp = "update ProClass set right_value=right_value-" + value + " where right_value > " + Right_value;
-                bool right = sm.DataMag(temp, ref tempstr);
+                sql = "update ProClass set left_value=left_value-" + value + " where left_value > " + Right_value;
+                bool left = sm.DataMag(sql, ref strErr);
+                sql = "update ProClass set right_value=right_value-" + value + " where right_value > " + Right_value;
+                bool right = sm.DataMag(sql, ref strErr);
                 if (left && right)
                     Response.Write("<script>alert('成功删除该类别！');location.href='Pro_Class.aspx';</script>");
             }
             else
             {
-                Response.Write("<script>alert('" + tempstr + "')</script>");
+                Response.Write("<script>alert('" + strErr + "')</script>");
             }
         }
     }
@@ -229,9 +226,9 @@ public partial class admin_Pro_Class : System.Web.UI.Page
 
     private void Get_ShowUp()
     {
-        string tempstr = "";
+        string strErr = "";
         string sql = "select * from [ProClass] where ID=" + Convert.ToInt32(lblID.Text);
-        DataSet ds = sm.Get_Table(sql, ref tempstr);
+        DataSet ds = sm.Get_Table(sql, ref strErr);
         if (ds != null)
         {
             DataTable dt = ds.Tables["tempTable"];
@@ -243,7 +240,7 @@ public partial class admin_Pro_Class : System.Web.UI.Page
         }
         else
         {
-            Response.Write("<script language=javascript>alert('" + tempstr + "')</script>");
+            Response.Write("<script language=javascript>alert('" + strErr + "')</script>");
         }
     }
 

@@ -38,8 +38,7 @@ public partial class admin_Pro_Manage : System.Web.UI.Page
                     if (dt.Rows.Count > 0)
                     {
                         strSql = "delete * from [ProInfo] where ID=" + System.Convert.ToInt32(id[n].ToString());
-                        bool bl = sm.DataMag(strSql, ref str_Err);
-                        if (bl)
+                        if (sm.DataMag(strSql, ref str_Err))
                         {
                             bc.DelSinFile(Server.MapPath("../SYImg"),dt.Rows[0]["p_pic"].ToString(), ref str_Err);
                         }
@@ -84,8 +83,7 @@ public partial class admin_Pro_Manage : System.Web.UI.Page
             {
                 string strSql = "";
                 strSql = "update [ProInfo] set classid=" + Convert.ToInt32(ddlClass_y.SelectedValue.ToString()) + " where ID=" + System.Convert.ToInt32(id[n].ToString());
-                bool bl = sm.DataMag(strSql, ref str_Err);
-                if (!bl)
+                if (!sm.DataMag(strSql, ref str_Err))
                 {
                     Response.Write("<script langugae=javascript>alert('" + str_Err + "')</script>");
                 }

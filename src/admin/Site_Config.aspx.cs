@@ -17,7 +17,7 @@ public partial class admin_Site_Config : System.Web.UI.Page
     {
         if (Session["AdminName"] != null)
         {
-            if (sm.isPower("0", Session["Power"].ToString()) == true)
+            if (sm.isPower("0", Session["Power"].ToString()))
             {
                 if (!IsPostBack)
                 {
@@ -39,9 +39,9 @@ public partial class admin_Site_Config : System.Web.UI.Page
 
     protected void btnSite_Click(object sender, EventArgs e)
     {
-        string conn = "";
-        string str;
-        str = "update site_config set " +
+        string strErr = "";
+        string strSql;
+        strSql = "update site_config set " +
             "site_name='" + txtSiteName.Text.Replace("'", "''") + "'," +
             "site_title='" + txtSiteTitle.Text.Replace("'", "''") + "'," +
             "site_keyword='" + txtKeyWord.Text.Replace("'", "''") + "'," +
@@ -49,22 +49,22 @@ public partial class admin_Site_Config : System.Web.UI.Page
             "title='" + txtTitle.Text.Replace("'", "''") + "'," +
             "content='" + txtContent.Value.Replace("'", "''") + "'," +
              "culture='" + culture.Value.Replace("'", "''") + "'";
-        if (sm.DataMag(str, ref conn) == true)
+        if (sm.DataMag(strSql, ref strErr))
         {
             Response.Write("<script>alert('网站设置修改成功!!!');</script>");
         }
         else
         {
-            Response.Write("<script>alert('" + conn + "');</script>");
+            Response.Write("<script>alert('" + strErr + "');</script>");
         }
     }
 
     public void Get_SiteConfig()
     {
-        string conn = "";
+        string strErr = "";
         string sqlstr = "select * from site_config";
 
-        DataSet ds = sm.Get_Table(sqlstr, ref conn);
+        DataSet ds = sm.Get_Table(sqlstr, ref strErr);
         if (ds != null)
         {
             DataTable dtSiteConfig = ds.Tables["tempTable"];
@@ -80,12 +80,12 @@ public partial class admin_Site_Config : System.Web.UI.Page
             }
             else
             {
-                Response.Write("<script>alert('" + conn + "');</script>");
+                Response.Write("<script>alert('" + strErr + "');</script>");
             }
         }
         else
         {
-            Response.Write("<script>alert('" + conn + "');</script>");
+            Response.Write("<script>alert('" + strErr + "');</script>");
         }
     }
 }
