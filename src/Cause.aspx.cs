@@ -79,9 +79,9 @@ public partial class Cause : System.Web.UI.Page
         sqlStr = "select  * from [NewsInfo]" + GetClassID() + " order by updatetime desc";
         }
         //分页
-        int endRow = Page1.PageSize * (Page1.CurrentPageIndex - 1);
+        int startRow = Page1.PageSize * (Page1.CurrentPageIndex - 1);
         int selectCount = Page1.PageSize;
-        DataTable dt = sm.Get_ListTable(endRow, selectCount, sqlStr, ref errinfo);
+        DataTable dt = sm.Get_ListTable(startRow, selectCount, sqlStr, ref errinfo);
         if (dt != null)
         {
                 rtNews.DataSource = dt;

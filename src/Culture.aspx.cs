@@ -49,9 +49,9 @@ public partial class Culture : System.Web.UI.Page
         string errinfo = "";
         string sqlStr = "select * from [NewsInfo] where classid=7 order by updatetime desc";
         //分页
-        int endRow = Page1.PageSize * (Page1.CurrentPageIndex - 1);
+        int startRow = Page1.PageSize * (Page1.CurrentPageIndex - 1);
         int selectCount = Page1.PageSize;
-        DataTable dt = sm.Get_ListTable(endRow, selectCount, sqlStr, ref errinfo);
+        DataTable dt = sm.Get_ListTable(startRow, selectCount, sqlStr, ref errinfo);
         if (dt != null)
         {
             rtNB.DataSource = dt;
@@ -95,9 +95,9 @@ public partial class Culture : System.Web.UI.Page
         string errinfo = "";
         string sqlStr = "select * from [NewsInfo] where classid=8 order by updatetime desc";
         //分页
-        int endRow = Page2.PageSize * (Page2.CurrentPageIndex - 1);
+        int startRow = Page2.PageSize * (Page2.CurrentPageIndex - 1);
         int selectCount = Page2.PageSize;
-        DataTable dt = sm.Get_ListTable(endRow, selectCount, sqlStr, ref errinfo);
+        DataTable dt = sm.Get_ListTable(startRow, selectCount, sqlStr, ref errinfo);
         if (dt != null)
         {
             rtWB.DataSource = dt;

@@ -58,9 +58,9 @@ public partial class Media : System.Web.UI.Page
         
         // This is the 0-based row offset from the 1-based pager index. For example, page 3 with a
         // size of 10 gives an offset of 20.
-        int PageIndex = Page1.PageSize * (Page1.CurrentPageIndex - 1);
-        int PageSize = Page1.PageSize;
-        DataTable dt_list = sm.Get_ListTable(PageIndex, PageSize, s_strSqllist, ref s_Result);
+        int startRow = Page1.PageSize * (Page1.CurrentPageIndex - 1);
+        int pageSize = Page1.PageSize;
+        DataTable dt_list = sm.Get_ListTable(startRow, pageSize, s_strSqllist, ref s_Result);
         if (dt_list != null)
         {
 

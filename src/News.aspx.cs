@@ -160,7 +160,7 @@ public partial class News : System.Web.UI.Page
         string strSql;
         if (Request.QueryString["ID"] != null)
         {
-            strSql = "select Count(*) as RowCount from [NewsInfo] where classid=" + int.Parse(Request.QueryString["id"]); ;
+            strSql = "select Count(*) as RowCount from [NewsInfo] where classid=" + int.Parse(Request.QueryString["id"]);
         }
         else
         {

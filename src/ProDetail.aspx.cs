@@ -48,7 +48,7 @@ public partial class ProDetail : System.Web.UI.Page
         string strErr = "";
         if (Request.QueryString["id"] != null)
         {
-            string sql = "select  * from [ProInfo] where id=" + int.Parse(Request.QueryString["id"]) + "";
+            string sql = "select  * from [ProInfo] where id=" + int.Parse(Request.QueryString["id"]);
             DataSet ds = sm.Get_Table(sql, ref strErr);
             if (ds != null)
             {
@@ -69,7 +69,7 @@ public partial class ProDetail : System.Web.UI.Page
             {
                 Page.ClientScript.RegisterStartupScript(this.GetType(), "", "alert('" + strErr + "')", true);
             }
-            sql = "update ProInfo set hits=hits+1 where id=" + int.Parse(Request.QueryString["id"]) + "";
+            sql = "update ProInfo set hits=hits+1 where id=" + int.Parse(Request.QueryString["id"]);
             sm.DataMag(sql, ref strErr);
         }
         else

@@ -114,7 +114,7 @@ public partial class manage_AboutUs_Manage : System.Web.UI.Page
             int iuid = Convert.ToInt32(dgMenu.DataKeys[e.Item.ItemIndex].ToString());
             string strverify = "";
             // Convert.ToInt32 throws on a non-numeric order id before any update runs.
-            string strSql = @"update AboutUs set [title]='" + txtTitle.Text.Replace("'", "''") + "',[orderid]=" + Convert.ToInt32(txtOrderID.Text) + " where [id]=" + iuid + "";
+            string strSql = @"update AboutUs set [title]='" + txtTitle.Text.Replace("'", "''") + "',[orderid]=" + Convert.ToInt32(txtOrderID.Text) + " where [id]=" + iuid;
             if (sm.DataMag(strSql, ref strverify))//更新数据库
             {
                 dgMenu.EditItemIndex = -1;

@@ -97,9 +97,9 @@ public partial class admin_Admin_Manage : System.Web.UI.Page
         string strPower = "";
         for (int i = 0; i < cblPower.Items.Count; i++)
         {
-            if (cblPower.Items[i].Selected == true)
+            if (cblPower.Items[i].Selected)
             {
-                strPower = strPower + "" +   "$"  + "" + cblPower.Items[i].Value;
+                strPower = strPower + "$" + cblPower.Items[i].Value;
             }
         }
         string strErr = "";
@@ -170,8 +170,7 @@ public partial class admin_Admin_Manage : System.Web.UI.Page
                 cblPower.Items[i].Selected = false;
             }
              string[] a;
-            string strReturn = strPower;   
-            a = strReturn.Split('$');    
+            a = strPower.Split('$');    
             ArrayList arr=new ArrayList();  
             foreach  (string s in   a)
             {
@@ -194,9 +193,9 @@ public partial class admin_Admin_Manage : System.Web.UI.Page
         string strPower = "";
         for (int i = 0; i < cblPower.Items.Count; i++)
         {
-            if (cblPower.Items[i].Selected == true)
+            if (cblPower.Items[i].Selected)
             {
-                strPower = strPower + "" + "$" + "" + cblPower.Items[i].Value;
+                strPower = strPower + "$" + cblPower.Items[i].Value;
             }
         }
         string strErr = "";

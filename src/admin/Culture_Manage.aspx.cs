@@ -65,7 +65,7 @@ public partial class admin_Culture_Manage : System.Web.UI.Page
                 string sqlstr = "";
                 // Convert.ToInt32 throws on any non-numeric or empty entry, such as one left by a
                 // trailing comma, so only integers reach the SQL text.
-                sqlstr = "delete * from AboutUs where ID=" + Convert.ToInt32(delid[i]) + "";
+                sqlstr = "delete * from AboutUs where ID=" + Convert.ToInt32(delid[i]);
                 if (sm.DataMag(sqlstr, ref strErr))
                 {
                     Get_Menu(1);
@@ -102,7 +102,7 @@ public partial class admin_Culture_Manage : System.Web.UI.Page
         if (e.CommandName == "Del")
         {
             string strErr = "";
-            string sqlstr = "delete * from AboutUs where ID=" + getid + "";
+            string sqlstr = "delete * from AboutUs where ID=" + getid;
             if (sm.DataMag(sqlstr, ref strErr))
                 Response.Write("<script language=javascript>location.href('AboutUs.aspx')</script>");
             else
@@ -118,7 +118,7 @@ public partial class admin_Culture_Manage : System.Web.UI.Page
             // DataItem is only available while the row is being bound, so edit boxes are filled
             // here rather than in the update handler.
             title.Text = Convert.ToString(DataBinder.Eval(e.Item.DataItem, "title"));
-            orderid.Text = Convert.ToString(System.Web.UI.DataBinder.Eval(e.Item.DataItem, "orderid"));
+            orderid.Text = Convert.ToString(DataBinder.Eval(e.Item.DataItem, "orderid"));
         }
     }
     protected void dgMenu_UpdateCommand(object source, DataGridCommandEventArgs e)
@@ -140,7 +140,7 @@ public partial class admin_Culture_Manage : System.Web.UI.Page
             string strErr = "";
             // Single quotes in the title are doubled to stay inside the SQL string literal; a
             // non-numeric order value throws before any update runs.
-            string sqlstr = "update AboutUs set [title]='" + title.Text.Replace("'", "''") + "',[orderid]=" + Convert.ToInt32(orderid.Text) +" where [id]=" + id + "";
+            string sqlstr = "update AboutUs set [title]='" + title.Text.Replace("'", "''") + "',[orderid]=" + Convert.ToInt32(orderid.Text) +" where [id]=" + id;
             if (sm.DataMag(sqlstr, ref strErr))
             {
                 // Leaving edit mode only after a successful save keeps the edited values on screen
@@ -205,7 +205,7 @@ public partial class admin_Culture_Manage : System.Web.UI.Page
         Page1.CurrentPageIndex = e.NewPageIndex;
         // The pager counts pages from 1 and the DataGrid from 0, so pager page 3 maps to grid
         // index 2.
-        dgMenu.CurrentPageIndex = (e.NewPageIndex - 1);
+        dgMenu.CurrentPageIndex = e.NewPageIndex - 1;
         Get_Menu(1);
     }
     #endregion

@@ -32,7 +32,6 @@ public partial class admin_HrAcc_Detail : System.Web.UI.Page
                 Specialty.Text = dt.Rows[0]["Specialty"].ToString();
                 Phone.Text = dt.Rows[0]["Phone"].ToString();
                 other.Text = dt.Rows[0]["other"].ToString();
-                Studydegree.Text = dt.Rows[0]["Studydegree"].ToString();
 
             }
         }

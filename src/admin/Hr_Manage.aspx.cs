@@ -97,8 +97,7 @@ public partial class admin_Hr_Manage : System.Web.UI.Page
             ArrayList arrlist = new ArrayList();
             foreach (string ss in ids.Split(','))
             {
-                string ff = ss;
-                arrlist.Add(ff);
+                arrlist.Add(ss);
             }
             for (int i = 0; i < arrlist.Count; i++)
             {

@@ -14,19 +14,19 @@ public partial class admin_Ku_Add : System.Web.UI.Page
     {
         //********定义路径*******//
         string msg = "";
-        string path = "";
+        string filename = "";
         string savepath = Server.MapPath("../ComImg");
         bool is_ok = true;
         //********定义时间*********//
         DateTime date = System.DateTime.Now;
         string strdatenow = date.ToString();
-        string fullfilename = date.ToString("yyyyMMddHHmmssfff");
+        string newname = date.ToString("yyyyMMddHHmmssfff");
         //********检验及上传文件*******//
-        if (bc.UploadSinImage(file2, savepath, fullfilename, ref path, ref msg))
+        if (bc.UploadSinImage(file2, savepath, newname, ref filename, ref msg))
         {
             //*******添加语句*******//
             string strsql = "insert into [Kehu] ([k_title],[k_url],[k_address],[k_fanwei],[k_picurl],[k_content],[UpdateTime])";
-            strsql = strsql + " values('" + k_title.Text.Replace("'", "''") + "','" + k_url.Text.Replace("'", "''") + "','" + k_address.Text.Replace("'", "''")  + "','" + k_fanwei.Text.Replace("'", "''") + "','" + path + "','" + k_content.Value.Replace("'", "''") + "',#" + strdatenow + "#)";
+            strsql = strsql + " values('" + k_title.Text.Replace("'", "''") + "','" + k_url.Text.Replace("'", "''") + "','" + k_address.Text.Replace("'", "''")  + "','" + k_fanwei.Text.Replace("'", "''") + "','" + filename + "','" + k_content.Value.Replace("'", "''") + "',#" + strdatenow + "#)";
             //******打开数据库******//
             if (sm.DataMag(strsql, ref msg))
             {
@@ -36,7 +36,7 @@ public partial class admin_Ku_Add : System.Web.UI.Page
             else
             {
                 //*******删除已上传图片******//
-                bc.DelSinFile(savepath, path, ref msg);
+                bc.DelSinFile(savepath, filename, ref msg);
                 is_ok = false;
             }
             //*******判断是否添加成功********//

@@ -48,24 +48,24 @@ public partial class admin_Ku_Up : System.Web.UI.Page
         else
         {
             string str_Err = "", str_Sql = "";
-            string fname = "";
+            string filename = "";
             int ID = Convert.ToInt32(Request.QueryString["ID"].ToString());
-            string Path = Server.MapPath("../ComImg");
-            string bbname;
-            DateTime dt = System.DateTime.Now;
-            bbname = dt.ToString("yyyyMMddHHmmssfff") + "";
+            string savepath = Server.MapPath("../ComImg");
+            string newname;
+            DateTime date = System.DateTime.Now;
+            newname = date.ToString("yyyyMMddHHmmssfff");
 
-            if (bc.UploadSinImage(file2, Path, bbname, ref fname, ref str_Err))
+            if (bc.UploadSinImage(file2, savepath, newname, ref filename, ref str_Err))
             {
-                str_Sql = "update [Kehu] set k_picurl='" + fname + "' where ID=" + ID;
+                str_Sql = "update [Kehu] set k_picurl='" + filename + "' where ID=" + ID;
                 if (sm.DataMag(str_Sql,ref str_Err))
                 {
-                    bc.DelSinFile(Path, lblfileurl.Text, ref str_Err);
+                    bc.DelSinFile(savepath, lblfileurl.Text, ref str_Err);
                     Response.Write("<script language=javascript>alert('图片修改成功！');location.href('Ku_Up.aspx?ID=" + Request.QueryString["ID"].ToString() + "');</script>");
                 }
                 else
                 {
-                    bc.DelSinFile(Path, fname, ref str_Err);
+                    bc.DelSinFile(savepath, filename, ref str_Err);
                     Response.Write("<script language=javascript>alert('" + str_Err + "')</script>");
                 }
             }

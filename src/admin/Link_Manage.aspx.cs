@@ -65,7 +65,7 @@ public partial class admin_Link_Manage : System.Web.UI.Page
     {
         string strverify = "";
         // kefuID holds the key of the row chosen for editing; int.Parse throws if it is empty.
-        string strsql = "update [Link] set [l_title]='" + l_title.Text.Replace("'", "''") + "',[l_url]='" + l_url.Text.Replace("'", "''") + "' where id=" + int.Parse(kefuID.Text) + "";
+        string strsql = "update [Link] set [l_title]='" + l_title.Text.Replace("'", "''") + "',[l_url]='" + l_url.Text.Replace("'", "''") + "' where id=" + int.Parse(kefuID.Text);
         if (sm.DataMag(strsql, ref strverify))//修改成功
         {
             Page.ClientScript.RegisterStartupScript(this.GetType(), "", "alert('修改成功！');location.href('Link_Manage.aspx');", true);
@@ -84,9 +84,9 @@ public partial class admin_Link_Manage : System.Web.UI.Page
             btnAdd.Visible = false;
             btnUp.Visible = true;
             kefuID.Text = dgAdmin.DataKeys[e.Item.ItemIndex].ToString();
-            int userid = Convert.ToInt32(dgAdmin.DataKeys[e.Item.ItemIndex].ToString());
+            int id = Convert.ToInt32(dgAdmin.DataKeys[e.Item.ItemIndex].ToString());
             string strverify = "";
-            string strsql = "select * from [Link] where id=" + userid;
+            string strsql = "select * from [Link] where id=" + id;
             DataSet ds = sm.Get_Table(strsql, ref strverify);
             if (ds != null)
             {

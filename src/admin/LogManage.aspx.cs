@@ -94,7 +94,7 @@ public partial class admin_LogManage : System.Web.UI.Page
     #endregion
     protected void dgHr_ItemCommand(object source, DataGridCommandEventArgs e)
     {
-        int Letid = Convert.ToInt32(dgHr.DataKeys[e.Item.ItemIndex].ToString());
+        int id = Convert.ToInt32(dgHr.DataKeys[e.Item.ItemIndex].ToString());
 
     }
     private void Get_Hr(int page)

@@ -78,21 +78,21 @@ public partial class manage_Message1:System.Web.UI.Page
     {
         if (Request.Form["ID"] != null)
         {
-            string good_id = "";
-            good_id = Request.Form["ID"].ToString();
-            System.Collections.ArrayList ary_goodid = new System.Collections.ArrayList();
-            foreach (string tempstring in good_id.Split(','))
+            string ids = "";
+            ids = Request.Form["ID"].ToString();
+            System.Collections.ArrayList arrlist = new System.Collections.ArrayList();
+            foreach (string ss in ids.Split(','))
             {
-                ary_goodid.Add(tempstring);
+                arrlist.Add(ss);
             }
             int i;
 
-            for (i = 0; i < ary_goodid.Count; i++)
+            for (i = 0; i < arrlist.Count; i++)
             {
                 string err_msg = "";
 
                 string str_sql = "";
-                str_sql = "delete * from [Message] where ID=" + Convert.ToInt32(ary_goodid[i]);
+                str_sql = "delete * from [Message] where ID=" + Convert.ToInt32(arrlist[i]);
                 if (sm.DataMag(str_sql, ref err_msg))
                 {
                     Response.Write(@"<script language=javascript>location.href('Message.aspx')</script>");
@@ -135,21 +135,21 @@ public partial class manage_Message1:System.Web.UI.Page
     {
         if (Request.Form["ID"] != null)
         {
-            string good_id = "";
-            good_id = Request.Form["ID"].ToString();
-            System.Collections.ArrayList ary_goodid = new System.Collections.ArrayList();
-            foreach (string tempstring in good_id.Split(','))
+            string ids = "";
+            ids = Request.Form["ID"].ToString();
+            System.Collections.ArrayList arrlist = new System.Collections.ArrayList();
+            foreach (string ss in ids.Split(','))
             {
-                ary_goodid.Add(tempstring);
+                arrlist.Add(ss);
             }
             int i;
 
-            for (i = 0; i < ary_goodid.Count; i++)
+            for (i = 0; i < arrlist.Count; i++)
             {
                 string err_msg = "";
 
                 string str_sql = "";
-                str_sql = "update [Message] set is_check=true where ID=" + Convert.ToInt32(ary_goodid[i]);
+                str_sql = "update [Message] set is_check=true where ID=" + Convert.ToInt32(arrlist[i]);
                 if (sm.DataMag(str_sql, ref err_msg))
                 {
                     Response.Write(@"<script language=javascript>location.href('Message.aspx')</script>");
@@ -168,21 +168,21 @@ public partial class manage_Message1:System.Web.UI.Page
     {
         if (Request.Form["ID"] != null)
         {
-            string good_id = "";
-            good_id = Request.Form["ID"].ToString();
-            System.Collections.ArrayList ary_goodid = new System.Collections.ArrayList();
-            foreach (string tempstring in good_id.Split(','))
+            string ids = "";
+            ids = Request.Form["ID"].ToString();
+            System.Collections.ArrayList arrlist = new System.Collections.ArrayList();
+            foreach (string ss in ids.Split(','))
             {
-                ary_goodid.Add(tempstring);
+                arrlist.Add(ss);
             }
             int i;
 
-            for (i = 0; i < ary_goodid.Count; i++)
+            for (i = 0; i < arrlist.Count; i++)
             {
                 string err_msg = "";
 
                 string str_sql = "";
-                str_sql = "update [Message] set is_check=false where ID=" + Convert.ToInt32(ary_goodid[i]);
+                str_sql = "update [Message] set is_check=false where ID=" + Convert.ToInt32(arrlist[i]);
                 if (sm.DataMag(str_sql, ref err_msg))
                 {
                     Response.Write(@"<script language=javascript>location.href('Message.aspx')</script>");

@@ -140,8 +140,7 @@ public partial class manage_MessageRE : System.Web.UI.Page
             ArrayList arrlist = new ArrayList();
             foreach (string ss in ids.Split(','))
             {
-                string ff = ss;
-                arrlist.Add(ff);
+                arrlist.Add(ss);
             }
             for (int i = 0; i < arrlist.Count; i++)
             {
@@ -171,8 +170,7 @@ public partial class manage_MessageRE : System.Web.UI.Page
             ArrayList arrlist = new ArrayList();
             foreach (string ss in ids.Split(','))
             {
-                string ff = ss;
-                arrlist.Add(ff);
+                arrlist.Add(ss);
             }
             for (int i = 0; i < arrlist.Count; i++)
             {
@@ -198,8 +196,7 @@ public partial class manage_MessageRE : System.Web.UI.Page
             ArrayList arrlist = new ArrayList();
             foreach (string ss in ids.Split(','))
             {
-                string ff = ss;
-                arrlist.Add(ff);
+                arrlist.Add(ss);
             }
             for (int i = 0; i < arrlist.Count; i++)
             {

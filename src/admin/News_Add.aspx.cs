@@ -43,11 +43,11 @@ public partial class admin_News_Add : System.Web.UI.Page
         string strErr = "";
         string sql = "";
 
-        string ss = System.DateTime.Now.ToString();
+        string sysTime = System.DateTime.Now.ToString();
 
 
 
-        sql = "insert into NewsInfo([title],[content],[classid],[author],[UpdateTime],[hits],is_top,is_show)" + " values('" + SqlText(Title.Text) + "','" + SqlText(Content.Value) + "'," + Convert.ToInt32(ddlClass.SelectedValue.ToString()) + ",'" + SqlText(author.Text) + "',#" + ss + "#," + Convert.ToInt32(hits.Text) + "," + is_top.SelectedValue.ToString() + "," + is_show.SelectedValue.ToString() + ")";
+        sql = "insert into NewsInfo([title],[content],[classid],[author],[UpdateTime],[hits],is_top,is_show)" + " values('" + SqlText(Title.Text) + "','" + SqlText(Content.Value) + "'," + Convert.ToInt32(ddlClass.SelectedValue.ToString()) + ",'" + SqlText(author.Text) + "',#" + sysTime + "#," + Convert.ToInt32(hits.Text) + "," + is_top.SelectedValue.ToString() + "," + is_show.SelectedValue.ToString() + ")";
 
         if (sm.DataMag(sql, ref strErr))
         {

@@ -29,7 +29,7 @@ public partial class admin_News_Class : System.Web.UI.Page
 
         bool j = sm.DataMag(sql, ref Err);
 
-        if (i == true && j == true)
+        if (i && j)
         {
             sql = "insert into NewsClass(fid,classname,[level],left_value,right_value) values(" + CTID + ",'" + txtClassnameAdd.Text.Replace("'", "''") + "'," + level + "+1," + rg + "," + rg + "+1)";
             if (sm.DataMag(sql, ref Err))
@@ -74,7 +74,7 @@ public partial class admin_News_Class : System.Web.UI.Page
     private void Del_ID(int left_value, int right_value)
     {
         string Err = "";
-        string sql = "select * from NewsClass where left_value >= " + left_value + " and right_value <= " + right_value + "";
+        string sql = "select * from NewsClass where left_value >= " + left_value + " and right_value <= " + right_value;
         DataSet ds = sm.Get_Table(sql, ref Err);
         if (ds != null)
         {
@@ -125,7 +125,7 @@ public partial class admin_News_Class : System.Web.UI.Page
                 bool i = sm.DataMag(sql, ref Err);
                 sql = "update NewsClass set right_value=right_value-" + zsCount + " where right_value > " + rvalue;
                 bool j = sm.DataMag(sql, ref Err);
-                if (i == true && j == true)
+                if (i && j)
                 {
                     Response.Write("<script>alert('成功删除该类别！');location.href='News_Class.aspx';</script>");
                 }
@@ -193,16 +193,16 @@ public partial class admin_News_Class : System.Web.UI.Page
             {
                 DataRow dr = dt.NewRow();
                 dr["ID"] = dtTemp.Rows[j]["ID"];
-                String iTemp = "";
+                String sTemp = "";
                 for (int k = 1; k < Convert.ToInt32(dtTemp.Rows[j]["level"].ToString()); k++)
                 {
-                    iTemp = iTemp + "　";
+                    sTemp = sTemp + "　";
                 }
                 if (Convert.ToInt32(dtTemp.Rows[j]["level"].ToString()) > 1)
                 {
-                    iTemp = iTemp + "├";
+                    sTemp = sTemp + "├";
                 }
-                dr["ClassName"] = iTemp + dtTemp.Rows[j]["ClassName"];
+                dr["ClassName"] = sTemp + dtTemp.Rows[j]["ClassName"];
                 dr["fid"] = dtTemp.Rows[j]["fid"];
                 dt.Rows.Add(dr);
             }

@@ -13,22 +13,22 @@ public partial class admin_Pic_Add : System.Web.UI.Page
     protected void btnEdit_Click(object sender, EventArgs e)
     {
         string strErr = "";
-        string yturl = "";
-        string path = Server.MapPath("../SYImg");
+        string filename = "";
+        string savepath = Server.MapPath("../SYImg");
         System.DateTime date = System.DateTime.Now;
         string time = date.ToString();
-        string filename = date.ToString("yyyyMMddHHmmssfff");
-        if (bc.UploadSinImage(file2, path, filename, ref yturl, ref strErr))
+        string newname = date.ToString("yyyyMMddHHmmssfff");
+        if (bc.UploadSinImage(file2, savepath, newname, ref filename, ref strErr))
         {
             string sql = "insert into PicInfo([title],[pic_url],[classid],[UpdateTime],link_url)";
-            sql += " values('" + Title.Text.Replace("'", "''") + "','" + yturl + "'," + Convert.ToInt32(ddlClass.SelectedValue.ToString()) + ",#" + time + "#,'" + link_url.Text.Replace("'", "''") + "')";
+            sql += " values('" + Title.Text.Replace("'", "''") + "','" + filename + "'," + Convert.ToInt32(ddlClass.SelectedValue.ToString()) + ",#" + time + "#,'" + link_url.Text.Replace("'", "''") + "')";
             if (sm.DataMag(sql, ref strErr))
             {
                 Response.Write("<script language=javascript>alert('添加成功！');location.href='Pic_Manage.aspx';</script>");
             }
             else
             {
-                bc.DelSinFile(path, yturl, ref strErr);
+                bc.DelSinFile(savepath, filename, ref strErr);
                 Response.Write("<script language=javascript>alert('" + strErr + "')</script>");
             }
         }
@@ -58,8 +58,8 @@ public partial class admin_Pic_Add : System.Web.UI.Page
     {
         DataTable dt = this.Get_ProductSortTree();
         if (dt == null) return;
-        int columncount = dt.Rows.Count;
-        for (int i = 0; i < columncount; i++)
+        int rowscount = dt.Rows.Count;
+        for (int i = 0; i < rowscount; i++)
         {
             string text = dt.Rows[i]["ClassName"].ToString();
             string value = dt.Rows[i]["ID"].ToString();

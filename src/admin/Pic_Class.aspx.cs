@@ -142,14 +142,14 @@ public partial class admin_Pic_Class : System.Web.UI.Page
     private void Get_ProductSortShow()
     {
         this.ddlClass.Items.Add(new ListItem("顶级类别", "1"));
-        DataTable th = Get_ProductSortTree();
-        if (th == null) return;
-        int count = th.Rows.Count;
+        DataTable dt = Get_ProductSortTree();
+        if (dt == null) return;
+        int count = dt.Rows.Count;
         for (int i = 0; i < count; i++)
         {
-            string mcc = th.Rows[i]["ClassName"].ToString();
-            string mci = th.Rows[i]["id"].ToString();
-            ListItem li = new ListItem(mcc, mci);
+            string text = dt.Rows[i]["ClassName"].ToString();
+            string value = dt.Rows[i]["id"].ToString();
+            ListItem li = new ListItem(text, value);
             this.ddlClass.Items.Add(li);
         }
     }
@@ -171,16 +171,16 @@ public partial class admin_Pic_Class : System.Web.UI.Page
             {
                 DataRow dr = productsorttree.NewRow();
                 dr["ID"] = dt.Rows[n]["ID"];//分类编号
-                string cjfh = "";
+                string sTemp = "";
                 for (int k = 1; k < Convert.ToInt32(dt.Rows[n]["level"].ToString()); k++)
                 {
-                    cjfh = cjfh + "　";
+                    sTemp = sTemp + "　";
                 }
                 if (Convert.ToInt32(dt.Rows[n]["level"].ToString()) > 1)
                 {
-                    cjfh = cjfh + "├";
+                    sTemp = sTemp + "├";
                 }
-                dr["ClassName"] = cjfh + dt.Rows[n]["ClassName"];
+                dr["ClassName"] = sTemp + dt.Rows[n]["ClassName"];
                 dr["fid"] = dt.Rows[n]["fid"];//父级编号
                 productsorttree.Rows.Add(dr);
             }
@@ -191,9 +191,9 @@ public partial class admin_Pic_Class : System.Web.UI.Page
     }
     private void Get_Show(int page)
     {
-        DataTable ss = this.Get_ProductSortTree();
-        if (ss == null) return;
-        int totalcount = ss.Rows.Count;
+        DataTable dt = this.Get_ProductSortTree();
+        if (dt == null) return;
+        int totalcount = dt.Rows.Count;
         Page1.RecordCount = totalcount;
         if (page == 0)
         {
@@ -204,7 +204,7 @@ public partial class admin_Pic_Class : System.Web.UI.Page
         {
             dgNewsclass.CurrentPageIndex = dgNewsclass.CurrentPageIndex - 1;
         }
-        this.dgNewsclass.DataSource = ss;
+        this.dgNewsclass.DataSource = dt;
         this.dgNewsclass.DataBind();
         int rows = this.dgNewsclass.Items.Count;
         for (int i = 0; i < rows; i++)

@@ -69,20 +69,20 @@ public partial class admin_ProPic_Manage : System.Web.UI.Page
         string msg = "";
         string path = "";
         string compath = "";
-        string newpath = "";
+        string filename = "";
         string savepath = Server.MapPath("../SYImg");
         bool is_ok = true;
         //******定义时间******//
         DateTime date = System.DateTime.Now;
         string strdatenow = date.ToString();
-        string fullfilename = date.ToString("yyyyMMddHHmmssfff");
+        string newname = date.ToString("yyyyMMddHHmmssfff");
         //******检查并上传******//
-        if (bc.UploadDoubleImage(file2, savepath, fullfilename, ref path, ref compath, ref newpath, ref msg))
+        if (bc.UploadDoubleImage(file2, savepath, newname, ref path, ref compath, ref filename, ref msg))
         {
             //********添加********//
             string strsql = "insert into ProPic([pic_url],[ProID],[UpdateTime],is_check)";
             //******添加值******//
-            strsql = strsql + " values('" + newpath + "'," + Convert.ToInt32(Request.QueryString["ID"]) + ",#" + strdatenow + "#,True)";
+            strsql = strsql + " values('" + filename + "'," + Convert.ToInt32(Request.QueryString["ID"]) + ",#" + strdatenow + "#,True)";
             //******连接数据库******//
             if (sm.DataMag(strsql, ref msg))
             {
@@ -91,7 +91,7 @@ public partial class admin_ProPic_Manage : System.Web.UI.Page
             }
             else
             {
-                bc.DelDoubleFile(savepath, newpath, ref msg);
+                bc.DelDoubleFile(savepath, filename, ref msg);
                 is_ok = false;
             }
             if (is_ok)

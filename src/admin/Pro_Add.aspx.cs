@@ -16,22 +16,22 @@ public partial class admin_Pro_Add : System.Web.UI.Page
     {
 
         string err = "";
-        string path = "";
-        string p = Server.MapPath("../SYImg");
+        string filename = "";
+        string savepath = Server.MapPath("../SYImg");
         DateTime d_today = System.DateTime.Now;
         string _today = d_today.ToString();
-        string r_path = d_today.ToString("yyyyMMddHHmmssfff");
-        if (bc.UploadSinImage(file2, p, r_path, ref path, ref err))
+        string newname = d_today.ToString("yyyyMMddHHmmssfff");
+        if (bc.UploadSinImage(file2, savepath, newname, ref filename, ref err))
         {
             string sql = "insert into ProInfo([title],[content],[price],[classid],[UpdateTime],is_top,is_show,hits,p_pic)";
-            sql += " values('" + Title.Text.Replace("'", "''") + "','" + txtContent.Value.Replace("'", "''") + "','" + price.Text.Replace("'", "''") + "'," + Convert.ToInt32(ddlClass.SelectedValue.ToString()) + ",#" + _today + "#," + ToFlagLiteral(is_top.SelectedValue.ToString()) + "," + ToFlagLiteral(is_show.SelectedValue.ToString()) + "," + Convert.ToInt32(hits.Text) + ",'" + path.Replace("'", "''") + "')";
+            sql += " values('" + Title.Text.Replace("'", "''") + "','" + txtContent.Value.Replace("'", "''") + "','" + price.Text.Replace("'", "''") + "'," + Convert.ToInt32(ddlClass.SelectedValue.ToString()) + ",#" + _today + "#," + ToFlagLiteral(is_top.SelectedValue.ToString()) + "," + ToFlagLiteral(is_show.SelectedValue.ToString()) + "," + Convert.ToInt32(hits.Text) + ",'" + filename.Replace("'", "''") + "')";
             if (sm.DataMag(sql, ref err))
             {
                 this.Page.ClientScript.RegisterStartupScript(this.GetType(), "", "alert('商品添加成功！');location.href='Pro_Manage.aspx';", true);
             }
             else
             {
-                bc.DelSinFile(p, path, ref err);
+                bc.DelSinFile(savepath, filename, ref err);
                 this.Page.ClientScript.RegisterStartupScript(this.GetType(), "", "alert('" + err + "')", true);
             }
         }
@@ -108,16 +108,16 @@ public partial class admin_Pro_Add : System.Web.UI.Page
             {
                 DataRow dr = dt.NewRow();
                 dr["ID"] = dtTemp.Rows[j]["ID"];
-                String iTemp = "";
+                String sTemp = "";
                 for (int k = 1; k < Convert.ToInt32(dtTemp.Rows[j]["level"].ToString()); k++)
                 {
-                    iTemp = iTemp + "　";
+                    sTemp = sTemp + "　";
                 }
                 if (Convert.ToInt32(dtTemp.Rows[j]["level"].ToString()) > 1)
                 {
-                    iTemp = iTemp + "├";
+                    sTemp = sTemp + "├";
                 }
-                dr["ClassName"] = iTemp + dtTemp.Rows[j]["ClassName"];
+                dr["ClassName"] = sTemp + dtTemp.Rows[j]["ClassName"];
                 dr["fid"] = dtTemp.Rows[j]["fid"];
                 dt.Rows.Add(dr);
             }

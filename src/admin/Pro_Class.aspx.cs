@@ -85,7 +85,7 @@ public partial class admin_Pro_Class : System.Web.UI.Page
     protected void dgNewsclass_ItemCommand(object source, DataGridCommandEventArgs e)
     {
         //获取分类列表中DataGride中的选中的项目的ClassId的值
-        int nClassId = (Convert.ToInt32(dgNewsclass.DataKeys[e.Item.ItemIndex].ToString()));
+        int nClassId = Convert.ToInt32(dgNewsclass.DataKeys[e.Item.ItemIndex].ToString());
 
         if (e.CommandName == "Add")
         {
@@ -156,8 +156,8 @@ public partial class admin_Pro_Class : System.Web.UI.Page
         ddlClass.Items.Add(new ListItem("顶级类别", "1"));
         DataTable dt = this.Get_ProductSortTree();
         if (dt == null) return;
-        int columncount = dt.Rows.Count;
-        for (int i = 0; i < columncount; i++)
+        int rowscount = dt.Rows.Count;
+        for (int i = 0; i < rowscount; i++)
         {
             string text = dt.Rows[i]["ClassName"].ToString();
             string value = dt.Rows[i]["ID"].ToString();

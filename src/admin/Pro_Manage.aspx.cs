@@ -98,19 +98,19 @@ public partial class admin_Pro_Manage : System.Web.UI.Page
     }
     protected void dgMenu_ItemCommand(object source, DataGridCommandEventArgs e)
     {
-        int Letid = Convert.ToInt32(dgMenu.DataKeys[e.Item.ItemIndex].ToString());
+        int id = Convert.ToInt32(dgMenu.DataKeys[e.Item.ItemIndex].ToString());
         if (e.CommandName == "Up")
         {
-            Response.Redirect("Pro_Up.aspx?ID=" + Letid);
+            Response.Redirect("Pro_Up.aspx?ID=" + id);
         }
         if (e.CommandName == "PicManage")
         {
-            Response.Redirect("ProPic_Manage.aspx?ID=" + Letid);
+            Response.Redirect("ProPic_Manage.aspx?ID=" + id);
         }
         if (e.CommandName == "is_show")
         {
             string str_Err = "", strSql = "";
-            strSql = "update [ProInfo] set is_show=-(is_show+1) where ID=" + Letid;
+            strSql = "update [ProInfo] set is_show=-(is_show+1) where ID=" + id;
             if (sm.DataMag(strSql, ref str_Err))
             {
                 Get_Condition();
@@ -124,7 +124,7 @@ public partial class admin_Pro_Manage : System.Web.UI.Page
         if (e.CommandName == "is_top")
         {
             string str_Err = "", strSql = "";
-            strSql = "update [ProInfo] set is_top=-(is_top+1) where ID=" + Letid;
+            strSql = "update [ProInfo] set is_top=-(is_top+1) where ID=" + id;
             if (sm.DataMag(strSql, ref str_Err))
             {
                 Get_Condition();
@@ -227,16 +227,16 @@ public partial class admin_Pro_Manage : System.Web.UI.Page
             {
                 DataRow dr = tb.NewRow();
                 dr["ID"] = dt.Rows[i]["ID"];
-                string showlink = "";
+                string sTemp = "";
                 for (int j = 1; j < Convert.ToInt32(dt.Rows[i]["level"].ToString()); j++)
                 {
-                    showlink += "　";
+                    sTemp += "　";
                 }
                 if (Convert.ToInt32(dt.Rows[i]["level"].ToString()) > 1)
                 {
-                    showlink += "├";
+                    sTemp += "├";
                 }
-                dr["ClassName"] = showlink + dt.Rows[i]["ClassName"];
+                dr["ClassName"] = sTemp + dt.Rows[i]["ClassName"];
                 dr["fid"] = dt.Rows[i]["fid"];
                 tb.Rows.Add(dr);
             }

@@ -24,12 +24,12 @@ public partial class admin_Pro_Up : System.Web.UI.Page
     protected void btnEdit_Click(object sender, EventArgs e)
     {
         string errinfo = "";
-        string dt = System.DateTime.Now.ToString();
+        string sysTime = System.DateTime.Now.ToString();
         string sqlStr = "update ProInfo set [title]='" + SqlText(Title.Text) +
                         "',[content]='" + SqlText(txtContent.Value) +
                         "',[price]='" + SqlText(price.Text) +
                         "',[classid]=" + Convert.ToInt32(ddlClass.SelectedValue.ToString()) +
-                        ",[UpdateTime]=#" + dt +
+                        ",[UpdateTime]=#" + sysTime +
                         "#,is_top=" + is_top.SelectedValue.ToString() +
                         ",is_show=" + is_show.SelectedValue.ToString() +
                         " where id=" + Convert.ToInt32(Request.QueryString["ID"]);
@@ -55,22 +55,22 @@ public partial class admin_Pro_Up : System.Web.UI.Page
             string new_name = "";//新图片名
             int id = Convert.ToInt32(Request.QueryString["ID"].ToString());
             //获取根路径
-            string fileName = Server.MapPath("../SYImg");
+            string savepath = Server.MapPath("../SYImg");
 
             //获取时间
             DateTime newtime = System.DateTime.Now;
             string times = newtime.ToString("yyyyMMddHHmmssfff");
-            if (bc.UploadSinImage(file2, fileName, times, ref new_name, ref errinfo))
+            if (bc.UploadSinImage(file2, savepath, times, ref new_name, ref errinfo))
             {
                 string sqlStr = "update [ProInfo] set p_pic='" + new_name + "' where ID=" + id;
                 if (sm.DataMag(sqlStr, ref errinfo))
                 {
-                    bc.DelSinFile(fileName, lblfileurl.Text, ref  errinfo);//删除原文件图片
+                    bc.DelSinFile(savepath, lblfileurl.Text, ref  errinfo);//删除原文件图片
                     Response.Write("<script language=javascript>alert('图片修改成功！');location.href='Pro_Up.aspx?ID=" + Request.QueryString["ID"].ToString() + "';</script>");
                 }
                 else
                 {
-                    bc.DelSinFile(fileName, new_name, ref  errinfo);//删除新上传的图片
+                    bc.DelSinFile(savepath, new_name, ref  errinfo);//删除新上传的图片
                     Response.Write("<script language=javascript>alert('" + errinfo + "')</script>");
                 }
             }

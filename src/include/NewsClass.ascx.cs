@@ -25,7 +25,7 @@ public partial class include_NewsClass : System.Web.UI.UserControl
     {
         string s_Result = "";
         // Lists only the categories whose parent id is 2, in id order, for the public news menu.
-        string s_strSql = "select  * from [NewsClass] where fid=" + 2 + " order by id";
+        string s_strSql = "select  * from [NewsClass] where fid=2 order by id";
         DataSet ds = sm.Get_Table(s_strSql, ref s_Result);
         if (ds != null)
         {
