@@ -22,7 +22,7 @@ public partial class manage_AboutUs_Manage : System.Web.UI.Page
         if (Request.Form["ID"] != null)
         {
             string sDels = "";
-            sDels = Request.Form["ID"].ToString();
+            sDels = Request.Form["ID"];
             ArrayList arrLoginIDS = new ArrayList();
             string[] strDels = sDels.Split(',');
             foreach (string strChkId in strDels)

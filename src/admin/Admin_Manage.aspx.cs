@@ -235,7 +235,7 @@ public partial class admin_Admin_Manage : System.Web.UI.Page
             Response.Write("<script>alert('请选择要操作的对象！！！');</script>");
             return;
         }
-        strIndex = Request.Form["ID"].ToString();
+        strIndex = Request.Form["ID"];
         ArrayList myArrayList = new ArrayList();
         foreach (string z in strIndex.Split(',') ) 
         { 

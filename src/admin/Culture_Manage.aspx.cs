@@ -52,7 +52,7 @@ public partial class admin_Culture_Manage : System.Web.UI.Page
         if (Request.Form["ID"] != null)
         {
             String delId = "";
-            delId = Request.Form["ID"].ToString();
+            delId = Request.Form["ID"];
             ArrayList delid = new ArrayList();
             string[] id = delId.Split(',');
             foreach (string pid in id)

@@ -21,7 +21,7 @@ public partial class admin_HrAcc_Manage : System.Web.UI.Page
         if (Request.Form["ID"] != null)
         {
             string ids = "";
-            ids = Request.Form["ID"].ToString();
+            ids = Request.Form["ID"];
             ArrayList al = new ArrayList();
             foreach (string n in ids.Split(','))
             {

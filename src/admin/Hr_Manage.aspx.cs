@@ -93,7 +93,7 @@ public partial class admin_Hr_Manage : System.Web.UI.Page
         if (Request.Form["ID"] != null)
         {
             string ids = "";
-            ids = Request.Form["ID"].ToString();
+            ids = Request.Form["ID"];
             ArrayList arrlist = new ArrayList();
             foreach (string ss in ids.Split(','))
             {

@@ -131,7 +131,7 @@ public partial class admin_Ku_Manage : System.Web.UI.Page
         {
 
             string str_ID = "";
-            str_ID = Request.Form["ID"].ToString();
+            str_ID = Request.Form["ID"];
             ArrayList array = new ArrayList();
             string[] arr = str_ID.Split(new char[] { ',' });
             foreach (string ID in arr)

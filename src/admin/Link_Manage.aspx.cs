@@ -39,7 +39,7 @@ public partial class admin_Link_Manage : System.Web.UI.Page
             return;
         }
         string sDels = "";
-        sDels = Request.Form["ID"].ToString();
+        sDels = Request.Form["ID"];
         ArrayList arrLoginIDS = new ArrayList();
         string[] strDels = sDels.Split(',');
         foreach (string strChkId in strDels)

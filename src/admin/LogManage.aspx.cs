@@ -21,7 +21,7 @@ public partial class admin_LogManage : System.Web.UI.Page
         if (Request.Form["ID"] != null)
         {
             string ID = "";
-            ID = Request.Form["ID"].ToString();
+            ID = Request.Form["ID"];
             ArrayList id = new ArrayList();
             foreach (string i_id in ID.Split(','))
             {

@@ -19,7 +19,7 @@ public partial class Admin_Login : System.Web.UI.Page
         }
         else
         {
-            if (string.Compare(Request.Cookies["CheckCode"].Value.ToUpper(), CheckCode.Text.ToString().Trim().ToUpper(), true) != 0)
+            if (string.Compare(Request.Cookies["CheckCode"].Value.ToUpper(), CheckCode.Text.Trim().ToUpper(), true) != 0)
             {
                 Label1.Text = "验证码错误";
                 Label1.Visible = true;

@@ -79,7 +79,7 @@ public partial class manage_Message1:System.Web.UI.Page
         if (Request.Form["ID"] != null)
         {
             string ids = "";
-            ids = Request.Form["ID"].ToString();
+            ids = Request.Form["ID"];
             System.Collections.ArrayList arrlist = new System.Collections.ArrayList();
             foreach (string ss in ids.Split(','))
             {
@@ -136,7 +136,7 @@ public partial class manage_Message1:System.Web.UI.Page
         if (Request.Form["ID"] != null)
         {
             string ids = "";
-            ids = Request.Form["ID"].ToString();
+            ids = Request.Form["ID"];
             System.Collections.ArrayList arrlist = new System.Collections.ArrayList();
             foreach (string ss in ids.Split(','))
             {
@@ -169,7 +169,7 @@ public partial class manage_Message1:System.Web.UI.Page
         if (Request.Form["ID"] != null)
         {
             string ids = "";
-            ids = Request.Form["ID"].ToString();
+            ids = Request.Form["ID"];
             System.Collections.ArrayList arrlist = new System.Collections.ArrayList();
             foreach (string ss in ids.Split(','))
             {
@@ -208,19 +208,19 @@ public partial class manage_Message1:System.Web.UI.Page
     {
         string strWhere="";
 
-        if (rbtnMessage.SelectedValue.ToString() == "0")
+        if (rbtnMessage.SelectedValue == "0")
         {
             strWhere = " where remessage='' or remessage is null";
             btnCheck.Visible = true;
             btnUncheck.Visible = false;
         }
-        if (rbtnMessage.SelectedValue.ToString() == "1")
+        if (rbtnMessage.SelectedValue == "1")
         {
             strWhere = " where remessage<>''";
             btnCheck.Visible = false;
             btnUncheck.Visible = true;
         }
-        if (rbtnMessage.SelectedValue.ToString() == "2")
+        if (rbtnMessage.SelectedValue == "2")
         {
             strWhere = "";
             btnCheck.Visible = true;

@@ -110,19 +110,19 @@ public partial class manage_MessageRE : System.Web.UI.Page
     {
         lblWhere.Text = " where m_id=" + Convert.ToInt32(Request.QueryString["ID"]);
         string judge = "";
-        if (rbtnMessage.SelectedValue.ToString() == "0")
+        if (rbtnMessage.SelectedValue == "0")
         {
             judge = " and is_check=false";
             btnCheck.Visible = true;
             btnUncheck.Visible = false;
         }
-        if (rbtnMessage.SelectedValue.ToString() == "1")
+        if (rbtnMessage.SelectedValue == "1")
         {
             judge = " and is_check=true";
             btnCheck.Visible = false;
             btnUncheck.Visible = true;
         }
-        if (rbtnMessage.SelectedValue.ToString() == "2")
+        if (rbtnMessage.SelectedValue == "2")
         {
             judge = "";
             btnCheck.Visible = true;
@@ -136,7 +136,7 @@ public partial class manage_MessageRE : System.Web.UI.Page
         if (Request.Form["ID"] != null)
         {
             string ids = "";
-            ids = Request.Form["ID"].ToString();
+            ids = Request.Form["ID"];
             ArrayList arrlist = new ArrayList();
             foreach (string ss in ids.Split(','))
             {
@@ -166,7 +166,7 @@ public partial class manage_MessageRE : System.Web.UI.Page
         if (Request.Form["ID"] != null)
         {
             string ids = "";
-            ids = Request.Form["ID"].ToString();
+            ids = Request.Form["ID"];
             ArrayList arrlist = new ArrayList();
             foreach (string ss in ids.Split(','))
             {
@@ -192,7 +192,7 @@ public partial class manage_MessageRE : System.Web.UI.Page
         if (Request.Form["ID"] != null)
         {
             string ids = "";
-            ids = Request.Form["ID"].ToString();
+            ids = Request.Form["ID"];
             ArrayList arrlist = new ArrayList();
             foreach (string ss in ids.Split(','))
             {

@@ -15,7 +15,7 @@ public partial class manage_Message_Up1 : System.Web.UI.Page
     {
         string sysTime = System.DateTime.Now.ToString();
         string str_Err = "";
-        string str_Sql = "update Message set [is_check]=" + Get_CheckLiteral(is_check.SelectedValue.ToString()) + ",remessage='" + txtContent.Value.Replace("'", "''") + "',reDate=#" + sysTime + "# where ID=" + Convert.ToInt32(Request.QueryString["ID"].ToString());
+        string str_Sql = "update Message set [is_check]=" + Get_CheckLiteral(is_check.SelectedValue) + ",remessage='" + txtContent.Value.Replace("'", "''") + "',reDate=#" + sysTime + "# where ID=" + Convert.ToInt32(Request.QueryString["ID"].ToString());
         if (sm.DataMag(str_Sql, ref str_Err))
         {
             Response.Write("<script>alert('成功回复！！！');location.href='Message.aspx';</script>");

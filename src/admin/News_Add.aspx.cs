@@ -47,7 +47,7 @@ public partial class admin_News_Add : System.Web.UI.Page
 
 
 
-        sql = "insert into NewsInfo([title],[content],[classid],[author],[UpdateTime],[hits],is_top,is_show)" + " values('" + SqlText(Title.Text) + "','" + SqlText(Content.Value) + "'," + Convert.ToInt32(ddlClass.SelectedValue.ToString()) + ",'" + SqlText(author.Text) + "',#" + sysTime + "#," + Convert.ToInt32(hits.Text) + "," + is_top.SelectedValue.ToString() + "," + is_show.SelectedValue.ToString() + ")";
+        sql = "insert into NewsInfo([title],[content],[classid],[author],[UpdateTime],[hits],is_top,is_show)" + " values('" + SqlText(Title.Text) + "','" + SqlText(Content.Value) + "'," + Convert.ToInt32(ddlClass.SelectedValue) + ",'" + SqlText(author.Text) + "',#" + sysTime + "#," + Convert.ToInt32(hits.Text) + "," + is_top.SelectedValue + "," + is_show.SelectedValue + ")";
 
         if (sm.DataMag(sql, ref strErr))
         {

@@ -19,7 +19,7 @@ public partial class admin_News_Class : System.Web.UI.Page
         int lfValue = 0;
         int rg = 0;
         int level = 0;
-        int CTID = Convert.ToInt32(ddlClass.SelectedValue.ToString());
+        int CTID = Convert.ToInt32(ddlClass.SelectedValue);
         sm.leftright(CTID, "NewsClass", ref level, ref lfValue, ref rg);
         string Err = "";
         string sql = "update NewsClass set left_value=left_value+2 where left_value>=" + rg;

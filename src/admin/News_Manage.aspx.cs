@@ -275,7 +275,7 @@ public partial class admin_News_Manage : System.Web.UI.Page
         {
 
             string str_ID = "";
-            str_ID = Request.Form["ID"].ToString();
+            str_ID = Request.Form["ID"];
             ArrayList array = new ArrayList();
             string[] arr = str_ID.Split(new char[] { ',' });
             foreach (string ID in arr)
@@ -324,7 +324,7 @@ public partial class admin_News_Manage : System.Web.UI.Page
         {
 
             string str_ID = "";
-            str_ID = Request.Form["ID"].ToString();
+            str_ID = Request.Form["ID"];
             ArrayList array = new ArrayList();
             string[] arr = str_ID.Split(new char[] { ',' });
             foreach (string ID in arr)
@@ -337,7 +337,7 @@ public partial class admin_News_Manage : System.Web.UI.Page
                 string s_result = "";
                 string strSQL = "";
                
-                strSQL = "update [NewsInfo] set classid="+Convert.ToInt32(ddlClass_y.SelectedValue.ToString())+" where ID=" + Convert.ToInt32(array[i]);
+                strSQL = "update [NewsInfo] set classid="+Convert.ToInt32(ddlClass_y.SelectedValue)+" where ID=" + Convert.ToInt32(array[i]);
                 
                 if (!sm.DataMag(strSQL, ref s_result))
                 {

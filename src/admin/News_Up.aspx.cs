@@ -86,7 +86,7 @@ public partial class admin_News_Up : System.Web.UI.Page
         string s_Today = DateTime.Now.ToString();
         // Text fields are quoted by doubling single quotes. A null editor value is treated as an
         // empty string.
-        string sql = "update NewsInfo set classid=" + Convert.ToInt32(ddlClass.SelectedValue.ToString()) + ",title='" + Title.Text.Replace("'", "''") + "',content='" + (content.Value ?? "").Replace("'", "''") + "',author='" + author.Text.Replace("'", "''") + "',is_top=" + is_top.SelectedValue.ToString() + ",is_show=" + is_show.SelectedValue.ToString() + " where id=" + Convert.ToInt32(Request.QueryString["ID"].ToString());
+        string sql = "update NewsInfo set classid=" + Convert.ToInt32(ddlClass.SelectedValue) + ",title='" + Title.Text.Replace("'", "''") + "',content='" + (content.Value ?? "").Replace("'", "''") + "',author='" + author.Text.Replace("'", "''") + "',is_top=" + is_top.SelectedValue + ",is_show=" + is_show.SelectedValue + " where id=" + Convert.ToInt32(Request.QueryString["ID"].ToString());
         if (sm.DataMag(sql, ref s_Result))
         {
 

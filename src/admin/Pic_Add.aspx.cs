@@ -21,7 +21,7 @@ public partial class admin_Pic_Add : System.Web.UI.Page
         if (bc.UploadSinImage(file2, savepath, newname, ref filename, ref strErr))
         {
             string sql = "insert into PicInfo([title],[pic_url],[classid],[UpdateTime],link_url)";
-            sql += " values('" + Title.Text.Replace("'", "''") + "','" + filename + "'," + Convert.ToInt32(ddlClass.SelectedValue.ToString()) + ",#" + time + "#,'" + link_url.Text.Replace("'", "''") + "')";
+            sql += " values('" + Title.Text.Replace("'", "''") + "','" + filename + "'," + Convert.ToInt32(ddlClass.SelectedValue) + ",#" + time + "#,'" + link_url.Text.Replace("'", "''") + "')";
             if (sm.DataMag(sql, ref strErr))
             {
                 Response.Write("<script language=javascript>alert('添加成功！');location.href='Pic_Manage.aspx';</script>");

@@ -8,7 +8,7 @@ public partial class admin_Pic_Class : System.Web.UI.Page
     protected void btnAdd_Click(object sender, System.EventArgs e)
     {
         int fatherlevel = 0, bleft = 0, bright = 0;
-        int fatherid = Convert.ToInt32(ddlClass.SelectedValue.ToString());        
+        int fatherid = Convert.ToInt32(ddlClass.SelectedValue);        
         sm.leftright(fatherid, "PicClass", ref fatherlevel, ref bleft, ref bright);
         string err = "";
         string strsql = "update PicClass set left_value=left_value+2 where left_value>=" + bright;

@@ -61,7 +61,7 @@ public partial class admin_Pic_Manage : System.Web.UI.Page
         {
             string strErr = "";
             string str_ID = "";
-            str_ID = Request.Form["ID"].ToString();
+            str_ID = Request.Form["ID"];
             ArrayList IDList = new ArrayList();
             foreach (string idString in str_ID.Split(','))
             {
@@ -115,7 +115,7 @@ public partial class admin_Pic_Manage : System.Web.UI.Page
         {
             string strErr = "";
             string str_ID = "";
-            str_ID = Request.Form["ID"].ToString();
+            str_ID = Request.Form["ID"];
             ArrayList IDList = new ArrayList();
             foreach (string idString in str_ID.Split(','))
             {
@@ -125,7 +125,7 @@ public partial class admin_Pic_Manage : System.Web.UI.Page
             for (int j = 0; j < IDList.Count; j++)
             {
                 string sqlstr = "";
-                sqlstr = "update [PicInfo] set classid=" + Convert.ToInt32(ddlClass_y.SelectedValue.ToString()) + " where ID=" + Convert.ToInt32(IDList[j]);
+                sqlstr = "update [PicInfo] set classid=" + Convert.ToInt32(ddlClass_y.SelectedValue) + " where ID=" + Convert.ToInt32(IDList[j]);
                 if (!sm.DataMag(sqlstr, ref strErr))
                 {
                     Response.Write("<script langugae=javascript>alert('" + strErr + "')</script>");

@@ -152,7 +152,7 @@ public partial class admin_Pic_Up : System.Web.UI.Page
 
         string sysTime = DateTime.Now.ToString();
 
-        string sqlstr = "update PicInfo set classid=" + Convert.ToInt32(ddlClass.SelectedValue.ToString()) + ",title='" + Title.Text.Replace("'", "''") + "',link_url='" + link_url.Text.Replace("'", "''") + "',updatetime=#" + sysTime + "# where id=" + Convert.ToInt32(Request.QueryString["ID"].ToString());
+        string sqlstr = "update PicInfo set classid=" + Convert.ToInt32(ddlClass.SelectedValue) + ",title='" + Title.Text.Replace("'", "''") + "',link_url='" + link_url.Text.Replace("'", "''") + "',updatetime=#" + sysTime + "# where id=" + Convert.ToInt32(Request.QueryString["ID"].ToString());
 
         if (sm.DataMag(sqlstr, ref strErr))
         {

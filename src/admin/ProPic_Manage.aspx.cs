@@ -19,7 +19,7 @@ public partial class admin_ProPic_Manage : System.Web.UI.Page
         {
             string msg = "";
             string IDValue = "";
-            IDValue = Request.Form["ID"].ToString();
+            IDValue = Request.Form["ID"];
             System.Collections.ArrayList arIDValue = new System.Collections.ArrayList();
             foreach (string idvalue in IDValue.Split(','))
             {

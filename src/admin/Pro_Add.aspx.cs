@@ -24,7 +24,7 @@ public partial class admin_Pro_Add : System.Web.UI.Page
         if (bc.UploadSinImage(file2, savepath, newname, ref filename, ref err))
         {
             string sql = "insert into ProInfo([title],[content],[price],[classid],[UpdateTime],is_top,is_show,hits,p_pic)";
-            sql += " values('" + Title.Text.Replace("'", "''") + "','" + txtContent.Value.Replace("'", "''") + "','" + price.Text.Replace("'", "''") + "'," + Convert.ToInt32(ddlClass.SelectedValue.ToString()) + ",#" + _today + "#," + ToFlagLiteral(is_top.SelectedValue.ToString()) + "," + ToFlagLiteral(is_show.SelectedValue.ToString()) + "," + Convert.ToInt32(hits.Text) + ",'" + filename.Replace("'", "''") + "')";
+            sql += " values('" + Title.Text.Replace("'", "''") + "','" + txtContent.Value.Replace("'", "''") + "','" + price.Text.Replace("'", "''") + "'," + Convert.ToInt32(ddlClass.SelectedValue) + ",#" + _today + "#," + ToFlagLiteral(is_top.SelectedValue) + "," + ToFlagLiteral(is_show.SelectedValue) + "," + Convert.ToInt32(hits.Text) + ",'" + filename.Replace("'", "''") + "')";
             if (sm.DataMag(sql, ref err))
             {
                 this.Page.ClientScript.RegisterStartupScript(this.GetType(), "", "alert('商品添加成功！');location.href='Pro_Manage.aspx';", true);

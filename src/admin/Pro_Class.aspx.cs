@@ -16,7 +16,7 @@ public partial class admin_Pro_Class : System.Web.UI.Page
     protected void btnAdd_Click(object sender, EventArgs e)
     {
         int level = 0, L_right = 0, L_left = 0;
-        int Classid = Convert.ToInt32(ddlClass.SelectedValue.ToString());
+        int Classid = Convert.ToInt32(ddlClass.SelectedValue);
         sm.leftright(Classid, "ProClass", ref level, ref L_left, ref L_right);
         string strErr = "";
         string sql = "update ProClass set left_value=left_value+2 where left_value>=" + L_right;

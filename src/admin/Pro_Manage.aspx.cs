@@ -21,7 +21,7 @@ public partial class admin_Pro_Manage : System.Web.UI.Page
         if (Request.Form["ID"] != null)
         {
             string ID = "";
-            ID = Request.Form["ID"].ToString();
+            ID = Request.Form["ID"];
             ArrayList id = new ArrayList();
             foreach (string i_id in ID.Split(','))
             {
@@ -73,7 +73,7 @@ public partial class admin_Pro_Manage : System.Web.UI.Page
         if (Request.Form["ID"] != null)
         {
             string ID = "", str_Err = "";
-            ID = Request.Form["ID"].ToString();
+            ID = Request.Form["ID"];
             ArrayList id = new ArrayList();
             foreach (string i_id in ID.Split(','))
             {
@@ -82,7 +82,7 @@ public partial class admin_Pro_Manage : System.Web.UI.Page
             for (int n = 0; n < id.Count; n++)
             {
                 string strSql = "";
-                strSql = "update [ProInfo] set classid=" + Convert.ToInt32(ddlClass_y.SelectedValue.ToString()) + " where ID=" + System.Convert.ToInt32(id[n].ToString());
+                strSql = "update [ProInfo] set classid=" + Convert.ToInt32(ddlClass_y.SelectedValue) + " where ID=" + System.Convert.ToInt32(id[n].ToString());
                 if (!sm.DataMag(strSql, ref str_Err))
                 {
                     Response.Write("<script langugae=javascript>alert('" + str_Err + "')</script>");

@@ -28,10 +28,10 @@ public partial class admin_Pro_Up : System.Web.UI.Page
         string sqlStr = "update ProInfo set [title]='" + SqlText(Title.Text) +
                         "',[content]='" + SqlText(txtContent.Value) +
                         "',[price]='" + SqlText(price.Text) +
-                        "',[classid]=" + Convert.ToInt32(ddlClass.SelectedValue.ToString()) +
+                        "',[classid]=" + Convert.ToInt32(ddlClass.SelectedValue) +
                         ",[UpdateTime]=#" + sysTime +
-                        "#,is_top=" + is_top.SelectedValue.ToString() +
-                        ",is_show=" + is_show.SelectedValue.ToString() +
+                        "#,is_top=" + is_top.SelectedValue +
+                        ",is_show=" + is_show.SelectedValue +
                         " where id=" + Convert.ToInt32(Request.QueryString["ID"]);
         if (sm.DataMag(sqlStr, ref errinfo))
         {
