@@ -23,18 +23,18 @@ public partial class manage_AboutUs_Manage : System.Web.UI.Page
         {
             string sDels = "";
             sDels = Request.Form["ID"];
-            ArrayList arrLoginIDS = new ArrayList();
+            ArrayList arrIDs = new ArrayList();
             string[] strDels = sDels.Split(',');
             foreach (string strChkId in strDels)
             {
-                arrLoginIDS.Add(strChkId);
+                arrIDs.Add(strChkId);
             }
-            for (int i = 0; i < arrLoginIDS.Count; i++)
+            for (int i = 0; i < arrIDs.Count; i++)
             {
                 string strverify = "";
                 string strsql = "";
                 // Convert.ToInt32 throws on a non-numeric id, so only numbers reach the SQL text.
-                strsql = "delete * from AboutUs where ID=" + Convert.ToInt32(arrLoginIDS[i]);
+                strsql = "delete * from AboutUs where ID=" + Convert.ToInt32(arrIDs[i]);
                 if (sm.DataMag(strsql, ref strverify))
                 {
                     // The grid is rebound after each successful delete, so a failure partway

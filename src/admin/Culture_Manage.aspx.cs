@@ -51,21 +51,21 @@ public partial class admin_Culture_Manage : System.Web.UI.Page
     {
         if (Request.Form["ID"] != null)
         {
-            String delId = "";
-            delId = Request.Form["ID"];
-            ArrayList delid = new ArrayList();
-            string[] id = delId.Split(',');
-            foreach (string pid in id)
+            String ids = "";
+            ids = Request.Form["ID"];
+            ArrayList arrlist = new ArrayList();
+            string[] arr = ids.Split(',');
+            foreach (string pid in arr)
             {
-                delid.Add(pid);
+                arrlist.Add(pid);
             }
-            for (int i = 0; i < delid.Count; i++)
+            for (int i = 0; i < arrlist.Count; i++)
             {
                 string strErr = "";
                 string sqlstr = "";
                 // Convert.ToInt32 throws on any non-numeric or empty entry, such as one left by a
                 // trailing comma, so only integers reach the SQL text.
-                sqlstr = "delete * from AboutUs where ID=" + Convert.ToInt32(delid[i]);
+                sqlstr = "delete * from AboutUs where ID=" + Convert.ToInt32(arrlist[i]);
                 if (sm.DataMag(sqlstr, ref strErr))
                 {
                     Get_Menu(1);

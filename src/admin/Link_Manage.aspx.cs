@@ -40,18 +40,18 @@ public partial class admin_Link_Manage : System.Web.UI.Page
         }
         string sDels = "";
         sDels = Request.Form["ID"];
-        ArrayList arrLoginIDS = new ArrayList();
+        ArrayList arrIDs = new ArrayList();
         string[] strDels = sDels.Split(',');
         foreach (string strChkId in strDels)
         {
-            arrLoginIDS.Add(strChkId);
+            arrIDs.Add(strChkId);
         }
         // Each id is deleted separately; a failure alerts but the loop goes on with the rest.
-        for (int i = 0; i < arrLoginIDS.Count; i++)
+        for (int i = 0; i < arrIDs.Count; i++)
         {
             string strverify = "";
             string strsql = "";
-            strsql = "delete * from [Link] where ID=" + Convert.ToInt32(arrLoginIDS[i]);
+            strsql = "delete * from [Link] where ID=" + Convert.ToInt32(arrIDs[i]);
             if (!sm.DataMag(strsql, ref strverify))
             {
                 Page.ClientScript.RegisterStartupScript(this.GetType(), "", "alert('" + strverify + "')", true);

@@ -20,17 +20,17 @@ public partial class admin_LogManage : System.Web.UI.Page
     {
         if (Request.Form["ID"] != null)
         {
-            string ID = "";
-            ID = Request.Form["ID"];
-            ArrayList id = new ArrayList();
-            foreach (string i_id in ID.Split(','))
+            string ids = "";
+            ids = Request.Form["ID"];
+            ArrayList arrlist = new ArrayList();
+            foreach (string ss in ids.Split(','))
             {
-                id.Add(i_id);
+                arrlist.Add(ss);
             }
-            for (int n = 0; n < id.Count; n++)
+            for (int n = 0; n < arrlist.Count; n++)
             {
                 string str_Err = "", strSql = "";
-                strSql = "delete * from [Log] where ID=" + System.Convert.ToInt32(id[n].ToString());
+                strSql = "delete * from [Log] where ID=" + Convert.ToInt32(arrlist[n]);
                 DelMag(strSql, out str_Err);
             }
             Response.Redirect("LogManage.aspx");

@@ -20,24 +20,24 @@ public partial class admin_Pro_Manage : System.Web.UI.Page
     {
         if (Request.Form["ID"] != null)
         {
-            string ID = "";
-            ID = Request.Form["ID"];
-            ArrayList id = new ArrayList();
-            foreach (string i_id in ID.Split(','))
+            string ids = "";
+            ids = Request.Form["ID"];
+            ArrayList arrlist = new ArrayList();
+            foreach (string ss in ids.Split(','))
             {
-                id.Add(i_id);
+                arrlist.Add(ss);
             }
-            for (int n = 0; n < id.Count; n++)
+            for (int n = 0; n < arrlist.Count; n++)
             {
                 string str_Err = "", strSql = "";
-                strSql = "select * from [ProInfo] where ID=" + System.Convert.ToInt32(id[n].ToString());
+                strSql = "select * from [ProInfo] where ID=" + Convert.ToInt32(arrlist[n]);
                 DataSet ds = sm.Get_Table(strSql, ref str_Err);
                 if (ds != null)
                 {
                     DataTable dt = ds.Tables["tempTable"];
                     if (dt.Rows.Count > 0)
                     {
-                        strSql = "delete * from [ProInfo] where ID=" + System.Convert.ToInt32(id[n].ToString());
+                        strSql = "delete * from [ProInfo] where ID=" + Convert.ToInt32(arrlist[n]);
                         if (sm.DataMag(strSql, ref str_Err))
                         {
                             bc.DelSinFile(Server.MapPath("../SYImg"),dt.Rows[0]["p_pic"].ToString(), ref str_Err);
@@ -72,17 +72,17 @@ public partial class admin_Pro_Manage : System.Web.UI.Page
         }
         if (Request.Form["ID"] != null)
         {
-            string ID = "", str_Err = "";
-            ID = Request.Form["ID"];
-            ArrayList id = new ArrayList();
-            foreach (string i_id in ID.Split(','))
+            string ids = "", str_Err = "";
+            ids = Request.Form["ID"];
+            ArrayList arrlist = new ArrayList();
+            foreach (string ss in ids.Split(','))
             {
-                id.Add(i_id);
+                arrlist.Add(ss);
             }
-            for (int n = 0; n < id.Count; n++)
+            for (int n = 0; n < arrlist.Count; n++)
             {
                 string strSql = "";
-                strSql = "update [ProInfo] set classid=" + Convert.ToInt32(ddlClass_y.SelectedValue) + " where ID=" + System.Convert.ToInt32(id[n].ToString());
+                strSql = "update [ProInfo] set classid=" + Convert.ToInt32(ddlClass_y.SelectedValue) + " where ID=" + Convert.ToInt32(arrlist[n]);
                 if (!sm.DataMag(strSql, ref str_Err))
                 {
                     Response.Write("<script langugae=javascript>alert('" + str_Err + "')</script>");
