@@ -24,12 +24,12 @@ public partial class admin_News_Class : System.Web.UI.Page
         string Err = "";
         string sql = "update NewsClass set left_value=left_value+2 where left_value>=" + rg;
 
-        bool i = sm.DataMag(sql, ref Err);
+        bool left = sm.DataMag(sql, ref Err);
         sql = "update NewsClass set right_value=right_value+2 where right_value>=" + rg;
 
-        bool j = sm.DataMag(sql, ref Err);
+        bool right = sm.DataMag(sql, ref Err);
 
-        if (i && j)
+        if (left && right)
         {
             sql = "insert into NewsClass(fid,classname,[level],left_value,right_value) values(" + CTID + ",'" + txtClassnameAdd.Text.Replace("'", "''") + "'," + level + "+1," + rg + "," + rg + "+1)";
             if (sm.DataMag(sql, ref Err))
@@ -122,10 +122,10 @@ public partial class admin_News_Class : System.Web.UI.Page
             if (sm.DataMag(sql, ref Err))
             {
                 sql = "update NewsClass set left_value=left_value-" + zsCount + " where left_value > " + rvalue;
-                bool i = sm.DataMag(sql, ref Err);
+                bool left = sm.DataMag(sql, ref Err);
                 sql = "update NewsClass set right_value=right_value-" + zsCount + " where right_value > " + rvalue;
-                bool j = sm.DataMag(sql, ref Err);
-                if (i && j)
+                bool right = sm.DataMag(sql, ref Err);
+                if (left && right)
                 {
                     Response.Write("<script>alert('成功删除该类别！');location.href='News_Class.aspx';</script>");
                 }

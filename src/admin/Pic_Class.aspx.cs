@@ -12,10 +12,10 @@ public partial class admin_Pic_Class : System.Web.UI.Page
         sm.leftright(fatherid, "PicClass", ref fatherlevel, ref bleft, ref bright);
         string err = "";
         string strsql = "update PicClass set left_value=left_value+2 where left_value>=" + bright;
-        bool atrue = sm.DataMag(strsql, ref err);
+        bool left = sm.DataMag(strsql, ref err);
         strsql = "update PicClass set right_value=right_value+2 where right_value>=" + bright;
-        bool btrue = sm.DataMag(strsql, ref err);
-        if (atrue && btrue)
+        bool right = sm.DataMag(strsql, ref err);
+        if (left && right)
         {
             strsql = "insert into PicClass(fid,classname,[level],left_value,right_value) values(" + fatherid + ",'" + this.txtClassnameAdd.Text.Replace("'", "''") + "'," + fatherlevel + "+1," + bright + "," + bright + "+1)";
             if (sm.DataMag(strsql, ref err))
@@ -108,10 +108,10 @@ public partial class admin_Pic_Class : System.Web.UI.Page
             if (sm.DataMag(strsql, ref err))
             {
                  strsql = "update PicClass set left_value=left_value-" + change + " where left_value > " + bright;
-                bool truea = sm.DataMag(strsql, ref err);
+                bool left = sm.DataMag(strsql, ref err);
                 strsql = "update PicClass set right_value=right_value-" + change + " where right_value > " + bright;
-                bool trueb = sm.DataMag(strsql, ref err);
-                if (truea && trueb)
+                bool right = sm.DataMag(strsql, ref err);
+                if (left && right)
                 {
                     Response.Write("<script>alert('成功删除该类别！');location.href='Pic_Class.aspx';</script>");
                 }

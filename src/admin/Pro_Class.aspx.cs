@@ -20,10 +20,10 @@ public partial class admin_Pro_Class : System.Web.UI.Page
         sm.leftright(Classid, "ProClass", ref level, ref L_left, ref L_right);
         string strErr = "";
         string sql = "update ProClass set left_value=left_value+2 where left_value>=" + L_right;
-        bool flag = sm.DataMag(sql, ref strErr);
+        bool left = sm.DataMag(sql, ref strErr);
         sql = "update ProClass set right_value=right_value+2 where right_value>=" + L_right;
-        bool flag2 = sm.DataMag(sql, ref strErr);
-        if (flag && flag2)
+        bool right = sm.DataMag(sql, ref strErr);
+        if (left && right)
         {
             sql = "insert into ProClass(fid,classname,[level],left_value,right_value) values(" + Classid + ",'" + txtClassnameAdd.Text.Replace("'", "''") + "'," + level + "+1," + L_right + "," + L_right + "+1)";
             if (sm.DataMag(sql, ref strErr))
