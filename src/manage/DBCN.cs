@@ -10,7 +10,6 @@ namespace manage
         {
             public OleDbConnection Get_Conn(ref string str_Err)
             {
-                OleDbConnection objConn = new OleDbConnection();
                 try
                 {
                     return new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + System.Web.HttpContext.Current.Server.MapPath(ConfigurationSettings.AppSettings["connstr"]));
